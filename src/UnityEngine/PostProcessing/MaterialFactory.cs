@@ -1,0 +1,53 @@
+namespace UnityEngine.PostProcessing
+{
+    using System;
+    using System.Collections.Generic;
+
+    public sealed class MaterialFactory : IDisposable
+    {
+        Dictionary<string, Material> m_Materials;
+
+        public MaterialFactory()
+        {
+            m_Materials = new Dictionary<string, Material>();
+        }
+
+        /// <summary>
+        /// Materials are cached per shader name, so repeated calls return the same instance. An
+        /// unknown shader throws ArgumentException, and nothing is cached for it.
+        /// </summary>
+        public Material Get(string shaderName)
+        {
+            Material material;
+
+            if (!m_Materials.TryGetValue(shaderName, out material))
+            {
+                var shader = Shader.Find(shaderName);
+
+                if (shader == null)
+                    throw new ArgumentException(string.Format("Shader not found ({0})", shaderName));
+
+                material = new Material(shader)
+                {
+                    name = string.Format("PostFX - {0}", shaderName.Substring(shaderName.LastIndexOf("/") + 1)),
+                    hideFlags = HideFlags.DontSave
+                };
+
+                m_Materials.Add(shaderName, material);
+            }
+
+            return material;
+        }
+
+        /// <summary>
+        /// After Dispose the cache is empty, so a later Get builds fresh materials.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (var mat in m_Materials.Values)
+                GraphicsUtils.Destroy(mat);
+
+            m_Materials.Clear();
+        }
+    }
+}
