@@ -655,7 +655,7 @@ public class CustomizeCharacterManager : MonoBehaviour
 
     IEnumerator SetPlayerNewItemOnDatabaseOnReturned_Coroutine(CharacterItem characterItem)
     {
-        while (Database.CallBackDatabaseType == Database.CallBackDatabaseTypes.NO_RETURN)
+        while (Database.CallBackDatabaseType == Database.CallBackDatabaseTypes.NONE)
         {
             yield return null;
         }

@@ -8,7 +8,7 @@ using UnityEngine.Networking;
 public static class Database
 {
     #region Members
-    private static string serverDatabaseAddress = "http://203.0.113.10:8090";
+    private static string serverDatabaseAddress = Environment.GetEnvironmentVariable("DATABASE_SERVER_ADDRESS") ?? "http://203.0.113.10:8090";
 
     public static Action<bool> GetDataFromDatabaseFinished_Action;
     public static Action GetPowerupsFromDatabaseFinished_Action;

@@ -136,7 +136,7 @@ public static class ExtensionMethods {
 	/// "[a,b]". An empty list returns null, not "[]", because the loop never runs and the bracket
 	/// step is skipped.
 	/// </summary>
-	public static string UsersIdInGameToJSON(List<UserIdInGame> usersIdInGame) {
+	public static string UsersIdInGameToJSON(this List<UserIdInGame> usersIdInGame) {
         string userId = null;
 		JSONObject obj = new JSONObject(JSONObject.Type.OBJECT);
         foreach (UserIdInGame item in usersIdInGame) {
@@ -165,7 +165,7 @@ public static class ExtensionMethods {
     /// <summary>
     /// Same construction as UsersIdInGameToJSON, including null for an empty list.
     /// </summary>
-    public static string UserItensSelectedToJSON(List<UserItensSelected> userItensSelected)
+    public static string UserItensSelectedToJSON(this List<UserItensSelected> userItensSelected)
     {
         string userItensId = null;
         JSONObject obj = new JSONObject(JSONObject.Type.OBJECT);
@@ -202,7 +202,7 @@ public static class ExtensionMethods {
         return userItensId;
     }
 
-    public static DedicatedServerConfigJson ToGetDedicatedServerConfigJson(string JSON) {
+    public static DedicatedServerConfigJson ToGetDedicatedServerConfigJson(this string JSON) {
         DedicatedServerConfigJson obj = new DedicatedServerConfigJson();
         obj = JsonUtility.FromJson<DedicatedServerConfigJson> (JSON);
 		return obj;
@@ -212,7 +212,7 @@ public static class ExtensionMethods {
 	/// The input must be a JSON array. Each element is turned back into text and parsed by
 	/// JsonUtility, so its keys must match the target type's serialized field names.
 	/// </summary>
-	public static List<PlayersInformationsInGame> ToGetAvatarBase64List (string JSON) {
+	public static List<PlayersInformationsInGame> ToGetAvatarBase64List (this string JSON) {
 		JSONObject obj = new JSONObject(JSON);
 		List<PlayersInformationsInGame> x = new List<PlayersInformationsInGame>();
 		foreach (JSONObject i in obj.list) {
@@ -223,14 +223,14 @@ public static class ExtensionMethods {
 		return x;
 	}
 
-	public static GameInitialInformationsDatabase ToGetGameInitialGameInformations (string JSON) {
+	public static GameInitialInformationsDatabase ToGetGameInitialGameInformations (this string JSON) {
 		JSONObject obj = new JSONObject(JSON);
 		GameInitialInformationsDatabase gameInitialInformations = new GameInitialInformationsDatabase();
 		gameInitialInformations = JsonUtility.FromJson<GameInitialInformationsDatabase> (JSON);
 		return gameInitialInformations;
 	}
 
-	public static List<TopPlayersDatabase> TopPlayersDatabaseJSONList (string JSON) {
+	public static List<TopPlayersDatabase> TopPlayersDatabaseJSONList (this string JSON) {
 		JSONObject obj = new JSONObject(JSON);
 		List<TopPlayersDatabase> topPlayersDatabase = new List<TopPlayersDatabase>();
 		foreach (JSONObject i in obj.list) {
@@ -241,7 +241,7 @@ public static class ExtensionMethods {
 		return topPlayersDatabase;
 	}
 
-	public static List<UserRankingDatabase> ToGetRankingList (string JSON) {
+	public static List<UserRankingDatabase> ToGetRankingList (this string JSON) {
 		JSONObject obj = new JSONObject(JSON);
 		List<UserRankingDatabase> x = new List<UserRankingDatabase>();
 		foreach (JSONObject i in obj.list) {
@@ -252,7 +252,7 @@ public static class ExtensionMethods {
 		return x;
 	}
 
-	public static List<UserItensDatabase> ToGetUserListItens (string JSON) {
+	public static List<UserItensDatabase> ToGetUserListItens (this string JSON) {
 		JSONObject obj = new JSONObject(JSON);
 		List<UserItensDatabase> x = new List<UserItensDatabase>();
 		foreach (JSONObject i in obj.list) {

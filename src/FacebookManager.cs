@@ -63,7 +63,7 @@ public class FacebookManager : MonoBehaviour
             StartCoroutine(Database.GetPlayerInfosOnDatabase_Coroutine());
             StartCoroutine(Database.GetPlayerPowerupsOnDatabase_Coroutine());
 
-            while(Database.CallBackDatabaseType == Database.CallBackDatabaseTypes.IN_PROGRESS)
+            while(Database.isLoading)
             {
                 yield return null;
             }
@@ -249,7 +249,7 @@ public class FacebookManager : MonoBehaviour
         reportText.text = Languages.CheckingOurDatabaseText_Return();
         yield return new WaitForSeconds(1);
 
-        while (Database.CallBackDatabaseType == Database.CallBackDatabaseTypes.IN_PROGRESS)
+        while (Database.isLoading)
         {
             yield return null;
         }

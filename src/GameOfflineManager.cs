@@ -300,7 +300,7 @@ public class GameOfflineManager : MonoBehaviour
 
                         case MusicToPlayTypes.MUSIC_2:
                             StartCoroutine(audioGameplayManager.SetMusicSourcePitch_Coroutine(1.2f));
-                            audioGameplayManager.PlayAudioOnMusicSource(hurryupGameMusicClips[(int)MusicToPlayType]);
+                            audioGameplayManager.PlayAudioOnMusicSource(hurryupGameMusicClips[(int)MusicToPlayType], true);
                             break;
 
                         case MusicToPlayTypes.MUSIC_3:
@@ -312,7 +312,7 @@ public class GameOfflineManager : MonoBehaviour
                             break;
 
                         case MusicToPlayTypes.MUSIC_5:
-                            audioGameplayManager.PlayAudioOnMusicSource(hurryupGameMusicClips[(int)MusicToPlayType]);
+                            audioGameplayManager.PlayAudioOnMusicSource(hurryupGameMusicClips[(int)MusicToPlayType], true);
                             break;
 
                         case MusicToPlayTypes.MUSIC_6:
@@ -704,7 +704,7 @@ public class GameOfflineManager : MonoBehaviour
         }
         else
         {
-            if (playerGamePlayControlPractice.PlayerType == PlayerGamePlayControlPractice.PlayerTypes.LOCAL)
+            if (playerGamePlayControlPractice.PlayerType == PlayerGamePlayControlPractice.PlayerTypes.HUMAN)
             {
                 if (!returnToMenuBackground.activeSelf)
                 {

@@ -683,7 +683,7 @@ public class GameOnlineManager : MonoBehaviour
 
             switch (networkManager.ServerType)
              {
-                case NetworkManager.ServerTypes.LOCAL_SERVER:
+                case NetworkManager.ServerTypes.PRIVATE_SERVER:
                     break;
                 case NetworkManager.ServerTypes.DEDICATED_SERVER:
                     StartCoroutine(WaitClientsReady());
@@ -936,7 +936,7 @@ public class GameOnlineManager : MonoBehaviour
 
         switch (networkManager.ServerType)
         {
-            case NetworkManager.ServerTypes.LOCAL_SERVER:
+            case NetworkManager.ServerTypes.PRIVATE_SERVER:
                 break;
             case NetworkManager.ServerTypes.DEDICATED_SERVER:
                 if (countTimeTokick)
@@ -981,7 +981,7 @@ public class GameOnlineManager : MonoBehaviour
 
                 switch (networkManager.ServerType)
                 {
-                    case NetworkManager.ServerTypes.LOCAL_SERVER:
+                    case NetworkManager.ServerTypes.PRIVATE_SERVER:
                         break;
                     case NetworkManager.ServerTypes.DEDICATED_SERVER:
                         networkView.RPC("CheckForConnectedPlayers", RPCMode.Others, Network.connections.Length, playersLoadedMapCount);
@@ -1086,7 +1086,7 @@ public class GameOnlineManager : MonoBehaviour
             case GameStatusTypes.WAITING_GAME_START:
                 switch (networkManager.ServerType)
                 {
-                    case NetworkManager.ServerTypes.LOCAL_SERVER:
+                    case NetworkManager.ServerTypes.PRIVATE_SERVER:
                         break;
                     case NetworkManager.ServerTypes.DEDICATED_SERVER:
                         //SE JA CHEGOU NO TIMEOUT E AINDA NÃO FOI MANDADO UMA REQUISIÇÃO PARA CHUTAR OS JOGADORES DESPRONTOS, FAÇA!
@@ -1406,7 +1406,7 @@ public class GameOnlineManager : MonoBehaviour
                     StartCoroutine(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.MULTIPLAYER_GAME));
                     this.ScoreManager.OnSetPointsRound(false);
                     this.ScoreManager.SetPointsFairPlayer();
-                    StartCoroutine(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 1, GameContext.level, ScoreManager.RoundPoints + ScoreManager.FairPlayerPoints + ScoreManager.ExplodeOponentPoints + ScoreManager.TakePowerupPoints + ScoreManager.CreateBombPoints, ScoreManager.TakePowerupPoints, ScoreManager.CreateBombPoints));
+                    StartCoroutine(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 1, GameContext.level, ScoreManager.RoundPoints + ScoreManager.FairPlayerPoints + ScoreManager.ExplodeOponentPoints + ScoreManager.TakePowerupPoints + ScoreManager.CreateBombPoints, ScoreManager.TakePowerupPoints, ScoreManager.CreateBombPoints, -1));
                 }
             }
         }
@@ -1510,7 +1510,7 @@ public class GameOnlineManager : MonoBehaviour
                         if (GameContext.isLoggedIn && !playerReceivePointsAfterExplosion)
                         {
                             this.ScoreManager.SetPointsFairPlayer();
-                            StartCoroutine(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 1, GameContext.level, ScoreManager.RoundPoints + ScoreManager.FairPlayerPoints + ScoreManager.ExplodeOponentPoints + ScoreManager.TakePowerupPoints + ScoreManager.CreateBombPoints, ScoreManager.TakePowerupPoints, ScoreManager.CreateBombPoints));
+                            StartCoroutine(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 1, GameContext.level, ScoreManager.RoundPoints + ScoreManager.FairPlayerPoints + ScoreManager.ExplodeOponentPoints + ScoreManager.TakePowerupPoints + ScoreManager.CreateBombPoints, ScoreManager.TakePowerupPoints, ScoreManager.CreateBombPoints, -1));
                         }
                     }
                     else
@@ -1519,7 +1519,7 @@ public class GameOnlineManager : MonoBehaviour
                         if (GameContext.isLoggedIn && !playerReceivePointsAfterExplosion)
                         {
                             this.ScoreManager.SetPointsFairPlayer();
-                            StartCoroutine(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 0, GameContext.level, ScoreManager.RoundPoints + ScoreManager.FairPlayerPoints + ScoreManager.ExplodeOponentPoints + ScoreManager.TakePowerupPoints + ScoreManager.CreateBombPoints, ScoreManager.TakePowerupPoints, ScoreManager.CreateBombPoints));
+                            StartCoroutine(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 0, GameContext.level, ScoreManager.RoundPoints + ScoreManager.FairPlayerPoints + ScoreManager.ExplodeOponentPoints + ScoreManager.TakePowerupPoints + ScoreManager.CreateBombPoints, ScoreManager.TakePowerupPoints, ScoreManager.CreateBombPoints, -1));
                         }
                     }
                 }
@@ -1575,7 +1575,7 @@ public class GameOnlineManager : MonoBehaviour
             GameFinishResultType = GameFinishResultTypes.GAME_HAS_WINNER;
             this.ScoreManager.OnSetPointsRound(true);
             this.ScoreManager.SetPointsFairPlayer();
-            StartCoroutine(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 1, GameContext.level, ScoreManager.RoundPoints + ScoreManager.FairPlayerPoints + ScoreManager.ExplodeOponentPoints + ScoreManager.TakePowerupPoints + ScoreManager.CreateBombPoints, ScoreManager.TakePowerupPoints, ScoreManager.CreateBombPoints));
+            StartCoroutine(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 1, GameContext.level, ScoreManager.RoundPoints + ScoreManager.FairPlayerPoints + ScoreManager.ExplodeOponentPoints + ScoreManager.TakePowerupPoints + ScoreManager.CreateBombPoints, ScoreManager.TakePowerupPoints, ScoreManager.CreateBombPoints, -1));
         }
 
         ReturnToMenuScene();

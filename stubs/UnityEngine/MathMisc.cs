@@ -1,0 +1,692 @@
+// Stand-in for Unity's UnityEngine.Mathf, Random, Rect, Bounds, Ray, LayerMask and KeyCode:
+// float maths, a seedable random source, axis-aligned boxes, rays, a name-to-layer table and key names.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    public static partial class Mathf
+    {
+        public const float PI = (float)Math.PI;
+        public const float Infinity = float.PositiveInfinity;
+        public const float NegativeInfinity = float.NegativeInfinity;
+        public const float Deg2Rad = PI * 2f / 360f;
+        public const float Rad2Deg = 360f / (PI * 2f);
+        public static readonly float Epsilon = float.Epsilon;
+
+        public static float Abs(float f) => Math.Abs(f);
+        public static int Abs(int value) => Math.Abs(value);
+        public static float Sqrt(float f) => (float)Math.Sqrt(f);
+        public static float Pow(float f, float p) => (float)Math.Pow(f, p);
+        public static float Exp(float power) => (float)Math.Exp(power);
+        public static float Log(float f) => (float)Math.Log(f);
+        public static float Log10(float f) => (float)Math.Log10(f);
+        public static float Sin(float f) => (float)Math.Sin(f);
+        public static float Cos(float f) => (float)Math.Cos(f);
+        public static float Tan(float f) => (float)Math.Tan(f);
+        public static float Asin(float f) => (float)Math.Asin(f);
+        public static float Acos(float f) => (float)Math.Acos(f);
+        public static float Atan(float f) => (float)Math.Atan(f);
+        public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
+
+        /// <summary>Rounds half to even, as Unity does.</summary>
+        public static float Round(float f) => (float)Math.Round(f);
+        public static int RoundToInt(float f) => (int)Math.Round(f);
+        public static float Floor(float f) => (float)Math.Floor(f);
+        public static int FloorToInt(float f) => (int)Math.Floor(f);
+        public static float Ceil(float f) => (float)Math.Ceiling(f);
+        public static int CeilToInt(float f) => (int)Math.Ceiling(f);
+
+        /// <summary>1 for zero and positive values, -1 for negative ones, as Unity.</summary>
+        public static float Sign(float f) => f >= 0f ? 1f : -1f;
+
+        public static float Min(float a, float b) => a < b ? a : b;
+        public static int Min(int a, int b) => a < b ? a : b;
+        public static float Max(float a, float b) => a > b ? a : b;
+        public static int Max(int a, int b) => a > b ? a : b;
+
+        public static float Min(params float[] values)
+        {
+            if (values.Length == 0)
+            {
+                return 0f;
+            }
+            float result = values[0];
+            for (int i = 1; i < values.Length; i++)
+            {
+                result = Min(result, values[i]);
+            }
+            return result;
+        }
+
+        public static float Max(params float[] values)
+        {
+            if (values.Length == 0)
+            {
+                return 0f;
+            }
+            float result = values[0];
+            for (int i = 1; i < values.Length; i++)
+            {
+                result = Max(result, values[i]);
+            }
+            return result;
+        }
+
+        public static float Clamp(float value, float min, float max)
+        {
+            if (value < min)
+            {
+                return min;
+            }
+            return value > max ? max : value;
+        }
+
+        public static int Clamp(int value, int min, int max)
+        {
+            if (value < min)
+            {
+                return min;
+            }
+            return value > max ? max : value;
+        }
+
+        public static float Clamp01(float value) => Clamp(value, 0f, 1f);
+
+        public static bool Approximately(float a, float b)
+        {
+            return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
+        }
+
+        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+        public static float LerpUnclamped(float a, float b, float t) => a + (b - a) * t;
+
+        public static float InverseLerp(float a, float b, float value)
+        {
+            return a != b ? Clamp01((value - a) / (b - a)) : 0f;
+        }
+
+        public static float Repeat(float t, float length)
+        {
+            return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
+        }
+
+        public static float PingPong(float t, float length)
+        {
+            t = Repeat(t, length * 2f);
+            return length - Math.Abs(t - length);
+        }
+
+        /// <summary>Shortest difference between two angles in degrees, in -180..180.</summary>
+        public static float DeltaAngle(float current, float target)
+        {
+            float delta = Repeat(target - current, 360f);
+            if (delta > 180f)
+            {
+                delta -= 360f;
+            }
+            return delta;
+        }
+
+        public static float LerpAngle(float a, float b, float t)
+        {
+            return a + DeltaAngle(a, b) * Clamp01(t);
+        }
+
+        public static float MoveTowards(float current, float target, float maxDelta)
+        {
+            if (Math.Abs(target - current) <= maxDelta)
+            {
+                return target;
+            }
+            return current + Sign(target - current) * maxDelta;
+        }
+
+        public static float MoveTowardsAngle(float current, float target, float maxDelta)
+        {
+            float delta = DeltaAngle(current, target);
+            if (-maxDelta < delta && delta < maxDelta)
+            {
+                return target;
+            }
+            return MoveTowards(current, current + delta, maxDelta);
+        }
+
+        public static float SmoothStep(float from, float to, float t)
+        {
+            t = Clamp01(t);
+            t = -2f * t * t * t + 3f * t * t;
+            return to * t + from * (1f - t);
+        }
+    }
+
+    /// <summary>One shared System.Random; InitState gives a fixed seed (tests).</summary>
+    public static partial class Random
+    {
+        private static System.Random source = new System.Random();
+        private static readonly object Gate = new object();
+
+        internal static void InitState(int seed)
+        {
+            lock (Gate)
+            {
+                source = new System.Random(seed);
+            }
+        }
+
+        /// <summary>A float in 0..1, both ends included.</summary>
+        public static float value
+        {
+            get
+            {
+                lock (Gate)
+                {
+                    return source.Next(0, 16777217) / 16777216f;
+                }
+            }
+        }
+
+        /// <summary>A float in min..max, both ends included.</summary>
+        public static float Range(float min, float max)
+        {
+            return min + (max - min) * value;
+        }
+
+        /// <summary>An int from min (included) to max (excluded); min when both are equal.</summary>
+        public static int Range(int min, int max)
+        {
+            lock (Gate)
+            {
+                if (min < max)
+                {
+                    return source.Next(min, max);
+                }
+                if (min == max)
+                {
+                    return min;
+                }
+                return max + 1 + source.Next(0, min - max);
+            }
+        }
+
+        public static float RandomRange(float min, float max)
+        {
+            return Range(min, max);
+        }
+
+        public static int RandomRange(int min, int max)
+        {
+            return Range(min, max);
+        }
+
+        public static Vector2 insideUnitCircle
+        {
+            get
+            {
+                float angle = value * Mathf.PI * 2f;
+                float radius = Mathf.Sqrt(value);
+                return new Vector2(Mathf.Cos(angle) * radius, Mathf.Sin(angle) * radius);
+            }
+        }
+    }
+
+    [Serializable]
+    public partial struct Rect
+    {
+        public float x;
+        public float y;
+        public float width;
+        public float height;
+
+        public Rect(float x, float y, float width, float height)
+        {
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
+        }
+
+        public Rect(Vector2 position, Vector2 size)
+            : this(position.x, position.y, size.x, size.y)
+        {
+        }
+
+        public static Rect zero => new Rect(0f, 0f, 0f, 0f);
+
+        public Vector2 position
+        {
+            get { return new Vector2(x, y); }
+            set { x = value.x; y = value.y; }
+        }
+
+        public Vector2 size
+        {
+            get { return new Vector2(width, height); }
+            set { width = value.x; height = value.y; }
+        }
+
+        public Vector2 center => new Vector2(x + width / 2f, y + height / 2f);
+        public float xMin => Math.Min(x, x + width);
+        public float xMax => Math.Max(x, x + width);
+        public float yMin => Math.Min(y, y + height);
+        public float yMax => Math.Max(y, y + height);
+        public Vector2 min => new Vector2(xMin, yMin);
+        public Vector2 max => new Vector2(xMax, yMax);
+
+        public bool Contains(Vector2 point)
+        {
+            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
+        }
+
+        public bool Contains(Vector3 point)
+        {
+            return Contains(new Vector2(point.x, point.y));
+        }
+
+        public bool Overlaps(Rect other)
+        {
+            return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
+        }
+
+        public static bool operator ==(Rect a, Rect b)
+        {
+            return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
+        }
+
+        public static bool operator !=(Rect a, Rect b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is Rect r && r == this;
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(x, y, width, height);
+        }
+
+        public override string ToString()
+        {
+            return "(x:" + x.ToString("F2", CultureInfo.InvariantCulture)
+                + ", y:" + y.ToString("F2", CultureInfo.InvariantCulture)
+                + ", width:" + width.ToString("F2", CultureInfo.InvariantCulture)
+                + ", height:" + height.ToString("F2", CultureInfo.InvariantCulture) + ")";
+        }
+    }
+
+    public partial struct Ray
+    {
+        private Vector3 originStored;
+        private Vector3 directionStored;
+
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            originStored = origin;
+            directionStored = direction.normalized;
+        }
+
+        public Vector3 origin
+        {
+            get { return originStored; }
+            set { originStored = value; }
+        }
+
+        /// <summary>Always of length 1 (or zero).</summary>
+        public Vector3 direction
+        {
+            get { return directionStored; }
+            set { directionStored = value.normalized; }
+        }
+
+        public Vector3 GetPoint(float distance)
+        {
+            return originStored + directionStored * distance;
+        }
+
+        public override string ToString()
+        {
+            return "Origin: " + originStored + ", Dir: " + directionStored;
+        }
+    }
+
+    /// <summary>An axis-aligned box kept as centre and half size.</summary>
+    [Serializable]
+    public partial struct Bounds
+    {
+        private Vector3 centerStored;
+        private Vector3 extentsStored;
+
+        public Bounds(Vector3 center, Vector3 size)
+        {
+            centerStored = center;
+            extentsStored = size * 0.5f;
+        }
+
+        public Vector3 center
+        {
+            get { return centerStored; }
+            set { centerStored = value; }
+        }
+
+        public Vector3 size
+        {
+            get { return extentsStored * 2f; }
+            set { extentsStored = value * 0.5f; }
+        }
+
+        public Vector3 extents
+        {
+            get { return extentsStored; }
+            set { extentsStored = value; }
+        }
+
+        public Vector3 min
+        {
+            get { return centerStored - extentsStored; }
+            set { SetMinMax(value, max); }
+        }
+
+        public Vector3 max
+        {
+            get { return centerStored + extentsStored; }
+            set { SetMinMax(min, value); }
+        }
+
+        public void SetMinMax(Vector3 min, Vector3 max)
+        {
+            extentsStored = (max - min) * 0.5f;
+            centerStored = min + extentsStored;
+        }
+
+        public void Encapsulate(Vector3 point)
+        {
+            SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
+        }
+
+        public void Encapsulate(Bounds bounds)
+        {
+            Encapsulate(bounds.min);
+            Encapsulate(bounds.max);
+        }
+
+        public void Expand(float amount)
+        {
+            extentsStored += new Vector3(amount, amount, amount) * 0.5f;
+        }
+
+        /// <summary>True when the point is inside or on the box.</summary>
+        public bool Contains(Vector3 point)
+        {
+            Vector3 lo = min;
+            Vector3 hi = max;
+            return point.x >= lo.x && point.x <= hi.x
+                && point.y >= lo.y && point.y <= hi.y
+                && point.z >= lo.z && point.z <= hi.z;
+        }
+
+        public bool Intersects(Bounds bounds)
+        {
+            Vector3 lo = min;
+            Vector3 hi = max;
+            Vector3 otherLo = bounds.min;
+            Vector3 otherHi = bounds.max;
+            return lo.x <= otherHi.x && hi.x >= otherLo.x
+                && lo.y <= otherHi.y && hi.y >= otherLo.y
+                && lo.z <= otherHi.z && hi.z >= otherLo.z;
+        }
+
+        public Vector3 ClosestPoint(Vector3 point)
+        {
+            return Vector3.Max(min, Vector3.Min(max, point));
+        }
+
+        public float SqrDistance(Vector3 point)
+        {
+            return (ClosestPoint(point) - point).sqrMagnitude;
+        }
+
+        public bool IntersectRay(Ray ray)
+        {
+            return IntersectRay(ray, out _);
+        }
+
+        /// <summary>
+        /// Slab test. distance is where the ray enters the box, 0 when the ray starts inside it.
+        /// </summary>
+        public bool IntersectRay(Ray ray, out float distance)
+        {
+            distance = 0f;
+            Vector3 lo = min;
+            Vector3 hi = max;
+            float tMin = float.NegativeInfinity;
+            float tMax = float.PositiveInfinity;
+            for (int axis = 0; axis < 3; axis++)
+            {
+                float origin = ray.origin[axis];
+                float direction = ray.direction[axis];
+                if (Math.Abs(direction) < 1e-12f)
+                {
+                    if (origin < lo[axis] || origin > hi[axis])
+                    {
+                        return false;
+                    }
+                    continue;
+                }
+                float t1 = (lo[axis] - origin) / direction;
+                float t2 = (hi[axis] - origin) / direction;
+                if (t1 > t2)
+                {
+                    float swap = t1;
+                    t1 = t2;
+                    t2 = swap;
+                }
+                tMin = Math.Max(tMin, t1);
+                tMax = Math.Min(tMax, t2);
+                if (tMin > tMax)
+                {
+                    return false;
+                }
+            }
+            if (tMax < 0f)
+            {
+                return false;
+            }
+            distance = Math.Max(tMin, 0f);
+            return true;
+        }
+
+        public static bool operator ==(Bounds a, Bounds b)
+        {
+            return a.center == b.center && a.extents == b.extents;
+        }
+
+        public static bool operator !=(Bounds a, Bounds b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is Bounds b && b.centerStored.Equals(centerStored) && b.extentsStored.Equals(extentsStored);
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(centerStored, extentsStored);
+        }
+
+        public override string ToString()
+        {
+            return "Center: " + centerStored + ", Extents: " + extentsStored;
+        }
+    }
+
+    /// <summary>
+    /// A layer bit mask. NameToLayer knows Unity's built-in layers; any other name is given the next
+    /// free index from 8 up (to 31) the first time it is asked for, and keeps it for the process.
+    /// </summary>
+    [Serializable]
+    public partial struct LayerMask
+    {
+        private static readonly object Gate = new object();
+        private static readonly Dictionary<string, int> Layers = new Dictionary<string, int>
+        {
+            { "Default", 0 },
+            { "TransparentFX", 1 },
+            { "Ignore Raycast", 2 },
+            { "Water", 4 },
+            { "UI", 5 },
+        };
+        private static int nextFreeLayer = 8;
+
+        private int mask;
+
+        public int value
+        {
+            get { return mask; }
+            set { mask = value; }
+        }
+
+        public static implicit operator int(LayerMask layerMask)
+        {
+            return layerMask.mask;
+        }
+
+        public static implicit operator LayerMask(int intVal)
+        {
+            LayerMask result;
+            result.mask = intVal;
+            return result;
+        }
+
+        /// <summary>The layer's index, or -1 for an empty name or when all 32 layers are taken.</summary>
+        public static int NameToLayer(string layerName)
+        {
+            if (string.IsNullOrEmpty(layerName))
+            {
+                return -1;
+            }
+            lock (Gate)
+            {
+                if (Layers.TryGetValue(layerName, out int layer))
+                {
+                    return layer;
+                }
+                if (nextFreeLayer > 31)
+                {
+                    return -1;
+                }
+                layer = nextFreeLayer++;
+                Layers[layerName] = layer;
+                return layer;
+            }
+        }
+
+        public static string LayerToName(int layer)
+        {
+            lock (Gate)
+            {
+                foreach (KeyValuePair<string, int> pair in Layers)
+                {
+                    if (pair.Value == layer)
+                    {
+                        return pair.Key;
+                    }
+                }
+            }
+            return "";
+        }
+
+        public static int GetMask(params string[] layerNames)
+        {
+            int result = 0;
+            foreach (string name in layerNames)
+            {
+                int layer = NameToLayer(name);
+                if (layer != -1)
+                {
+                    result |= 1 << layer;
+                }
+            }
+            return result;
+        }
+    }
+
+    /// <summary>Key names as Unity has them (the numeric values are not Unity's).</summary>
+    public enum KeyCode
+    {
+        None,
+        Backspace,
+        Tab,
+        Return,
+        Escape,
+        Space,
+        Delete,
+        Alpha0,
+        Alpha1,
+        Alpha2,
+        Alpha3,
+        Alpha4,
+        Alpha5,
+        Alpha6,
+        Alpha7,
+        Alpha8,
+        Alpha9,
+        A,
+        B,
+        C,
+        D,
+        E,
+        F,
+        G,
+        H,
+        I,
+        J,
+        K,
+        L,
+        M,
+        N,
+        O,
+        P,
+        Q,
+        R,
+        S,
+        T,
+        U,
+        V,
+        W,
+        X,
+        Y,
+        Z,
+        UpArrow,
+        DownArrow,
+        RightArrow,
+        LeftArrow,
+        LeftShift,
+        RightShift,
+        LeftControl,
+        RightControl,
+        LeftAlt,
+        RightAlt,
+        KeypadEnter,
+        F1,
+        F2,
+        F3,
+        F4,
+        F5,
+        F6,
+        F7,
+        F8,
+        F9,
+        F10,
+        F11,
+        F12,
+        Mouse0,
+        Mouse1,
+        Mouse2,
+    }
+}

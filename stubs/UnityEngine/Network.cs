@@ -1,0 +1,337 @@
+// Stand-in for Unity's legacy networking (UnityEngine.Network and its value types): in-process, contacts no address.
+// This process is the only peer: InitializeServer makes it the server (player "0", no connections), Connect finds
+// no peer and answers OnFailedToConnect(ConnectionFailed) at the next frame, the connection tester answers without
+// testing. Messages to the scripts go through Host.EngineHost.Broadcast; delayed ones are delivered on UpdateHook.
+using System;
+using System.Collections.Generic;
+using Host;
+
+namespace UnityEngine
+{
+    public enum NetworkConnectionError
+    {
+        NoError,
+        ConnectionFailed,
+        TooManyConnectedPlayers,
+        InvalidPassword,
+        NATPunchthroughFailed
+    }
+
+    public enum NetworkDisconnection
+    {
+        Disconnected,
+        LostConnection
+    }
+
+    public enum ConnectionTesterStatus
+    {
+        Error,
+        Undetermined,
+        PublicIPIsConnectable,
+        PublicIPPortBlocked,
+        PublicIPNoServerStarted,
+        LimitedNATPunchthroughPortRestricted,
+        LimitedNATPunchthroughSymmetric,
+        NATpunchthroughFullCone,
+        NATpunchthroughAddressRestrictedCone
+    }
+
+    public enum RPCMode
+    {
+        Server,
+        Others,
+        OthersBuffered,
+        All,
+        AllBuffered
+    }
+
+    // A peer of the session. Index 0 is the server; this process is always player 0.
+    public struct NetworkPlayer
+    {
+        internal int index;
+        internal int port;
+        internal string guid;
+
+        public string ipAddress { get; internal set; }
+
+        public override string ToString()
+        {
+            return index.ToString();
+        }
+    }
+
+    // Identifies a NetworkView across the session: a number and the player that allocated it.
+    public struct NetworkViewID : IEquatable<NetworkViewID>
+    {
+        internal int id;
+        internal NetworkPlayer owner;
+
+        public bool Equals(NetworkViewID other)
+        {
+            return id == other.id && owner.index == other.owner.index;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is NetworkViewID other && Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(id, owner.index);
+        }
+
+        public override string ToString()
+        {
+            return "AllocatedID: " + id;
+        }
+    }
+
+    // What a message knows about its sending: who, when (Time.time), through which view.
+    public struct NetworkMessageInfo
+    {
+        internal NetworkPlayer sender;
+        internal double timestamp;
+        internal NetworkView networkView;
+
+        internal NetworkMessageInfo(NetworkView view)
+        {
+            sender = Network.player;
+            timestamp = Time.time;
+            networkView = view;
+        }
+    }
+
+    public static class Network
+    {
+        // A buffered RPC, kept so RemoveRPCs can drop it.
+        internal sealed class BufferedRpc
+        {
+            internal NetworkView view;
+            internal string name;
+            internal object[] args;
+            internal NetworkPlayer sender;
+        }
+
+        internal static readonly List<NetworkView> views = new List<NetworkView>();
+        internal static readonly List<BufferedRpc> bufferedRpcs = new List<BufferedRpc>();
+        internal static readonly List<KeyValuePair<GameObject, NetworkPlayer>> instantiated = new List<KeyValuePair<GameObject, NetworkPlayer>>();
+        private static readonly List<Action> pending = new List<Action>();
+        private static readonly string localGuid = Guid.NewGuid().ToString("N");
+        private static int nextViewId;
+        private static int serverPort;
+        private static int testFrame;
+        private static int natTestFrame;
+        internal static bool useNat;
+
+        static Network()
+        {
+            Clear();
+            EngineHost.UpdateHook += OnFrame;
+            EngineHost.ResetHook += Clear;
+        }
+
+        public static bool isServer { get; private set; }
+
+        public static bool isClient { get; private set; }
+
+        public static int maxConnections { get; set; }
+
+        public static string incomingPassword { get; set; }
+
+        public static string natFacilitatorIP { get; set; }
+
+        public static int natFacilitatorPort { get; set; }
+
+        // Nobody ever connects to this process.
+        public static NetworkPlayer[] connections
+        {
+            get { return new NetworkPlayer[0]; }
+        }
+
+        // This process: index 0, on loopback (not "0.0.0.0", which the game reads as "no internet").
+        public static NetworkPlayer player
+        {
+            get { return new NetworkPlayer { index = 0, port = serverPort, guid = localGuid, ipAddress = "127.0.0.1" }; }
+        }
+
+        public static NetworkConnectionError InitializeServer(int connections, int listenPort, bool useNat)
+        {
+            isServer = true;
+            isClient = false;
+            maxConnections = connections;
+            serverPort = listenPort;
+            Network.useNat = useNat;
+            EngineHost.Broadcast("OnServerInitialized");
+            return NetworkConnectionError.NoError;
+        }
+
+        public static NetworkConnectionError Connect(HostData host)
+        {
+            return FailConnect();
+        }
+
+        public static NetworkConnectionError Connect(string guid)
+        {
+            return FailConnect();
+        }
+
+        public static NetworkConnectionError Connect(string guid, string password)
+        {
+            return FailConnect();
+        }
+
+        // The attempt starts (NoError) and fails at the next frame: there is no peer to reach.
+        private static NetworkConnectionError FailConnect()
+        {
+            Later(() => EngineHost.Broadcast("OnFailedToConnect", NetworkConnectionError.ConnectionFailed));
+            return NetworkConnectionError.NoError;
+        }
+
+        public static void Disconnect()
+        {
+            if (!isServer && !isClient)
+            {
+                return;
+            }
+            isServer = false;
+            isClient = false;
+            serverPort = 0;
+            bufferedRpcs.Clear();
+            MasterServer.registered = null;
+            EngineHost.Broadcast("OnDisconnectedFromServer", NetworkDisconnection.Disconnected);
+        }
+
+        // No player is connected, so there is no connection to close.
+        public static void CloseConnection(NetworkPlayer target, bool sendDisconnectionNotification)
+        {
+        }
+
+        public static void RemoveRPCs(NetworkPlayer playerToRemove)
+        {
+            bufferedRpcs.RemoveAll(r => r.sender.index == playerToRemove.index);
+        }
+
+        public static void DestroyPlayerObjects(NetworkPlayer playerToDestroy)
+        {
+            foreach (KeyValuePair<GameObject, NetworkPlayer> entry in instantiated.ToArray())
+            {
+                if (entry.Value.index == playerToDestroy.index)
+                {
+                    instantiated.Remove(entry);
+                    if (entry.Key != null)
+                    {
+                        Object.Destroy(entry.Key);
+                    }
+                }
+            }
+        }
+
+        // Clones the prefab and gives each NetworkView of the clone a new view ID owned by this player.
+        public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group)
+        {
+            Object clone = Object.Instantiate(prefab, position, rotation);
+            GameObject root = clone as GameObject ?? (clone as Component)?.gameObject;
+            if (root == null)
+            {
+                return clone;
+            }
+            NetworkView first = null;
+            foreach (NetworkView view in root.transform.GetComponentsInChildren<NetworkView>(true))
+            {
+                view.id = AllocateId();
+                Register(view);
+                first = first ?? view;
+            }
+            instantiated.Add(new KeyValuePair<GameObject, NetworkPlayer>(root, player));
+            EngineHost.SendMessageTo(root, "OnNetworkInstantiate", new NetworkMessageInfo(first));
+            return clone;
+        }
+
+        public static void Destroy(Object target)
+        {
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null)
+            {
+                instantiated.RemoveAll(e => e.Key == go);
+                Object.Destroy(go);
+            }
+        }
+
+        public static ConnectionTesterStatus TestConnection()
+        {
+            return Tested(ref testFrame, ConnectionTesterStatus.PublicIPIsConnectable);
+        }
+
+        public static ConnectionTesterStatus TestConnectionNAT()
+        {
+            return Tested(ref natTestFrame, ConnectionTesterStatus.NATpunchthroughFullCone);
+        }
+
+        // Undetermined while "testing" (the frame of the first call), the final status from the next frame on.
+        private static ConnectionTesterStatus Tested(ref int startFrame, ConnectionTesterStatus final)
+        {
+            if (startFrame < 0)
+            {
+                startFrame = EngineHost.Frame;
+            }
+            return EngineHost.Frame > startFrame ? final : ConnectionTesterStatus.Undetermined;
+        }
+
+        internal static NetworkViewID AllocateId()
+        {
+            return new NetworkViewID { id = ++nextViewId, owner = player };
+        }
+
+        internal static void Register(NetworkView view)
+        {
+            if (!views.Contains(view))
+            {
+                views.Add(view);
+            }
+        }
+
+        // Runs an action at the next frame's UpdateHook.
+        internal static void Later(Action action)
+        {
+            pending.Add(action);
+        }
+
+        private static void OnFrame()
+        {
+            Action[] due = pending.ToArray();
+            pending.Clear();
+            foreach (Action action in due)
+            {
+                action();
+            }
+            views.RemoveAll(v => v == null);
+            if (isServer || isClient)
+            {
+                foreach (NetworkView view in views.ToArray())
+                {
+                    view.SerializeOut();
+                }
+            }
+        }
+
+        private static void Clear()
+        {
+            views.Clear();
+            bufferedRpcs.Clear();
+            instantiated.Clear();
+            pending.Clear();
+            nextViewId = 0;
+            serverPort = 0;
+            testFrame = -1;
+            natTestFrame = -1;
+            useNat = false;
+            isServer = false;
+            isClient = false;
+            maxConnections = 0;
+            incomingPassword = "";
+            natFacilitatorIP = "";
+            natFacilitatorPort = 0;
+        }
+    }
+}
