@@ -230,6 +230,19 @@ namespace Host
             }
         }
 
+        /// <summary>
+        /// Makes a root object a prefab asset, as the scene loader hands prefabs to serialized fields: it stays out
+        /// of the scene (its scripts get no messages, Find and FindObjectOfType skip it, a scene load keeps it),
+        /// and Instantiate makes an active copy of it in the scene.
+        /// </summary>
+        public static GameObject MakePrefab(GameObject go)
+        {
+            go.isAsset = true;
+            go.keepOnLoad = true;
+            RefreshActivation(go);
+            return go;
+        }
+
         private static Object MakeBlank(Type type, string name)
         {
             if (type.IsAbstract)

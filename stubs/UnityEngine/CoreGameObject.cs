@@ -19,6 +19,9 @@ namespace UnityEngine
         internal bool keepOnLoad;
 
         internal bool activeSelfValue = true;
+
+        /// <summary>Set on a prefab by EngineHost.MakePrefab: an asset outside the scene, never active in it.</summary>
+        internal bool isAsset;
         private Transform transformValue;
 
         public GameObject()
@@ -54,7 +57,7 @@ namespace UnityEngine
             get
             {
                 Transform parent = transformValue.parent;
-                return activeSelfValue && !isDestroyed && (parent == null || parent.gameObject.activeInHierarchy);
+                return activeSelfValue && !isDestroyed && (parent == null ? !isAsset : parent.gameObject.activeInHierarchy);
             }
         }
 
