@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -9,9 +8,6 @@ using Xunit;
 
 public class SplashTests : GameTest
 {
-    static T Field<T>(object target, string name) =>
-        (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-
     [Theory]
     [InlineData(null, SceneLoadingManager.NextSceneToLoad.SELECT_LANGUAGE)]
     [InlineData("PORTUGUESE", SceneLoadingManager.NextSceneToLoad.INTRO)]
@@ -24,20 +20,15 @@ public class SplashTests : GameTest
         List<string> scenes = new List<string>();
         SceneManager.sceneLoaded += (scene, mode) => scenes.Add(scene.name);
 
-        GameObject loaderPrefab = new GameObject("SceneLoadingManager");
-        loaderPrefab.SetActive(false);
-        SceneLoadingManager prefabLoader = loaderPrefab.AddComponent<SceneLoadingManager>();
-        EngineHost.LoadSerializedFields(prefabLoader);
-        Field<Animator>(prefabLoader, "fadeAnim").transform.SetParent(loaderPrefab.transform);
-        EngineHost.MakePrefab(loaderPrefab).SetActive(true);
+        GameObject loaderPrefab = Prefab("SceneLoadingManager", typeof(SceneLoadingManager));
+        SceneLoadingManager prefabLoader = loaderPrefab.GetComponent<SceneLoadingManager>();
+        Get<Animator>(prefabLoader, "fadeAnim").transform.SetParent(loaderPrefab.transform);
 
-        GameObject splash = new GameObject("SplashScreenManager");
-        splash.SetActive(false);
-        SplashScreenManager manager = splash.AddComponent<SplashScreenManager>();
-        typeof(SplashScreenManager).GetField("sceneManagerPrefab", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(manager, loaderPrefab);
-        EngineHost.LoadSerializedFields(manager);
-        Image[] logos = Field<Image[]>(manager, "logosImages");
-        AudioSource audio = Field<AudioSource>(manager, "audioSource");
+        SplashScreenManager manager = Place<SplashScreenManager>();
+        Set(manager, "sceneManagerPrefab", loaderPrefab);
+        GameObject splash = manager.gameObject;
+        Image[] logos = Get<Image[]>(manager, "logosImages");
+        AudioSource audio = Get<AudioSource>(manager, "audioSource");
         splash.SetActive(true);
 
         // One second hidden, then the first logo pops in while the next ones wait at their scale.
@@ -51,12 +42,12 @@ public class SplashTests : GameTest
         Assert.Equal(new[] { "EMPTY", "LOADING" }, scenes);
         Assert.All(logos, logo => Assert.Equal(Vector3.zero, logo.transform.localScale));
         Assert.Equal(0f, logos[2].color.a, 3);
-        AudioClip menuIn = Field<AudioClip>(manager, "menuInClip"), menuOut = Field<AudioClip>(manager, "menuOutClip");
+        AudioClip menuIn = Get<AudioClip>(manager, "menuInClip"), menuOut = Get<AudioClip>(manager, "menuOutClip");
         Assert.Equal(Enumerable.Repeat(new[] { menuIn, menuOut }, 3).SelectMany(pair => pair), audio.OneShots);
 
         SceneLoadingManager loader = Object.FindObjectOfType<SceneLoadingManager>();
         Assert.NotSame(prefabLoader, loader);
         Assert.Equal(next, loader.nextSceneToLoad);
-        Assert.Equal(new[] { "FadeOut" }, Field<Animator>(loader, "fadeAnim").Triggers);
+        Assert.Equal(new[] { "FadeOut" }, Get<Animator>(loader, "fadeAnim").Triggers);
     }
 }
