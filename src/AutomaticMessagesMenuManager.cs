@@ -17,8 +17,12 @@ public class AutomaticMessagesMenuManager : MonoBehaviour
 
     private void Start()
     {
-        StartCoroutine(Database.GetMenuMessagesOnDatabase_Coroutine());
-        StartCoroutine(WaitForReturnOnDatabase());
+        // OnEnable has already asked when no response had arrived; asking again would run a second ticker.
+        if (Database.responseMessagesWeb)
+        {
+            StartCoroutine(Database.GetMenuMessagesOnDatabase_Coroutine());
+            StartCoroutine(WaitForReturnOnDatabase());
+        }
     }
 
     void OnChangeLanguage()

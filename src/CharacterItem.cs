@@ -228,12 +228,12 @@ public class CharacterItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Scale and position come from GameContext.genre. Any value other than "M" gets the female
+    /// Scale and position come from the given genre. Any value other than "M" gets the female
     /// size and position.
     /// </summary>
     public void Init(string genre)
     {
-        if (GameContext.genre == "M")
+        if (genre == "M")
         {
             transform.localScale = sizeMaleMesh;
             transform.localPosition = posMaleMesh;

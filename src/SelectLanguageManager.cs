@@ -160,6 +160,8 @@ public class SelectLanguageManager : MonoBehaviour
         // slide-out cannot reopen it.
         buttonLanguageBRA.onClick.AddListener(() => { OnClickLanguageBra(); });
         buttonLanguageENG.onClick.AddListener(() => { OnClickLanguageEng(); });
+        buttonLanguageFRE.onClick.AddListener(() => { OnClickLanguageFre(); });
+        buttonLanguageSPA.onClick.AddListener(() => { OnClickLanguageSpa(); });
     }
 
     /// <summary>
@@ -214,6 +216,8 @@ public class SelectLanguageManager : MonoBehaviour
         buttonCancelLanguage.onClick.RemoveAllListeners();
         buttonLanguageBRA.onClick.RemoveAllListeners();
         buttonLanguageENG.onClick.RemoveAllListeners();
+        buttonLanguageFRE.onClick.RemoveAllListeners();
+        buttonLanguageSPA.onClick.RemoveAllListeners();
     }
     
     private void ShakeAfterComplete()

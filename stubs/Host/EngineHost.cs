@@ -174,7 +174,8 @@ namespace Host
         /// <summary>
         /// Plays the scene loader for one component: every serialized field (public or [SerializeField]) of a
         /// UnityEngine.Object type that is still null gets a blank (a new GameObject, a new GameObject holding
-        /// the component type, or a new blank asset); null or empty arrays and lists of them get three.
+        /// the component type, or a new blank asset); null or empty arrays and lists of them get three. A null string
+        /// becomes "" and a null array or list of plain values an empty one, as the serializer gives them.
         /// </summary>
         public static void LoadSerializedFields(Component component)
         {
@@ -190,7 +191,12 @@ namespace Host
                     object value = field.GetValue(component);
                     Type element = type.IsArray ? type.GetElementType()
                         : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
-                    if (typeof(Object).IsAssignableFrom(type))
+                    if (value == null && (type == typeof(string) || element != null && !typeof(Object).IsAssignableFrom(element)))
+                    {
+                        // The serializer gives a serialized string "" and a serialized array or list of plain values none.
+                        field.SetValue(component, type == typeof(string) ? "" : type.IsArray ? Array.CreateInstance(element, 0) : Activator.CreateInstance(type));
+                    }
+                    else if (typeof(Object).IsAssignableFrom(type))
                     {
                         if (ReferenceEquals(value, null))
                         {

@@ -35,6 +35,7 @@ namespace UnityEngine
             OpenedUrls.Clear();
             QuitRequested = false;
             targetFrameRate = -1;
+            version = "1.0";
         }
     }
 

@@ -1,7 +1,8 @@
 // Stand-in for Unity's legacy networking (UnityEngine.Network and its value types): in-process, contacts no address.
 // This process is the only peer: InitializeServer makes it the server (player "0", no connections), Connect finds
 // no peer and answers OnFailedToConnect(ConnectionFailed) at the next frame, the connection tester answers without
-// testing. Messages to the scripts go through Host.EngineHost.Broadcast; delayed ones are delivered on UpdateHook.
+// testing. A test may seat clients on this server (ConnectPeer: OnPlayerConnected); CloseConnection lets one go
+// (OnPlayerDisconnected); they are only entries of connections, nothing runs for them. Messages to the scripts go through Host.EngineHost.Broadcast; delayed ones are delivered on UpdateHook.
 using System;
 using System.Collections.Generic;
 using Host;
@@ -143,10 +144,21 @@ namespace UnityEngine
 
         public static int natFacilitatorPort { get; set; }
 
-        // Nobody ever connects to this process.
+        // The clients a test seated on this server (none unless a test did).
+        internal static readonly List<NetworkPlayer> peers = new List<NetworkPlayer>();
+
         public static NetworkPlayer[] connections
         {
-            get { return new NetworkPlayer[0]; }
+            get { return peers.ToArray(); }
+        }
+
+        // Test entry: a client connects to this server and gets the next player number.
+        internal static NetworkPlayer ConnectPeer()
+        {
+            NetworkPlayer peer = new NetworkPlayer { index = peers.Count == 0 ? 1 : peers[peers.Count - 1].index + 1, guid = Guid.NewGuid().ToString("N"), ipAddress = "127.0.0.1" };
+            peers.Add(peer);
+            EngineHost.Broadcast("OnPlayerConnected", peer);
+            return peer;
         }
 
         // This process: index 0, on loopback (not "0.0.0.0", which the game reads as "no internet").
@@ -197,14 +209,19 @@ namespace UnityEngine
             isServer = false;
             isClient = false;
             serverPort = 0;
+            peers.Clear();
             bufferedRpcs.Clear();
             MasterServer.registered = null;
             EngineHost.Broadcast("OnDisconnectedFromServer", NetworkDisconnection.Disconnected);
         }
 
-        // No player is connected, so there is no connection to close.
+        // Drops a seated client: the server hears OnPlayerDisconnected.
         public static void CloseConnection(NetworkPlayer target, bool sendDisconnectionNotification)
         {
+            if (peers.RemoveAll(p => p.index == target.index) > 0)
+            {
+                EngineHost.Broadcast("OnPlayerDisconnected", target);
+            }
         }
 
         public static void RemoveRPCs(NetworkPlayer playerToRemove)
@@ -320,6 +337,7 @@ namespace UnityEngine
             views.Clear();
             bufferedRpcs.Clear();
             instantiated.Clear();
+            peers.Clear();
             pending.Clear();
             nextViewId = 0;
             serverPort = 0;

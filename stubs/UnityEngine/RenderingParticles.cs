@@ -8,8 +8,17 @@ namespace UnityEngine
         private MinMaxGradient lifetimeColor = new MinMaxGradient(Color.white);
         private bool lifetimeEnabled;
 
-        /// <summary>True from Play until Stop.</summary>
-        public bool isPlaying { get; private set; }
+        private bool playing;
+        private float playedAt;
+
+        /// <summary>True from Play until Stop, or until Duration has passed when the host gave one.</summary>
+        public bool isPlaying => playing && (Duration <= 0f || Time.time - playedAt < Duration);
+
+        /// <summary>Host hook: Unity's main.playOnAwake: the system plays each time its object becomes active.</summary>
+        internal bool PlayOnAwake { get; set; }
+
+        /// <summary>Host hook: a system that does not loop stops this long after it started (0: it plays until Stop).</summary>
+        internal float Duration { get; set; }
 
         public int maxParticles { get; set; } = 1000;
 
@@ -26,12 +35,21 @@ namespace UnityEngine
 
         public void Play()
         {
-            isPlaying = true;
+            playing = true;
+            playedAt = Time.time;
         }
 
         public void Stop()
         {
-            isPlaying = false;
+            playing = false;
+        }
+
+        private void OnEnable()
+        {
+            if (PlayOnAwake)
+            {
+                Play();
+            }
         }
 
         public struct MainModule

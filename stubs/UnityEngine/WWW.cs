@@ -70,7 +70,18 @@ namespace UnityEngine
         /// <summary>Null while running and on success; the failure otherwise.</summary>
         public string error => done ? responseError : null;
 
-        public override bool keepWaiting => !done;
+        /// <summary>A coroutine waiting on the request gives it up to 20 ms of real time a frame, as a frame of the player would last.</summary>
+        public override bool keepWaiting
+        {
+            get
+            {
+                if (!done)
+                {
+                    ((IAsyncResult)request).AsyncWaitHandle.WaitOne(20);
+                }
+                return !done;
+            }
+        }
 
         /// <summary>Completes when the request has finished (for tests and the host).</summary>
         internal Task Completion => request;

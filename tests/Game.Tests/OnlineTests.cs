@@ -1,0 +1,480 @@
+using System.Collections.Generic;
+using System.Linq;
+using Host;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class OnlineTests : GameTest
+{
+    // A player reaches the online menus with a language chosen.
+    public OnlineTests()
+    {
+        PlayerPrefs.SetString("m_LanguageSettingType", "ENGLISH");
+    }
+
+    /// <summary>
+    /// The scene's script, its fields loaded; the named fields of game scripts are the scene's own objects (found
+    /// at run time), so their blank placeholders are taken away again before they run.
+    /// </summary>
+    internal static T PlaceWithout<T>(params string[] sceneFields) where T : Component
+    {
+        T script = Place<T>();
+        foreach (string field in sceneFields)
+        {
+            Object.DestroyImmediate(Get<Component>(script, field).gameObject);
+            Set(script, field, null);
+        }
+        return script;
+    }
+
+    /// <summary>The scene loader's prefab, its fade animator a child of it, as the scenes' fields hold it.</summary>
+    internal static GameObject LoaderPrefab()
+    {
+        GameObject prefab = Prefab("SceneLoadingManager", typeof(SceneLoadingManager));
+        Get<Animator>(prefab.GetComponent<SceneLoadingManager>(), "fadeAnim").transform.SetParent(prefab.transform);
+        return prefab;
+    }
+
+    internal static NetworkManager PlaceNetworkManager()
+    {
+        NetworkManager manager = PlaceWithout<NetworkManager>("gameOnlineManager", "networkRoom");
+        Set(manager, "sceneManagerPrefab", LoaderPrefab());
+        // The scene holds the serialized list empty, never null.
+        manager.networkPlayersClientList = new List<NetworkPlayerClient>();
+        // The five spawn points of the arena's corners and centre are children of the manager, kept with it.
+        foreach (GameObject blank in Get<List<GameObject>>(manager, "spawnPointsModel"))
+        {
+            Object.DestroyImmediate(blank);
+        }
+        Vector3[] corners = { new Vector3(-7, 0, 7), new Vector3(7, 0, 7), new Vector3(-7, 0, -7), new Vector3(7, 0, -7), new Vector3(1, 0, 0) };
+        Set(manager, "spawnPointsModel", corners.Select((p, i) =>
+        {
+            GameObject point = new GameObject("SpawnPoint" + i);
+            point.transform.SetParent(manager.transform);
+            point.transform.localPosition = p;
+            return point;
+        }).ToList());
+        manager.gameObject.SetActive(true);
+        return manager;
+    }
+
+    static NetworkMasterServerCheck PlaceMasterServerCheck()
+    {
+        NetworkMasterServerCheck check = PlaceWithout<NetworkMasterServerCheck>("networkManager");
+        Set(check, "masterServerSprites", Enumerable.Range(0, 6).Select(i => Sprite.Create(null, default, default)).ToArray());
+        Set(check, "masterServerTextStatusColor", new[] { Color.red, Color.yellow, Color.green });
+        Button region = Get<Button>(check, "changeMasterServerButton");
+        region.gameObject.AddComponent<HandlerUI>();
+        region.image = region.gameObject.AddComponent<Image>();
+        return check;
+    }
+
+    [Fact]
+    public void MasterServerCheck_TestsTheRegion_ThenEnablesCreateAndFind_AndShowsVersionPlayersAndWarning()
+    {
+        NetworkManager manager = PlaceNetworkManager();
+        NetworkMasterServerCheck check = PlaceMasterServerCheck();
+        Button create = Get<Button>(check, "addRoomButton"), find = Get<Button>(check, "findRoomButton");
+        TextMeshProUGUI status = Get<TextMeshProUGUI>(check, "masterServerStatusText");
+        check.gameObject.SetActive(true);
+
+        EngineHost.Step(60);
+        Assert.Equal(Languages.CheckingMasterServerText_Return(), status.text);
+        Assert.True(Network.isServer);
+        Assert.False(create.interactable);
+
+        Assert.True(EngineHost.RunUntil(() => create.interactable, 600));
+        Assert.True(find.interactable);
+        Assert.Equal(Languages.OnlineMasterServerCheckText_Return(), status.text);
+        Assert.Equal(Color.green, status.color);
+        Assert.False(Network.isServer);
+        Assert.Equal("203.0.113.10", MasterServer.ipAddress);
+
+        PrincipalMenuManager.OnGetInitalGameInformationsDatabase_Action("1.0", 12, "MAINTENANCE AT 10PM");
+        Assert.Equal("1.0", Get<TextMeshProUGUI>(check, "gameVersionText").text);
+        Assert.Equal(Languages.PlayersOnlineText_Return() + "12", Get<TextMeshProUGUI>(check, "playersOnlineText").text);
+        TextMeshProUGUI warning = Get<TextMeshProUGUI>(check, "warningMsgText");
+        Assert.True(warning.gameObject.activeSelf);
+        Assert.Equal("MAINTENANCE AT 10PM", warning.text);
+    }
+
+    static void MapPreviews(NetworkManagerCreateGame create)
+    {
+        EngineHost.LoadSerializedFields(create.networkMapElement);
+        Set(create.networkMapElement, "maps", Enumerable.Range(0, 8).Select(i => Sprite.Create(null, default, default)).ToArray());
+    }
+
+    [Fact]
+    public void CreateRoom_AfterTheUdpNotice_RegistersTheRoom_KeepsTheChoices_AndLoadsTheMapsRound()
+    {
+        StartBackend();
+        NetworkManager manager = PlaceNetworkManager();
+        Place<AudioGameplayManager>().gameObject.SetActive(true);
+        Place<NetworkGlobalChatMenu>().gameObject.SetActive(true);
+        NetworkManagerCreateGame create = PlaceWithout<NetworkManagerCreateGame>("networkManager");
+        MapPreviews(create);
+        Button createButton = Get<Button>(create, "createButton");
+        createButton.onClick.AddListener(() => typeof(NetworkManagerCreateGame).GetMethod("CreateGame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(create, null));
+        create.gameObject.SetActive(true);
+        EngineHost.Step();
+
+        create.EditRoomName();
+        create.inputField.TypeText("arena 7");
+        create.OnEditFinish();
+        create.EditRoomPassword();
+        create.inputField.TypeText("1234");
+        create.inputField.EndEdit();
+        create.SetMap(true);
+        create.SetMap(true);
+        create.SetMaxPlayers();
+        Assert.Equal(Languages.RoomNameCreateText_Return() + "ARENA7", create.roomNameText.text);
+        Assert.Equal(Languages.PasswordCreateText_Return() + "****", create.passwordText.text);
+        Assert.Equal(Languages.MapCreateText_Return() + "POLAR_TREES", create.mapText.text);
+        Assert.Equal(Languages.MaxPlayersCreateText_Return() + "3", create.maxPlayersText.text);
+
+        // The first press shows the UDP port notice; nothing starts yet.
+        createButton.onClick.Invoke();
+        RectTransform notice = Get<RectTransform>(create, "udpPortAlert");
+        Assert.True(notice.gameObject.activeSelf);
+        Assert.False(createButton.interactable);
+        Assert.False(Network.isServer);
+
+        create.OnConfirmAfterUDPPortMessage();
+        Assert.True(Network.isServer);
+        Assert.Equal("1234", Network.incomingPassword);
+        Assert.Equal(2, Network.maxConnections);
+        Assert.Equal("ARENA7", MasterServer.registered.gameName);
+        Assert.Equal("2", MasterServer.registered.comment);
+        Assert.Equal("ARENA7", PlayerPrefs.GetString("LastRoomName"));
+        Assert.Equal("1234", PlayerPrefs.GetString("LastPassword"));
+        Assert.Equal(2, PlayerPrefs.GetInt("LastMap"));
+        Assert.Equal(2, PlayerPrefs.GetInt("LastMaxPlayers"));
+        Assert.Equal(180f, PlayerPrefs.GetFloat("LastTimeRound"));
+
+        Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == "LOADING", 300));
+        Assert.Equal(SceneLoadingManager.NextSceneToLoad.BOMBER_BATTLE_MULTIPLAYER_ROUND_2, Object.FindObjectOfType<SceneLoadingManager>().nextSceneToLoad);
+        Assert.True(manager);
+        Assert.False(notice);
+
+        // A second room in this run starts at once: the notice shows only once.
+        manager.Disconnect();
+        NetworkManagerCreateGame again = PlaceWithout<NetworkManagerCreateGame>("networkManager");
+        MapPreviews(again);
+        Get<RectTransform>(again, "udpPortAlert").gameObject.SetActive(false);
+        again.gameObject.SetActive(true);
+        Place<AudioGameplayManager>().gameObject.SetActive(true);
+        EngineHost.Step();
+        Assert.Equal(Languages.RoomNameCreateText_Return() + "ARENA7", again.roomNameText.text);
+        typeof(NetworkManagerCreateGame).GetMethod("CreateGame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(again, null);
+        Assert.True(Network.isServer);
+        Assert.False(Get<RectTransform>(again, "udpPortAlert").gameObject.activeSelf);
+    }
+
+    /// <summary>Signs a player in on the backend stand-in as the menus would leave them: registered, loaded, logged in.</summary>
+    internal static void SignIn(string name)
+    {
+        PlayerPrefs.SetString("UsernameIDShared_Unity", name + "-id");
+        PlayerPrefs.SetString("Password_Unity", "pw");
+        Run(Database.CheckPlayerOnDatabase_Coroutine("mac", name + "-id", name, "pw", "", "M", false));
+        Run(Database.GetPlayerInfosOnDatabase_Coroutine());
+        GameContext.isLoggedIn = true;
+    }
+
+    internal static void Run(System.Collections.IEnumerator routine)
+    {
+        GameObject runner = new GameObject("Runner");
+        Object.DontDestroyOnLoad(runner);
+        bool done = false;
+        runner.AddComponent<AudioSource>();
+        runner.AddComponent<Runner>().StartCoroutine(Then(routine, () => done = true));
+        Assert.True(Until(() => done));
+        Object.DestroyImmediate(runner);
+    }
+
+    /// <summary>Frames until the condition holds, giving the backend's answers (real HTTP) time to come.</summary>
+    internal static bool Until(System.Func<bool> condition, int maxFrames = 3000)
+    {
+        return EngineHost.RunUntil(() =>
+        {
+            System.Threading.Thread.Sleep(1);
+            return condition();
+        }, maxFrames);
+    }
+
+    static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, System.Action after)
+    {
+        yield return routine;
+        after();
+    }
+
+    NetworkManagerJoinGame PlaceRoomFinder(NetworkConnectToRoom connect)
+    {
+        NetworkManagerJoinGame join = PlaceWithout<NetworkManagerJoinGame>("networkManager");
+        GameObject row = Get<GameObject>(join, "RoomLocalPrefab");
+        row.SetActive(false);
+        row.tag = "RoomLocalPrefab";
+        NetworkRoom room = row.AddComponent<NetworkRoom>();
+        Set(room, "networkConnectToRoom", connect);
+        Set(room, "variableColors", new[] { Color.white, Color.cyan, Color.red });
+        EngineHost.LoadSerializedFields(room);
+        join.gameObject.SetActive(true);
+        return join;
+    }
+
+    NetworkConnectToRoom PlaceConnectPopup()
+    {
+        NetworkConnectToRoom connect = PlaceWithout<NetworkConnectToRoom>("networkManager");
+        connect.gameObject.SetActive(true);
+        return connect;
+    }
+
+    [Fact]
+    public void FindRooms_ListsTheMasterServersRoom_AndThePlayersLooking_ThenAFailedJoinOffersReconnectAndCancel()
+    {
+        StartBackend();
+        SignIn("ANA");
+        NetworkManager manager = PlaceNetworkManager();
+        manager.StartServer(3, "ARENA7", 5, 25000, null);
+        NetworkConnectToRoom connect = PlaceConnectPopup();
+        NetworkManagerJoinGame join = PlaceRoomFinder(connect);
+        EngineHost.Step();
+
+        join.LookingForAGame();
+        join.RefreshHostList();
+        TextMeshProUGUI looking = Get<TextMeshProUGUI>(join, "playersLookingForAGameText");
+        Assert.True(Until(() => join.isSeeyingRooms && looking.text != Languages.MultiplayerJoinInAGameForOthersToSeeYouText_Return(), 400));
+        NetworkRoom room = Object.FindObjectsOfType<NetworkRoom>().Single();
+        EngineHost.Step();
+        Assert.Equal("ARENA7", room.roomNameText.text);
+        Assert.Equal("CLASSIC_BOMBER", room.mapText.text);
+        Assert.Equal("1/4", room.playersText.text);
+        Assert.Same(Get<RectTransform>(join, "contentPrivateRooms"), room.transform.parent);
+        Assert.True(Get<TextMeshProUGUI>(join, "noDedicatedRoomsText").gameObject.activeSelf);
+        Assert.False(Get<TextMeshProUGUI>(join, "noPrivateRoomsText").gameObject.activeSelf);
+        Assert.Equal(Languages.MultiplayerJoinPlayersSearchingForARoomAtThisTimeText_Return() + "1", looking.text);
+
+        room.joinButton.onClick.Invoke();
+        Assert.Same(room, manager.networkRoom);
+        EngineHost.Step(2);
+        TextMeshProUGUI text = Get<TextMeshProUGUI>(connect, "principalText");
+        Button reconnect = Get<Button>(connect, "buttonConfirm"), cancel = Get<Button>(connect, "buttonReturn");
+        Assert.Equal(Languages.ConnectionFailedNetworkConnectoToRoomGameplayText_Return(), text.text);
+        Assert.Equal(Get<Color>(connect, "failedColor"), text.color);
+        Assert.True(reconnect.gameObject.activeSelf);
+        Assert.Equal(Languages.ButtonReconnectNetworkConnectoToRoomGameplayText_Return(), Get<TextMeshProUGUI>(connect, "buttonConfirmText").text);
+        Assert.True(cancel.gameObject.activeSelf);
+
+        // Reconnect tries the room again and fails the same way; cancel goes back to the room list.
+        reconnect.onClick.Invoke();
+        Assert.Equal(Languages.ConnectingNetworkConnectoToRoomGameplayText_Return(), text.text);
+        EngineHost.Step(2);
+        Assert.Equal(Languages.ConnectionFailedNetworkConnectoToRoomGameplayText_Return(), text.text);
+        cancel.onClick.Invoke();
+        Assert.False(connect.tryingToConnect);
+        Assert.True(Get<GameObject>(connect, "popupMultiplayerJoin").activeSelf);
+        Assert.False(join.isSeeyingRooms);
+    }
+
+    internal static AudioSource MainCamera()
+    {
+        GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        camera.AddComponent<Camera>();
+        return camera.AddComponent<AudioSource>();
+    }
+
+    [Fact]
+    public void Chat_TheHostsMessageIsSharedWithAll_AndAClosedChatCountsItAsUnread()
+    {
+        AudioSource cameraAudio = MainCamera();
+        GameContext.name = "ana";
+        PlaceNetworkManager().StartServer(3, "ARENA7", 0, 25000, null);
+        NetworkChatGameplayManager chat = Place<NetworkChatGameplayManager>();
+        Set(chat, "networkView", chat.gameObject.AddComponent<NetworkView>());
+        chat.gameObject.SetActive(true);
+        EngineHost.Step();
+
+        TMP_InputField input = Get<TMP_InputField>(chat, "inputMessageField");
+        Button send = Get<Button>(chat, "sendMessageButton");
+        input.TypeText("  good luck ");
+        chat.OnFinishWriteMessage();
+        Assert.True(send.interactable);
+        chat.SendMessage();
+
+        Assert.Equal("ANA: GOOD LUCK", Get<TextMeshProUGUI>(chat, "chatText").text);
+        Assert.Equal("", input.text);
+        Assert.False(send.interactable);
+        Assert.Equal(1, chat.NotificationsCount);
+        Assert.True(Get<Image>(chat, "backgroundNotificationsChat").gameObject.activeSelf);
+        Assert.Equal(new[] { Get<AudioClip>(chat, "newMessageClip") }, cameraAudio.OneShots);
+
+        // Opening the chat clears the badge; the next message arrives read.
+        chat.SetIsShowing();
+        Assert.False(Get<Image>(chat, "backgroundNotificationsChat").gameObject.activeSelf);
+        input.TypeText("gg");
+        chat.OnFinishWriteMessage();
+        chat.SendMessage();
+        Assert.Equal("ANA: GOOD LUCKANA: GG", Get<TextMeshProUGUI>(chat, "chatText").text);
+        Assert.Equal(0, chat.NotificationsCount);
+    }
+
+    [Fact]
+    public void ScoreReport_CountsUpEachCategory_ThenGoesBackToTheMainMenu()
+    {
+        PlaceNetworkManager();
+        ScoreManager score = Place<ScoreManager>();
+        score.gameObject.SetActive(true);
+        score.OnSetPointsRound(false);
+        score.OnSetPointsCreateBomb();
+        score.OnSetPointsTakePowerup();
+        score.OnSetPointsExplodeOponent(3, 1);
+        score.SetPointsFairPlayer();
+        EngineHost.Step();
+        SceneManager.LoadScene("SCORE_REPORT");
+        EngineHost.Step();
+        Assert.True(score);
+
+        Place<CharacterItemManager>().gameObject.SetActive(true);
+        ScoreReportManager report = Place<ScoreReportManager>();
+        Set(report, "sceneManagerPrefab", LoaderPrefab());
+        report.CurrentScoreType = ScoreReportManager.CurrentScoreTypes.ROUND_POINTS;
+        foreach (MeshRenderer renderer in Get<MeshRenderer[]>(report, "itensPaintableMeshRenderer"))
+        {
+            renderer.materials = new[] { new Material((Shader)null), new Material((Shader)null) };
+        }
+        Get<SkinnedMeshRenderer>(report, "playerSkinnedMeshRenderer").materials = Enumerable.Range(0, 4).Select(i => new Material((Shader)null)).ToArray();
+        report.gameObject.AddComponent<AudioSource>();
+        report.gameObject.SetActive(true);
+
+        TextMeshPro total = Get<TextMeshPro>(report, "ScoreText"), title = Get<TextMeshPro>(report, "provisionalPointsTitleText");
+        List<string> titles = new List<string>();
+        Assert.True(EngineHost.RunUntil(() =>
+        {
+            if (titles.LastOrDefault() != title.text)
+            {
+                titles.Add(title.text);
+            }
+            return SceneManager.GetActiveScene().name == "LOADING";
+        }, 3000));
+        Assert.Equal("502pts", total.text);
+        Assert.Equal(new[] { "", Languages.JoinInTheRoundScoreReportText_Return(), Languages.BombsCreatedScoreReportText_Return(), Languages.PoweupsTakeScoreReportText_Return(),
+            Languages.ExplodedOpponentsScoreReportText_Return(), Languages.FairPlayNotDisconnectedScoreReportText_Return() }, titles);
+        Assert.False(score);
+        Assert.Equal(SceneLoadingManager.NextSceneToLoad.PRINCIPALMENU, Object.FindObjectOfType<SceneLoadingManager>().nextSceneToLoad);
+    }
+
+    [Fact]
+    public void DedicatedServer_InBatchMode_StartsTheConfiguredRoom_ThenKicksTheUnreadyAndStartsWithTheReady()
+    {
+        Assert.True(System.IO.File.Exists(System.IO.Path.Combine(Application.dataPath, "..", "DedicatedServerConfig.json")));
+        NetworkDedicatedServer server = OnlineArena.DedicatedServerScene();
+        NetworkManager manager = Object.FindObjectOfType<NetworkManager>();
+        EngineHost.Step(2);
+
+        Assert.True(Network.isServer);
+        Assert.Equal(NetworkManager.ServerTypes.DEDICATED_SERVER, manager.ServerType);
+        Assert.Equal(GameSettings.ServerTypes.DEDICATED_SERVER, GameSettings.ServerType);
+        Assert.Equal("DEDICATED ROOM@DEDICATED_SERVER", MasterServer.registered.gameName);
+        Assert.Equal("0", MasterServer.registered.comment);
+        Assert.Equal(4, Network.maxConnections);
+        Assert.Equal("203.0.113.10", MasterServer.ipAddress);
+        Assert.Equal(GameSettings.LanguageSettingTypes.ENGLISH, GameSettings.LanguageSettingType);
+        Assert.Equal("BOMBER_BATTLE_MULTIPLAYER_ROUND_0", SceneManager.GetActiveScene().name);
+        Assert.False(server);
+
+        GameOnlineManager round = OnlineArena.RoundManager();
+        round.gameObject.SetActive(true);
+        EngineHost.Step();
+        Assert.Equal(180f, round.TimeRound);
+        NetworkPlayer[] clients = { Network.ConnectPeer(), Network.ConnectPeer(), Network.ConnectPeer() };
+        Assert.Equal(new[] { "1", "2", "3" }, manager.networkPlayersClientList.Select(c => c.playerNetworkID));
+
+        // Two of three clients tick ready (40% or more): the unready one has ten seconds, then is kicked.
+        NetworkView view = round.GetComponent<NetworkView>();
+        view.RPC("OnlineClientsReady", RPCMode.Server, true, "1", "ANA");
+        Assert.Equal(1, manager.dedicatedServerPlayersReady);
+        Assert.False(Get<bool>(round, "countTimeTokick"));
+        view.RPC("OnlineClientsReady", RPCMode.Server, true, "2", "BIA");
+        Assert.Equal(2, manager.dedicatedServerPlayersReady);
+        Assert.True(Get<bool>(round, "countTimeTokick"));
+        Assert.Equal(0, Network.maxConnections);
+        EngineHost.Step(450);
+        Assert.Equal(3, Network.connections.Length);
+        Assert.Equal(GameOnlineManager.GameStatusTypes.WAITING_GAME_START, round.GameStatusType);
+
+        Assert.True(EngineHost.RunUntil(() => round.GameStatusType == GameOnlineManager.GameStatusTypes.STARTING_GAME, 100));
+        Assert.Equal(new[] { "1", "2" }, Network.connections.Select(c => c.ToString()));
+        Assert.Equal(new[] { "ANA", "BIA" }, manager.networkPlayersClientList.Select(c => c.playerName));
+        Assert.Equal(new[] { "1", "2" }, Object.FindObjectsOfType<NetworkSpawnPoint>().Select(p => p.networkID).OrderBy(id => id));
+        Assert.Empty(Object.FindObjectsOfType<PlayerGamePlayControl>());
+    }
+
+    [Fact]
+    public void OnlineRound_AsHost_WaitsForTheClient_StartsAtPlay_SpawnsTheHost_AndTheEndPostsTheRoundThenGoesToTheScoreReport()
+    {
+        StartBackend();
+        SignIn("ANA");
+        GameOnlineManager round = OnlineArena.HostedRound();
+        TextMeshProUGUI message = Get<TextMeshProUGUI>(round, "msgConnectionText");
+        GameObject play = Get<GameObject>(round, "buttonPlayGO");
+        Assert.Equal(150f, round.TimeRound);
+        Assert.Equal(Languages.WaitingForPlayersText_Return(), message.text);
+        Assert.Equal(Languages.TotalPlayersMultiplayerMapText_Return() + "1", Get<TextMeshProUGUI>(round, "connectedPlayersText").text);
+        Assert.False(play.activeSelf);
+        Assert.Equal(2, Object.FindObjectsOfType<Block>().Length);
+
+        // The client's map is loaded: it tells the server, which lets the host start.
+        round.GetComponent<NetworkView>().RPC("OnlineSendServerMapLoaded", RPCMode.Server);
+        EngineHost.Step();
+        Assert.True(play.activeSelf);
+        Assert.Equal(Languages.AllPlayersReadyText_Return(), message.text);
+
+        round.OnServerStartGame();
+        Assert.Equal(GameOnlineManager.GameStatusTypes.STARTING_GAME, round.GameStatusType);
+        Assert.Equal(0, Network.maxConnections);
+        GameObject host = Object.FindObjectsOfType<NetworkView>().Select(v => v.gameObject).Single(o => o.name.StartsWith("Player"));
+        Assert.Contains(host.transform.position, new[] { new Vector3(-7, 0, 7), new Vector3(7, 0, 7), new Vector3(-7, 0, -7), new Vector3(7, 0, -7) });
+        NetworkSpawnPoint clientSpawn = Object.FindObjectsOfType<NetworkSpawnPoint>().Single();
+        Assert.Equal("1", clientSpawn.networkID);
+        Assert.NotEqual(host.transform.position, clientSpawn.transform.position);
+
+        Assert.True(EngineHost.RunUntil(() => round.GameStatusType == GameOnlineManager.GameStatusTypes.GAME_STARTED, 300));
+        EngineHost.Step();
+        Assert.Equal("2:29", Get<TextMeshProUGUI>(round, "timeRoundText").text);
+        Assert.True(Until(() => SceneManager.GetActiveScene().name == "LOADING", 1500));
+        Assert.Equal(SceneLoadingManager.NextSceneToLoad.SCORE_REPORT, Object.FindObjectOfType<SceneLoadingManager>().nextSceneToLoad);
+        Assert.True(round.ScoreManager);
+
+        Run(Database.GetPlayerInfosOnDatabase_Coroutine());
+        Assert.Equal(1, GameContext.rounds);
+        Assert.Equal(2f, GameContext.giftPoints);
+    }
+
+    [Fact]
+    public void ConnectionProblem_WhenTheLastClientDropsMidRound_ShowsThePanel_ChecksTheConnection_AndLeavesTheRound()
+    {
+        StartBackend();
+        SignIn("ANA");
+        GameOnlineManager round = OnlineArena.HostedRound();
+        round.GetComponent<NetworkView>().RPC("OnlineSendServerMapLoaded", RPCMode.Server);
+        EngineHost.Step();
+        round.OnServerStartGame();
+        Assert.True(EngineHost.RunUntil(() => round.GameStatusType == GameOnlineManager.GameStatusTypes.GAME_STARTED, 300));
+
+        ConnectionProblemManager problem = Get<ConnectionProblemManager>(round, "connectionProblemManager");
+        Network.CloseConnection(Network.connections[0], true);
+        EngineHost.Step();
+        Assert.False(Network.isServer);
+        Assert.Null(MasterServer.registered);
+        Assert.True(problem.gameObject.activeSelf);
+        Assert.True(EngineHost.RunUntil(() => Get<TextMeshProUGUI>(problem, "validateText").text == Languages.YourConnectionIsOkGameplayText_Return(), 300));
+        Assert.True(Until(() => SceneManager.GetActiveScene().name == "LOADING", 1500));
+        Assert.Equal(SceneLoadingManager.NextSceneToLoad.SCORE_REPORT, Object.FindObjectOfType<SceneLoadingManager>().nextSceneToLoad);
+    }
+}
+
+public class Runner : MonoBehaviour
+{
+}
