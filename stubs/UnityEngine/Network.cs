@@ -2,7 +2,7 @@
 // This process is the only peer: InitializeServer makes it the server (player "0", no connections), Connect finds
 // no peer and answers OnFailedToConnect(ConnectionFailed) at the next frame, the connection tester answers without
 // testing. A test may seat clients on this server (ConnectPeer: OnPlayerConnected); CloseConnection lets one go
-// (OnPlayerDisconnected); they are only entries of connections, nothing runs for them. Messages to the scripts go through Host.EngineHost.Broadcast; delayed ones are delivered on UpdateHook.
+// (OnPlayerDisconnected, then it leaves connections); they are only entries of connections, nothing runs for them. Messages to the scripts go through Host.EngineHost.Broadcast; delayed ones are delivered on UpdateHook.
 using System;
 using System.Collections.Generic;
 using Host;
@@ -215,12 +215,14 @@ namespace UnityEngine
             EngineHost.Broadcast("OnDisconnectedFromServer", NetworkDisconnection.Disconnected);
         }
 
-        // Drops a seated client: the server hears OnPlayerDisconnected.
+        // Drops a seated client: the server hears OnPlayerDisconnected while the client is still listed, and
+        // connections lose it at the next frame.
         public static void CloseConnection(NetworkPlayer target, bool sendDisconnectionNotification)
         {
-            if (peers.RemoveAll(p => p.index == target.index) > 0)
+            if (peers.Exists(p => p.index == target.index))
             {
                 EngineHost.Broadcast("OnPlayerDisconnected", target);
+                Later(() => peers.RemoveAll(p => p.index == target.index));
             }
         }
 

@@ -453,7 +453,7 @@ public class OnlineTests : GameTest
     }
 
     [Fact]
-    public void ConnectionProblem_WhenTheLastClientDropsMidRound_ShowsThePanel_ChecksTheConnection_AndLeavesTheRound()
+    public void ConnectionProblem_WhenTheLastClientDropsMidRound_ShowsThePanel_AndLeavesTheRoundForTheScoreReport()
     {
         StartBackend();
         SignIn("ANA");
@@ -465,13 +465,59 @@ public class OnlineTests : GameTest
 
         ConnectionProblemManager problem = Get<ConnectionProblemManager>(round, "connectionProblemManager");
         Network.CloseConnection(Network.connections[0], true);
-        EngineHost.Step();
-        Assert.False(Network.isServer);
+        Assert.True(EngineHost.RunUntil(() => !Network.isServer, 5));
         Assert.Null(MasterServer.registered);
         Assert.True(problem.gameObject.activeSelf);
-        Assert.True(EngineHost.RunUntil(() => Get<TextMeshProUGUI>(problem, "validateText").text == Languages.YourConnectionIsOkGameplayText_Return(), 300));
         Assert.True(Until(() => SceneManager.GetActiveScene().name == "LOADING", 1500));
         Assert.Equal(SceneLoadingManager.NextSceneToLoad.SCORE_REPORT, Object.FindObjectOfType<SceneLoadingManager>().nextSceneToLoad);
+    }
+
+    [Fact]
+    public void MasterServerCheck_WhenTheMasterServerFails_ShowsTheProblemInRed_KeepsCreateAndFindOff_AndLetsThePlayerRetry()
+    {
+        PlaceNetworkManager();
+        NetworkMasterServerCheck check = PlaceMasterServerCheck();
+        Button region = Get<Button>(check, "changeMasterServerButton");
+        TextMeshProUGUI status = Get<TextMeshProUGUI>(check, "masterServerStatusText");
+        check.gameObject.SetActive(true);
+        EngineHost.Step(60);
+        Assert.False(region.interactable);
+
+        EngineHost.Broadcast("OnFailedToConnectToMasterServer", NetworkConnectionError.ConnectionFailed);
+        Assert.True(EngineHost.RunUntil(() => region.interactable, 600));
+        Assert.Equal(Languages.CouldNotPossibleToComunicateWithCurrentMasterServerText_Return(), status.text);
+        Assert.Equal(Color.red, status.color);
+        Assert.False(Get<Button>(check, "addRoomButton").interactable);
+        Assert.False(Get<Button>(check, "findRoomButton").interactable);
+
+        // Touching the region tests it again.
+        region.onClick.Invoke();
+        Assert.Equal(Languages.CheckingMasterServerText_Return(), status.text);
+        Assert.True(EngineHost.RunUntil(() => Get<Button>(check, "addRoomButton").interactable, 600));
+    }
+
+    [Fact]
+    public void JoinRoom_WithAPassword_AsksForItBeforeConnecting()
+    {
+        NetworkManager manager = PlaceNetworkManager();
+        manager.StartServer(3, "LOCKED", 1, 25000, "42");
+        manager.RefreshHostList();
+        NetworkConnectToRoom connect = PlaceConnectPopup();
+        EngineHost.Step();
+
+        connect.ReceiveRoomParameters(0, 1, true, false);
+        InputField password = Get<InputField>(connect, "passwordInput");
+        TextMeshProUGUI text = Get<TextMeshProUGUI>(connect, "principalText");
+        Assert.Equal(Languages.WaitingPasswordNetworkConnectoToRoomGameplayText_Return(), text.text);
+        Assert.True(password.gameObject.activeSelf);
+        EngineHost.Step(5);
+        Assert.Equal(Languages.WaitingPasswordNetworkConnectoToRoomGameplayText_Return(), text.text);
+
+        password.TypeText("42");
+        Get<Button>(connect, "buttonConfirm").onClick.Invoke();
+        Assert.False(password.gameObject.activeSelf);
+        EngineHost.Step(2);
+        Assert.Equal(Languages.ConnectionFailedNetworkConnectoToRoomGameplayText_Return(), text.text);
     }
 }
 

@@ -34,9 +34,7 @@ public class ProfileAndServicesTests : GameTest
         Assert.Empty(errors);
     }
 
-    // Frames paced at about a millisecond each, so the backend's answers (real HTTP) come within the frames given.
-    static bool Until(Func<bool> condition, int maxFrames = 3000) =>
-        EngineHost.RunUntil(() => { System.Threading.Thread.Sleep(1); return condition(); }, maxFrames);
+    static bool Until(Func<bool> condition) => EngineHost.RunUntil(condition, 3000);
 
     static string Post(string page, params (string Key, object Value)[] fields)
     {
