@@ -124,6 +124,96 @@ public class OfflineRoundTests : GameTest
     }
 
     [Fact]
+    public void KickButton_ComesWithTheKickPowerup_AndKicksTheBombAheadAway()
+    {
+        OfflineArena arena = OfflineArena.Build(1, new[] { new Vector3(0, 0, -3), new Vector3(7, 0, 7) }, new[] { new Vector3(3, 0, -3) });
+        arena.StartRound();
+        PlayerGamePlayControlPractice human = arena.Human;
+        PowerupsPractice powerup = arena.Powerups.powerupsGO[0].GetComponent<PowerupsPractice>();
+        arena.Blocks[0].OnDestroyed();
+        powerup.PowerupType = PowerupsPractice.PowerupTypes.KICK_BOMB;
+        EngineHost.Step(55);
+        Assert.False(arena.TouchButtons[3].gameObject.activeSelf);
+        OfflineArena.Move(human, new Vector3(3, 0, -3));
+        EngineHost.Step(2);
+        Assert.True(arena.TouchButtons[3].gameObject.activeSelf);
+
+        // A bomb laid at (0, -3); the human steps back off it and faces it: the kick sends it up the lane (+z).
+        OfflineArena.Move(human, new Vector3(0, 0, -3));
+        arena.TouchButtons[4].onClick.Invoke();
+        EngineHost.Step(10);
+        BombPractice bomb = Assert.Single(arena.Bombs);
+        OfflineArena.Move(human, new Vector3(0, 0, -4));
+        EngineHost.Step(2);
+        arena.TouchButtons[3].onClick.Invoke();
+        EngineHost.Step(40);
+        Assert.InRange(bomb.transform.position.z, -1.5f, -0.5f);
+        Assert.Equal(0f, bomb.transform.position.x, 3);
+        Assert.True(EngineHost.RunUntil(() => bomb.ExplosionTime < 0, 200));
+        Assert.False(human.isDead);
+        Assert.Empty(UnityEngine.Debug.Errors);
+    }
+
+    [Fact]
+    public void FlashBangButton_HoldsTheFlashBangInTheHand_ThrowsIt_AndItBlindsTheAIs()
+    {
+        OfflineArena arena = OfflineArena.Build(2, Corners);
+        arena.StartRound();
+        PlayerGamePlayControlPractice human = arena.Human, ai = arena.AIs.Single();
+        OfflineArena.Move(human, new Vector3(0, 0, -3));
+        human.playerPowerupManagerClass.AdditionalBombSelectedPowerupType = PlayerPowerupManagerPractice.AdditionalBombSelectedPowerupTypes.BOMB_FLASHBANG;
+
+        arena.TouchButtons[5].onClick.Invoke();
+        EngineHost.Step(10);
+        BombPractice flashBang = Assert.Single(arena.Bombs);
+        Assert.Equal(BombPractice.BombTypes.BOMB_FLASHBANG, flashBang.BombType);
+        Assert.Equal("hand.fk.R", flashBang.transform.parent.name);
+        Assert.True(human.GetComponent<PlayerMovementPractice>().isThrowingFlashBang);
+        Assert.Equal("2", GameObject.Find("AdditionalBombsRemaining").GetComponent<TMPro.TextMeshProUGUI>().text);
+        EngineHost.Step(30);
+        Assert.Null(flashBang.transform.parent);
+        Assert.True(flashBang.transform.position.z > -2);
+
+        Assert.True(EngineHost.RunUntil(() => flashBang.ExplosionTime < 0, 100));
+        PlayerMovementPractice aiMovement = ai.GetComponent<PlayerMovementPractice>();
+        Assert.True(aiMovement.IsBlindByFlashBang);
+        Assert.False(human.GetComponent<PlayerMovementPractice>().IsBlindByFlashBang);
+        Assert.False(UnityEngine.Object.FindObjectOfType<FlashBangEffect>().isPlayingEffect);
+        Assert.True(EngineHost.RunUntil(() => !aiMovement.IsBlindByFlashBang, 60));
+        Assert.False(ai.isDead);
+        Assert.Empty(UnityEngine.Debug.Errors);
+    }
+
+    [Fact]
+    public void FlashBang_OfAnotherPlayer_FlashesTheHumansScreen_MutesTheMusic_AndBlindsItUntilTheFlashFades()
+    {
+        OfflineArena arena = OfflineArena.Build(2, Corners);
+        arena.StartRound();
+        PlayerGamePlayControlPractice ai = arena.AIs.Single();
+        PlayerMovementPractice human = arena.Human.GetComponent<PlayerMovementPractice>();
+        FlashBangEffect effect = UnityEngine.Object.FindObjectOfType<FlashBangEffect>();
+        // The AIs throw none here: a flash-bang of the AI's, lying on the floor as a thrown one lands.
+        BombPractice flashBang = UnityEngine.Object.Instantiate(arena.BombPrefab, new Vector3(0, 0.5f, 0), Quaternion.identity).GetComponent<BombPractice>();
+        flashBang.BombType = BombPractice.BombTypes.BOMB_FLASHBANG;
+        flashBang.playerGameplayControl = ai;
+
+        Assert.True(EngineHost.RunUntil(() => flashBang.ExplosionTime < 0, 150));
+        GameObject image = effect.transform.Find("FlashBangImage").gameObject;
+        Assert.True(image.activeSelf);
+        Assert.True(human.IsBlindByFlashBang);
+        Assert.False(ai.GetComponent<PlayerMovementPractice>().IsBlindByFlashBang);
+        Assert.Equal(0f, arena.Audio.audioSourceMusic.volume);
+
+        // White for the clip's second, then a two-second fade: the music is back, then the screen clears and the human sees.
+        EngineHost.Step(55);
+        Assert.Equal(1f, arena.Audio.audioSourceMusic.volume);
+        Assert.True(human.IsBlindByFlashBang);
+        Assert.True(EngineHost.RunUntil(() => !human.IsBlindByFlashBang, 150));
+        Assert.False(image.activeSelf);
+        Assert.Empty(UnityEngine.Debug.Errors);
+    }
+
+    [Fact]
     public void Bomb_CountsDownAndExplodes_BlastStopsAtBlocksAndWalls_BreaksBlocksIntoPowerups_KillsThePlayerOnIt()
     {
         // The human stands by the lower wall: a block 1 and one 2 cells up the lane, one 2 cells aside.

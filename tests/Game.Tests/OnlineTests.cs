@@ -180,6 +180,7 @@ public class OnlineTests : GameTest
         PlayerPrefs.SetString("Password_Unity", "pw");
         Run(Database.CheckPlayerOnDatabase_Coroutine("mac", name + "-id", name, "pw", "", "M", false));
         Run(Database.GetPlayerInfosOnDatabase_Coroutine());
+        Run(Database.GetPlayerPowerupsOnDatabase_Coroutine());
         GameContext.isLoggedIn = true;
     }
 
@@ -450,6 +451,79 @@ public class OnlineTests : GameTest
         Run(Database.GetPlayerInfosOnDatabase_Coroutine());
         Assert.Equal(1, GameContext.rounds);
         Assert.Equal(2f, GameContext.giftPoints);
+    }
+
+    [Fact]
+    public void OnlineRound_AsHost_TheHostsBombBreaksABlock_ItTakesThePowerup_AndTheHurryupBlockOnTheClientMakesItTheWinner()
+    {
+        StartBackend();
+        SignIn("ANA");
+        // The backend's game information makes the round 70 s long; the client's player is its copy on the host.
+        GameContext.gameInitialInformationsDatabase = new GameInitialInformationsDatabase { TimeRoundNormalMaps = 70f };
+        GameOnlineManager round = OnlineArena.HostedRound(played: true);
+        NetworkManager manager = Object.FindObjectOfType<NetworkManager>();
+        round.GetComponent<NetworkView>().RPC("OnlineSendServerMapLoaded", RPCMode.Server);
+        EngineHost.Step();
+        round.OnServerStartGame();
+        PlayerGamePlayControl client = OnlineArena.ClientPlayer(Network.connections[0]);
+        Assert.True(EngineHost.RunUntil(() => round.GameStatusType == GameOnlineManager.GameStatusTypes.GAME_STARTED, 300));
+        EngineHost.Step();
+        PlayerGamePlayControl host = Object.FindObjectsOfType<PlayerGamePlayControl>().Single(p => p.networkView.isMine);
+        Assert.Equal("ANA", host.transform.Find("NameHolder/Name").GetComponent<TextMeshPro>().text);
+        Vector3 spawn = host.transform.position;
+        Assert.Contains(spawn, OnlineArena.Corners);
+        float sx = Mathf.Sign(spawn.x), sz = Mathf.Sign(spawn.z);
+        Block block = Object.FindObjectsOfType<Block>().Single(b => b.transform.position == spawn + new Vector3(-sx, 0.5f, 0));
+        Powerups powerup = manager.powerupsGO.Single(p => p.transform.position == block.transform.position).GetComponent<Powerups>();
+        Assert.False(powerup.gameObject.activeSelf);
+
+        // The stick moves the host; its touch button lays a bomb at the corner, and it runs three cells down the lane.
+        AnalogJoystick stick = Object.FindObjectOfType<AnalogJoystick>();
+        void Walk(Vector2 direction, System.Func<bool> until)
+        {
+            stick.position = direction;
+            Assert.True(EngineHost.RunUntil(until, 200));
+            stick.position = Vector2.zero;
+            EngineHost.Step(15);
+        }
+        GameObject.Find("TouchButton4").GetComponent<Button>().onClick.Invoke();
+        EngineHost.Step(10);
+        Bomb bomb = Object.FindObjectOfType<Bomb>();
+        Assert.Same(host, bomb.playerGameplayControl);
+        Assert.Equal("0", GameObject.Find("BombsRemaining").GetComponent<TextMeshProUGUI>().text);
+        Walk(new Vector2(-sz, 0), () => Mathf.Abs(host.transform.position.z - spawn.z) > 3f);
+
+        // The blast breaks the block beside the corner, and the power-up under it shows.
+        Assert.True(EngineHost.RunUntil(() => bomb.ExplosionTime < 0, 200));
+        Assert.True(EngineHost.RunUntil(() => !block.gameObject.activeSelf, 50));
+        Assert.False(host.isDead);
+        Assert.True(powerup.gameObject.activeSelf);
+        Assert.True(EngineHost.RunUntil(() => powerup.isStarted, 60));
+        // The host walks back onto the broken block's cell and takes the power-up (of a kind drawn at random).
+        Walk(new Vector2(0, sx), () => Mathf.Abs(host.transform.position.x - spawn.x) >= 1f);
+        Walk(new Vector2(sz, 0), () => powerup.powerupUsed);
+
+        // Under a minute the hurry-up blocks drop on the corners: the one on the client's player kills it.
+        BlockHurryup[] hurryup = Object.FindObjectOfType<BlocksHurryupManager>().GetComponentsInChildren<BlockHurryup>(true);
+        Assert.True(EngineHost.RunUntil(() => hurryup.All(b => b.gameObject.activeSelf), 700));
+        foreach (BlockHurryup falling in hurryup)
+        {
+            // The stand-in has no gravity: the blocks are given their falling speed.
+            falling.GetComponent<Rigidbody>().velocity = new Vector3(0, -20, 0);
+        }
+        Assert.True(EngineHost.RunUntil(() => client.isDead, 100));
+        Assert.False(host.isDead);
+        Assert.True(EngineHost.RunUntil(() => round.GameStatusType == GameOnlineManager.GameStatusTypes.GAME_FINISHED, 20));
+        Assert.True(Until(() => SceneManager.GetActiveScene().name == "LOADING", 1500));
+        Assert.Equal(GameOnlineManager.GameFinishResultTypes.GAME_HAS_WINNER, round.GameFinishResultType);
+        Assert.Same(host, round.playerGameplayControlWinner);
+        Assert.Equal(SceneLoadingManager.NextSceneToLoad.SCORE_REPORT, Object.FindObjectOfType<SceneLoadingManager>().nextSceneToLoad);
+
+        Run(Database.GetPlayerInfosOnDatabase_Coroutine());
+        Assert.Equal(1, GameContext.rounds);
+        Assert.Equal(1, GameContext.wins);
+        Assert.Equal(1, GameContext.bombsCreated);
+        Assert.Equal(1, GameContext.powerupsTake);
     }
 
     [Fact]
