@@ -302,7 +302,7 @@ public class CustomizeCharacterManager : MonoBehaviour
 
         CharacterItemManagerHead.Init();
         CharacterItemManagerPowerup.Init();
-        CharacterItemManagerPowerup.Init();
+        CharacterItemManagerPaint.Init();
         CharacterItemManagerBomb.Init();
     }
 

@@ -16,20 +16,13 @@ namespace Facebook.Unity
 
     public enum HttpMethod
     {
-        GET,
-        POST,
-        DELETE
+        GET
     }
 
     public interface IResult
     {
-        string Error { get; }
-
-        bool Cancelled { get; }
 
         string RawResult { get; }
-
-        IDictionary<string, object> ResultDictionary { get; }
     }
 
     public interface ILoginResult : IResult

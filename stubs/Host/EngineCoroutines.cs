@@ -1,4 +1,4 @@
-// Stand-in for Unity's coroutine and Invoke scheduler (part of the engine host): steps each routine when what
+// Stand-in for Unity's coroutine scheduler (part of the engine host): steps each routine when what
 // it yielded is ready (null, WaitForSeconds, end of frame, fixed update, CustomYieldInstruction, AsyncOperation,
 // a nested routine or Coroutine); exceptions are logged and end the routine.
 using System;
@@ -11,7 +11,6 @@ namespace Host
     public static partial class EngineHost
     {
         private static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        private static readonly List<InvokeCall> invokes = new List<InvokeCall>();
 
         /// <summary>Starts a routine owned by the behaviour (or by the host when owner is null) and runs its first step.</summary>
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
@@ -114,59 +113,6 @@ namespace Host
                     Advance(co);
                 }
             }
-        }
-
-        internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeatRate)
-        {
-            invokes.Add(new InvokeCall { Owner = owner, Method = method, Due = Time.scaledTime + delay, Repeat = repeatRate });
-        }
-
-        internal static void CancelInvokes(MonoBehaviour owner, string method)
-        {
-            foreach (InvokeCall call in invokes)
-            {
-                if (call.Owner == (object)owner && (method == null || call.Method == method))
-                {
-                    call.Cancelled = true;
-                }
-            }
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Exists(c => !c.Cancelled && c.Owner == (object)owner && c.Method == method);
-        }
-
-        private static void RunInvokes()
-        {
-            foreach (InvokeCall call in invokes.ToArray())
-            {
-                if (call.Cancelled || call.Due > Time.scaledTime + 1e-6)
-                {
-                    continue;
-                }
-                if (call.Repeat > 0f)
-                {
-                    call.Due += call.Repeat;
-                }
-                else
-                {
-                    call.Cancelled = true;
-                }
-                if (!call.Owner.isDestroyed && !CallMessage(call.Owner, call.Method))
-                {
-                    Debug.LogError("Trying to Invoke method: " + call.Owner.GetType().Name + "." + call.Method + " couldn't be called.");
-                }
-            }
-        }
-
-        private sealed class InvokeCall
-        {
-            public MonoBehaviour Owner;
-            public string Method;
-            public double Due;
-            public float Repeat;
-            public bool Cancelled;
         }
     }
 }

@@ -70,7 +70,6 @@ namespace Host
             objects.Clear();
             live.Clear();
             coroutines.Clear();
-            invokes.Clear();
             pendingDestroy.Clear();
             Frame = 0;
             fixedTimeOwed = 0;
@@ -113,14 +112,12 @@ namespace Host
             RunStarts();
             SendToAll("Update");
             RunCoroutines(Ready);
-            RunInvokes();
             Raise(UpdateHook);
             SendToAll("LateUpdate");
             RunCoroutines(co => co.waitFor is WaitForEndOfFrame);
             RunDestroys();
             RunSceneLoads();
             coroutines.RemoveAll(co => co.done);
-            invokes.RemoveAll(call => call.Cancelled);
         }
 
         private static void Raise(Action hook)

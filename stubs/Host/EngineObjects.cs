@@ -357,7 +357,6 @@ namespace Host
             if (c is MonoBehaviour mb)
             {
                 StopCoroutines(mb, co => true);
-                CancelInvokes(mb, null);
             }
         }
 

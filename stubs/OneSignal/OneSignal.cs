@@ -12,7 +12,6 @@ public class OneSignal
 
     public enum OSInFocusDisplayOption
     {
-        None,
         InAppAlert,
         Notification
     }

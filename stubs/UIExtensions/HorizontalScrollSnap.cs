@@ -11,11 +11,6 @@ namespace UnityEngine.UI.Extensions
 
         private int page;
 
-        public int CurrentPage
-        {
-            get { return page; }
-        }
-
         /// <summary>Moves to the page with that index (a negative index is ignored).</summary>
         public void GoToScreen(int screenIndex)
         {

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Component, Behaviour and MonoBehaviour: the link to the GameObject, the
-// GetComponent family forwarded to it, enabled (OnEnable/OnDisable), coroutines and Invoke.
+// GetComponent family forwarded to it, enabled (OnEnable/OnDisable) and coroutines.
 using System;
 using System.Collections;
 using Host;
@@ -41,13 +41,7 @@ namespace UnityEngine
             }
         }
 
-        public bool CompareTag(string tag) => owner.tag == tag;
-
         public T GetComponent<T>() => owner.GetComponent<T>();
-
-        public Component GetComponent(Type type) => owner.GetComponent(type);
-
-        public T[] GetComponents<T>() => owner.GetComponents<T>();
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
@@ -117,21 +111,6 @@ namespace UnityEngine
 
         public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutines(this, c => c.routine == routine);
 
-        public void StopCoroutine(Coroutine routine) => EngineHost.StopCoroutines(this, c => c == routine);
-
         public void StopAllCoroutines() => EngineHost.StopCoroutines(this, c => true);
-
-        public void Invoke(string methodName, float time) => EngineHost.AddInvoke(this, methodName, time, -1f);
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            EngineHost.AddInvoke(this, methodName, time, repeatRate);
-        }
-
-        public void CancelInvoke() => EngineHost.CancelInvokes(this, null);
-
-        public void CancelInvoke(string methodName) => EngineHost.CancelInvokes(this, methodName);
-
-        public bool IsInvoking(string methodName) => EngineHost.IsInvoking(this, methodName);
     }
 }

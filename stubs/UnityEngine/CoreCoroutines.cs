@@ -79,8 +79,6 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; }
 
-        public float progress => isDone ? 1f : 0.9f;
-
         /// <summary>While false, a scene load waits (as Unity holds it at 0.9).</summary>
         public bool allowSceneActivation { get; set; } = true;
     }

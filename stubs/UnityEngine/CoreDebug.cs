@@ -20,8 +20,6 @@ namespace UnityEngine
             }
         }
 
-        public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + message);
-
         public static void LogError(object message) => Keep("Error: " + message);
 
         public static void LogException(Exception exception) => Keep("Exception: " + exception);

@@ -61,9 +61,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The active scene, or "DontDestroyOnLoad" for objects kept through loads.</summary>
-        public Scene scene => new Scene(transform.root.gameObject.keepOnLoad ? "DontDestroyOnLoad" : SceneManager.activeSceneName);
-
         public void SetActive(bool value)
         {
             if (isDestroyed || activeSelfValue == value)
@@ -73,8 +70,6 @@ namespace UnityEngine
             activeSelfValue = value;
             EngineHost.RefreshActivation(this);
         }
-
-        public bool CompareTag(string tag) => this.tag == tag;
 
         public T AddComponent<T>() where T : Component
         {

@@ -29,13 +29,5 @@ namespace UnityEngine
         public static void SetString(string key, string value) => Store[key] = value;
 
         public static bool HasKey(string key) => Store.ContainsKey(key);
-
-        public static void DeleteKey(string key) => Store.Remove(key);
-
-        public static void DeleteAll() => Store.Clear();
-
-        public static void Save()
-        {
-        }
     }
 }

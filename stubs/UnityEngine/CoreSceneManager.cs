@@ -8,7 +8,6 @@ namespace UnityEngine.SceneManagement
     public enum LoadSceneMode
     {
         Single = 0,
-        Additive = 1,
     }
 
     public partial struct Scene
@@ -18,8 +17,6 @@ namespace UnityEngine.SceneManagement
         internal Scene(string name) => sceneName = name;
 
         public string name => sceneName ?? "";
-
-        public bool isLoaded => !string.IsNullOrEmpty(sceneName);
     }
 
     public partial class SceneManager

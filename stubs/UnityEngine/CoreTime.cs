@@ -16,10 +16,6 @@ namespace UnityEngine
         /// <summary>The frame's step times timeScale; inside FixedUpdate, fixedDeltaTime (as Unity).</summary>
         public static float deltaTime => inFixedStep ? fixedDeltaTime : (float)(FrameStep * scale);
 
-        public static float unscaledDeltaTime => (float)FrameStep;
-
-        public static float realtimeSinceStartup => (float)unscaledTime;
-
         public static float fixedDeltaTime { get; set; } = 0.02f;
 
         public static int frameCount { get; internal set; }

@@ -38,29 +38,8 @@ namespace UnityEngine
 
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 
-        public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
-
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
 
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-
-        public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
-
-        public static float GetAxisRaw(string axisName) => GetAxis(axisName);
-
-        /// <summary>Host hook: presses or releases a key.</summary>
-        internal static void SetKey(KeyCode key, bool pressed)
-        {
-            if (pressed ? held.Add(key) : held.Remove(key))
-            {
-                (pressed ? down : up).Add(key);
-            }
-        }
-
-        /// <summary>Host hook: presses or releases mouse button 0, 1 or 2.</summary>
-        internal static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
-
-        /// <summary>Host hook: the value GetAxis and GetAxisRaw give for that axis.</summary>
-        internal static void SetAxis(string axisName, float value) => axes[axisName] = value;
     }
 }

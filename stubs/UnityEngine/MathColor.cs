@@ -37,8 +37,6 @@ namespace UnityEngine
         public static Color cyan => new Color(0f, 1f, 1f, 1f);
         public static Color magenta => new Color(1f, 0f, 1f, 1f);
         public static Color gray => new Color(0.5f, 0.5f, 0.5f, 1f);
-        public static Color grey => new Color(0.5f, 0.5f, 0.5f, 1f);
-        public static Color clear => new Color(0f, 0f, 0f, 0f);
 
         public static Color Lerp(Color a, Color b, float t)
         {
@@ -53,13 +51,6 @@ namespace UnityEngine
                 a.b + (b.b - a.b) * t,
                 a.a + (b.a - a.a) * t);
         }
-
-        public static Color operator +(Color a, Color b) => new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a);
-        public static Color operator -(Color a, Color b) => new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a);
-        public static Color operator *(Color a, Color b) => new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a);
-        public static Color operator *(Color a, float d) => new Color(a.r * d, a.g * d, a.b * d, a.a * d);
-        public static Color operator *(float d, Color a) => new Color(a.r * d, a.g * d, a.b * d, a.a * d);
-        public static Color operator /(Color a, float d) => new Color(a.r / d, a.g / d, a.b / d, a.a / d);
 
         /// <summary>Approximate, as Unity: the squared difference of the four channels is below 1e-10.</summary>
         public static bool operator ==(Color lhs, Color rhs)
@@ -192,21 +183,6 @@ namespace UnityEngine
         {
             this.colorKeys = colorKeys;
             this.alphaKeys = alphaKeys;
-        }
-
-        public Color Evaluate(float time)
-        {
-            Color color = Color.white;
-            if (colorKeysStored.Length > 0)
-            {
-                color = Blend(colorKeysStored, k => k.time, k => k.color, time, Color.LerpUnclamped);
-            }
-            float alpha = 1f;
-            if (alphaKeysStored.Length > 0)
-            {
-                alpha = Blend(alphaKeysStored, k => k.time, k => k.alpha, time, Mathf.LerpUnclamped);
-            }
-            return new Color(color.r, color.g, color.b, alpha);
         }
 
         private static TKey[] Sorted<TKey>(TKey[] keys, Func<TKey, float> timeOf)

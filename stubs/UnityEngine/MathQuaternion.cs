@@ -30,8 +30,6 @@ namespace UnityEngine
             set { this = Euler(value); }
         }
 
-        public Quaternion normalized => Normalize(this);
-
         public static Quaternion Euler(float x, float y, float z)
         {
             float hx = x * Mathf.Deg2Rad * 0.5f;
@@ -175,11 +173,6 @@ namespace UnityEngine
             return AngleAxis(angle, axis);
         }
 
-        public static Quaternion LookRotation(Vector3 forward)
-        {
-            return LookRotation(forward, Vector3.up);
-        }
-
         /// <summary>The rotation whose forward (Z) is along forward and whose up (Y) leans to upwards.</summary>
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
@@ -299,16 +292,6 @@ namespace UnityEngine
         public static bool operator !=(Quaternion a, Quaternion b)
         {
             return !(a == b);
-        }
-
-        internal System.Numerics.Quaternion ToNumerics()
-        {
-            return new System.Numerics.Quaternion(x, y, z, w);
-        }
-
-        internal static Quaternion FromNumerics(System.Numerics.Quaternion q)
-        {
-            return new Quaternion(q.X, q.Y, q.Z, q.W);
         }
 
         public bool Equals(Quaternion other)

@@ -20,8 +20,7 @@ namespace UnityEngine
 
     public enum NetworkDisconnection
     {
-        Disconnected,
-        LostConnection
+        Disconnected
     }
 
     public enum ConnectionTesterStatus

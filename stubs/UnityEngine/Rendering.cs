@@ -68,8 +68,6 @@ namespace UnityEngine
     public class SpriteRenderer : Renderer
     {
         public Color color { get; set; } = Color.white;
-
-        public Sprite sprite { get; set; }
     }
 
     public class Mesh : Object
@@ -126,8 +124,6 @@ namespace UnityEngine
         public void SetFloat(string name, float value) => SetFloat(Shader.PropertyToID(name), value);
 
         public void SetFloat(int nameID, float value) => floats[nameID] = value;
-
-        public float GetFloat(string name) => floats.GetValueOrDefault(Shader.PropertyToID(name));
     }
 
     /// <summary>Find gives the one Shader of that name; property ids are stable for the process.</summary>

@@ -60,10 +60,6 @@ namespace UnityEngine
             request = Task.Run(() => SendAsync(url, fields));
         }
 
-        public string url => requestUrl;
-
-        public bool isDone => done;
-
         /// <summary>The response body once done; "" before.</summary>
         public string text => done ? responseText : "";
 
@@ -82,9 +78,6 @@ namespace UnityEngine
                 return !done;
             }
         }
-
-        /// <summary>Completes when the request has finished (for tests and the host).</summary>
-        internal Task Completion => request;
 
         private async Task SendAsync(string url, List<KeyValuePair<string, string>> fields)
         {

@@ -18,12 +18,6 @@ namespace UnityEngine.Events
             listeners.Clear();
         }
 
-        /// <summary>How many runtime listeners are registered (for tests).</summary>
-        internal int ListenerCount
-        {
-            get { return listeners.Count; }
-        }
-
         internal void AddDelegate(Delegate listener)
         {
             listeners.Add(listener);

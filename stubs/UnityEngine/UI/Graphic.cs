@@ -68,12 +68,5 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         private string value = string.Empty;
-
-        /// <summary>The text shown; null is kept as empty, as Unity does.</summary>
-        public virtual string text
-        {
-            get { return value; }
-            set { this.value = value ?? string.Empty; }
-        }
     }
 }
