@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
 using System.Text.Json.Nodes;
 using Host;
 using TMPro;
@@ -16,60 +15,25 @@ using Object = UnityEngine.Object;
 
 public class CustomizeAndGiftTests : GameTest
 {
-    static readonly HttpClient Http = new HttpClient();
     const string UserId = "u-ana", Password = "pw-ana";
 
     public CustomizeAndGiftTests()
     {
+        // Every job here runs without an exception logged by the engine.
+        failOnLoggedErrors = true;
         GameSettings.LanguageSettingType = GameSettings.LanguageSettingTypes.ENGLISH;
-    }
-
-    /// <summary>Every job here runs without an exception logged by the engine.</summary>
-    public override void Dispose()
-    {
-        string[] errors;
-        lock (Debug.Errors)
-        {
-            errors = Debug.Errors.ToArray();
-        }
-        base.Dispose();
-        Assert.True(errors.Length == 0, string.Join("\n", errors.Take(3)));
-    }
-
-    sealed class Runner : MonoBehaviour
-    {
     }
 
     // ---- backend: the player as the login leaves him (credentials kept, his data read into GameContext) ----
 
-    static string Post(string page, params (string Key, object Value)[] fields)
-    {
-        var form = new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value.ToString())));
-        string url = Environment.GetEnvironmentVariable("DATABASE_SERVER_ADDRESS") + "/norveronewdatabase/" + page + ".php";
-        return Http.PostAsync(url, form).Result.Content.ReadAsStringAsync().Result;
-    }
-
     static string Mine(string page, params (string Key, object Value)[] fields) =>
-        Post(page, fields.Concat(new (string, object)[] { ("UsernameIDShared_Unity", UserId), ("Password_Unity", Password) }).ToArray());
-
-    /// <summary>Runs one of the game's Database coroutines to its end, as a scene script would.</summary>
-    static void Run(IEnumerator routine)
-    {
-        bool done = false;
-        IEnumerator Wrapped()
-        {
-            yield return routine;
-            done = true;
-        }
-        new GameObject("runner").AddComponent<Runner>().StartCoroutine(Wrapped());
-        Assert.True(EngineHost.RunUntil(() => done, 3000));
-    }
+        PostToBackend(page, fields.Concat(new (string, object)[] { ("UsernameIDShared_Unity", UserId), ("Password_Unity", Password) }).ToArray());
 
     /// <summary>A player of the backend stand-in with a level, gift points and items (id, type, equipped), as earlier games left him.</summary>
     void Register(int level = 1, int giftPoints = 0, string genre = "M", params (string Id, string Type, bool Equipped)[] items)
     {
         StartBackend();
-        Assert.Equal("NAME_DISPONIBLE", Post("newusermanager", ("UsernameIDShared_Unity", UserId), ("Password_Unity", Password),
+        Assert.Equal("NAME_DISPONIBLE", PostToBackend("newusermanager", ("UsernameIDShared_Unity", UserId), ("Password_Unity", Password),
             ("Name_Unity", "Ana"), ("Genre_Unity", genre), ("UpdateName_Unity", "True")));
         Mine("setuserstatistics", ("Level_Unity", level));
         for (int i = 0; i < giftPoints; i++)
@@ -78,7 +42,7 @@ public class CustomizeAndGiftTests : GameTest
         }
         foreach (var item in items)
         {
-            Post("setnewitemusermanager", ("UserID_Unity", 1), ("ItemToUnlockID_Unity", item.Id), ("ItemToUnlockType_Unity", item.Type),
+            PostToBackend("setnewitemusermanager", ("UserID_Unity", 1), ("ItemToUnlockID_Unity", item.Id), ("ItemToUnlockType_Unity", item.Type),
                 ("ItemToUnlockAdditionalType_Unity", "NONE"), ("ItemToUnlockRequestCode_Unity", "GPA.earlier"));
         }
         Mine("setcurrentuseritemmanager", ("ItensSelectedJSON_Unity",
@@ -90,10 +54,10 @@ public class CustomizeAndGiftTests : GameTest
     /// <summary>What the login reads from the backend into GameContext.</summary>
     static void LoadPlayer()
     {
-        Run(Database.GetInitialGameInformationsOnDatabase_Coroutine());
-        Run(Database.GetPlayerInfosOnDatabase_Coroutine());
-        Run(Database.GetPlayerPowerupsOnDatabase_Coroutine());
-        Run(Database.GetPlayerItensOnDatabase_Coroutine());
+        RunToEnd(Database.GetInitialGameInformationsOnDatabase_Coroutine());
+        RunToEnd(Database.GetPlayerInfosOnDatabase_Coroutine());
+        RunToEnd(Database.GetPlayerPowerupsOnDatabase_Coroutine());
+        RunToEnd(Database.GetPlayerItensOnDatabase_Coroutine());
     }
 
     static JsonArray BackendItems() => JsonNode.Parse(Mine("getuseritensmanager")).AsArray();
@@ -116,13 +80,6 @@ public class CustomizeAndGiftTests : GameTest
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
         camera.AddComponent<AudioSource>();
-    }
-
-    static GameObject LoaderPrefab()
-    {
-        GameObject prefab = Prefab("SceneLoadingManager", typeof(SceneLoadingManager));
-        Get<Animator>(prefab.GetComponent<SceneLoadingManager>(), "fadeAnim").transform.SetParent(prefab.transform);
-        return prefab;
     }
 
     static CharacterItem Item(Transform parent, string id, string name, CharacterItem.ItemTypes type,

@@ -11,44 +11,17 @@ using Xunit;
 /// </summary>
 public class DatabaseTests : GameTest
 {
-    /// <summary>A script of the scene that runs the requests, as the game's managers do.</summary>
-    public class RequestRunner : MonoBehaviour
-    {
-    }
-
-    RequestRunner runner;
-
-    public DatabaseTests()
-    {
-        runner = Place<RequestRunner>();
-        runner.gameObject.SetActive(true);
-    }
-
-    /// <summary>Runs the coroutine on the scene's script until it ends.</summary>
-    bool Run(IEnumerator request)
-    {
-        bool done = false;
-        runner.StartCoroutine(Then(request, () => done = true));
-        return EngineHost.RunUntil(() => done, 1000);
-    }
-
-    static IEnumerator Then(IEnumerator request, System.Action done)
-    {
-        yield return request;
-        done();
-    }
-
     /// <summary>Signs up as FacebookManager does (its shared id is also its first name) and keeps the credentials.</summary>
     void Register(string usernameIDShared)
     {
-        Assert.True(Run(Database.CheckPlayerOnDatabase_Coroutine("00AA11BB22CC", usernameIDShared, usernameIDShared, usernameIDShared + "PWD", "noshared", "M", false)));
+        RunToEnd(Database.CheckPlayerOnDatabase_Coroutine("00AA11BB22CC", usernameIDShared, usernameIDShared, usernameIDShared + "PWD", "noshared", "M", false));
         PlayerPrefs.SetString("UsernameIDShared_Unity", usernameIDShared);
         PlayerPrefs.SetString("Password_Unity", usernameIDShared + "PWD");
     }
 
     void LoadProfile()
     {
-        Assert.True(Run(Database.GetPlayerInfosOnDatabase_Coroutine()));
+        RunToEnd(Database.GetPlayerInfosOnDatabase_Coroutine());
     }
 
     [Fact]
@@ -89,14 +62,14 @@ public class DatabaseTests : GameTest
     {
         StartBackend();
         Register("FB1001");
-        Assert.True(Run(Database.ChangeNameOnDatabase_Coroutine("00AA11BB22CC", "FB1001", "BOMBER", "FB1001PWD", "noshared", "F", true)));
+        RunToEnd(Database.ChangeNameOnDatabase_Coroutine("00AA11BB22CC", "FB1001", "BOMBER", "FB1001PWD", "noshared", "F", true));
         Assert.Equal(Database.CallBackDatabaseTypes.NAME_DISPONIBLE, Database.CallBackDatabaseType);
         LoadProfile();
         Assert.Equal("BOMBER", GameContext.name);
         Assert.Equal("F", GameContext.genre);
 
         Register("FB2002");
-        Assert.True(Run(Database.ChangeNameOnDatabase_Coroutine("00AA11BB22CC", "FB2002", "BOMBER", "FB2002PWD", "noshared", "M", true)));
+        RunToEnd(Database.ChangeNameOnDatabase_Coroutine("00AA11BB22CC", "FB2002", "BOMBER", "FB2002PWD", "noshared", "M", true));
         Assert.Equal(Database.CallBackDatabaseTypes.NAME_IN_USE, Database.CallBackDatabaseType);
         LoadProfile();
         Assert.Equal("FB2002", GameContext.name);
@@ -110,10 +83,10 @@ public class DatabaseTests : GameTest
         Database.GetPowerupsFromDatabaseFinished_Action += () => loaded++;
         Register("FB1001");
 
-        Assert.True(Run(Database.SetPlayerPowerupsOnDatabase_Coroutine(3, 2, 0, 0, 0, 0, 0, true)));
-        Assert.True(Run(Database.SetPlayerPowerupsOnDatabase_Coroutine(1, 0, 0, 0, 0, 0, 0, false)));
+        RunToEnd(Database.SetPlayerPowerupsOnDatabase_Coroutine(3, 2, 0, 0, 0, 0, 0, true));
+        RunToEnd(Database.SetPlayerPowerupsOnDatabase_Coroutine(1, 0, 0, 0, 0, 0, 0, false));
         Assert.Equal(Database.CallBackDatabaseTypes.NONE, Database.CallBackDatabaseType);
-        Assert.True(Run(Database.GetPlayerPowerupsOnDatabase_Coroutine()));
+        RunToEnd(Database.GetPlayerPowerupsOnDatabase_Coroutine());
 
         Assert.Equal(1, loaded);
         UserPowerupsDatabase powerups = GameContext.userPowerupsDatabase;
@@ -122,7 +95,7 @@ public class DatabaseTests : GameTest
         Assert.Equal(0, powerups.Maxbombscount);
 
         PlayerPrefs.SetString("Password_Unity", "WRONG");
-        Assert.True(Run(Database.GetPlayerPowerupsOnDatabase_Coroutine()));
+        RunToEnd(Database.GetPlayerPowerupsOnDatabase_Coroutine());
         Assert.Equal(Database.CallBackDatabaseTypes.USER_NOT_FOUND, Database.CallBackDatabaseType);
         Assert.Same(powerups, GameContext.userPowerupsDatabase);
     }
@@ -134,22 +107,22 @@ public class DatabaseTests : GameTest
         Register("FB1001");
         LoadProfile();
 
-        Assert.True(Run(Database.GetPlayerItensOnDatabase_Coroutine()));
+        RunToEnd(Database.GetPlayerItensOnDatabase_Coroutine());
         Assert.Empty(GameContext.userItens);
         Assert.Equal("00014", GameContext.lastHeadItemUsedID);
 
-        Assert.True(Run(Database.SetPlayerNewItemOnDatabase_Coroutine("00015", "NONE", "HEAD", "GPA.0001")));
+        RunToEnd(Database.SetPlayerNewItemOnDatabase_Coroutine("00015", "NONE", "HEAD", "GPA.0001"));
         Assert.Equal(Database.CallBackDatabaseTypes.ITEM_REGISTRED, Database.CallBackDatabaseType);
-        Assert.True(Run(Database.SetPlayerNewItemOnDatabase_Coroutine("00143", "NONE", "BOMB", "GPA.0002")));
-        Assert.True(Run(Database.SetPlayerNewItemOnDatabase_Coroutine("00243", "ADDITIONAL", "BOMB", "GPA.0003")));
+        RunToEnd(Database.SetPlayerNewItemOnDatabase_Coroutine("00143", "NONE", "BOMB", "GPA.0002"));
+        RunToEnd(Database.SetPlayerNewItemOnDatabase_Coroutine("00243", "ADDITIONAL", "BOMB", "GPA.0003"));
         string selected = new List<UserItensSelected>
         {
             new UserItensSelected { itemid = "00015", itemtype = "HEAD" },
             new UserItensSelected { itemid = "00143", itemtype = "BOMB" },
             new UserItensSelected { itemid = "00243", itemtype = "BOMB" }
         }.UserItensSelectedToJSON();
-        Assert.True(Run(Database.SetPlayerCurrentItensOnDatabase_Coroutine(selected)));
-        Assert.True(Run(Database.GetPlayerItensOnDatabase_Coroutine()));
+        RunToEnd(Database.SetPlayerCurrentItensOnDatabase_Coroutine(selected));
+        RunToEnd(Database.GetPlayerItensOnDatabase_Coroutine());
 
         Assert.Equal(new[] { "00015", "00143", "00243" }, GameContext.userItens.Select(i => i.Itemid));
         Assert.All(GameContext.userItens, item => Assert.True(item.Isequipped && item.Isunlocked));
@@ -165,18 +138,18 @@ public class DatabaseTests : GameTest
     {
         StartBackend();
         Register("FB1001");
-        Assert.True(Run(Database.SetPlayerStatisticsOnDatabase_Coroutine(1, 0, 2, 30, 4, 10, 1)));
-        Assert.True(Run(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 1, 2, 20, 0, 0, -1)));
+        RunToEnd(Database.SetPlayerStatisticsOnDatabase_Coroutine(1, 0, 2, 30, 4, 10, 1));
+        RunToEnd(Database.SetPlayerStatisticsOnDatabase_Coroutine(0, 1, 2, 20, 0, 0, -1));
         Register("FB2002");
-        Assert.True(Run(Database.SetPlayerStatisticsOnDatabase_Coroutine(1, 1, 3, 60, 1, 5, 0)));
+        RunToEnd(Database.SetPlayerStatisticsOnDatabase_Coroutine(1, 1, 3, 60, 1, 5, 0));
 
-        Assert.True(Run(Database.GetRankingOnDatabase_Coroutine()));
+        RunToEnd(Database.GetRankingOnDatabase_Coroutine());
         Assert.Equal(Database.CallBackDatabaseTypes.USER_FOUND, Database.CallBackDatabaseType);
         Assert.Equal(new[] { "FB2002", "FB1001" }, GameContext.rankingListDatabase.Select(r => r.Name));
         UserRankingDatabase second = GameContext.rankingListDatabase[1];
         Assert.Equal((2, 1, 1, 2, 50, 4, 10, 0), (second.Pos, second.Rounds, second.Wins, second.Level, second.Points, second.Powerupstake, second.Bombscreated, second.Disconnects));
 
-        Assert.True(Run(Database.GetTopPlayersOnDatabase_Coroutine()));
+        RunToEnd(Database.GetTopPlayersOnDatabase_Coroutine());
         Assert.Equal(Database.CallBackDatabaseTypes.BESTPLAYERS_RETURNED, Database.CallBackDatabaseType);
         Assert.False(Database.isLoadingTopPlayers);
         Assert.Equal(new[] { (1, "FB2002", 60), (2, "FB1001", 50) }, GameContext.topPlayersDatabase.Select(t => (t.Pos, t.Name, t.Points)));
@@ -193,19 +166,19 @@ public class DatabaseTests : GameTest
         StartBackend();
         Register("FB1001");
 
-        Assert.True(Run(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.SINGLEPLAYER_GAME)));
+        RunToEnd(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.SINGLEPLAYER_GAME));
         Assert.Equal(Database.CallBackManageGiftPointsOnDatabaseTypes.RESPONSE_DATA_OK, Database.CallBackManageGiftPointsOnDatabaseType);
         Assert.Equal(1f, GameContext.giftPoints);
-        Assert.True(Run(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.ADVERTISEMENT)));
+        RunToEnd(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.ADVERTISEMENT));
         GameContext.giftPoints = 0;
-        Assert.True(Run(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.CHECK_GIFT_POINTS)));
+        RunToEnd(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.CHECK_GIFT_POINTS));
         Assert.Equal(6f, GameContext.giftPoints);
         GameContext.giftPoints = 0;
         LoadProfile();
         Assert.Equal(6f, GameContext.giftPoints);
 
         PlayerPrefs.SetString("Password_Unity", "WRONG");
-        Assert.True(Run(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.CHECK_GIFT_POINTS)));
+        RunToEnd(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.CHECK_GIFT_POINTS));
         Assert.Equal(Database.CallBackManageGiftPointsOnDatabaseTypes.RESPONSE_DATA_FAILED, Database.CallBackManageGiftPointsOnDatabaseType);
     }
 
@@ -213,14 +186,14 @@ public class DatabaseTests : GameTest
     public void GlobalChat_AMessageSent_IsReadBackInTheChatText()
     {
         StartBackend();
-        Assert.True(Run(Database.GetInitialGameInformationsOnDatabase_Coroutine()));
+        RunToEnd(Database.GetInitialGameInformationsOnDatabase_Coroutine());
 
         Database.SendMessageGlobalChatOnDatabase("BOMBER", "hello arena");
 
         // The chat sends without waiting, and the game reads it again and again: so does the test, until it is there.
         for (int i = 0; i < 50 && !GameContext.globalChatString.Contains("hello"); i++)
         {
-            Assert.True(Run(Database.ReadGlobalMessagesOnDatabase()));
+            RunToEnd(Database.ReadGlobalMessagesOnDatabase());
             Assert.Equal(Database.CallBackReadGlobalMessagesOnDatabaseTypes.RESPONSE_DATA_OK, Database.CallBackReadGlobalMessagesOnDatabaseType);
         }
         Assert.Equal("BOMBER: hello arena", GameContext.globalChatString);
@@ -231,7 +204,7 @@ public class DatabaseTests : GameTest
     {
         StartBackend();
 
-        Assert.True(Run(Database.SendMessageToUsOnDatabase_Coroutine("BOMBER", "Bug", "The bomb did not explode")));
+        RunToEnd(Database.SendMessageToUsOnDatabase_Coroutine("BOMBER", "Bug", "The bomb did not explode"));
 
         Assert.Equal(Database.CallBackDatabaseTypes.MESSAGE_SENT, Database.CallBackDatabaseType);
         Assert.False(Database.isLoading);
@@ -245,8 +218,8 @@ public class DatabaseTests : GameTest
         LoadProfile();
         GameSettings.LanguageSettingType = GameSettings.LanguageSettingTypes.PORTUGUESE;
 
-        Assert.True(Run(Database.GetInitialGameInformationsOnDatabase_Coroutine()));
-        Assert.True(Run(Database.GetMenuMessagesOnDatabase_Coroutine()));
+        RunToEnd(Database.GetInitialGameInformationsOnDatabase_Coroutine());
+        RunToEnd(Database.GetMenuMessagesOnDatabase_Coroutine());
 
         Assert.Equal(Database.CallBackDatabaseGetInitialGameInformationsTypes.RESPONSE_DATA_OK, Database.CallBackDatabaseGetInitialGameInformationsType);
         GameInitialInformationsDatabase informations = GameContext.gameInitialInformationsDatabase;
@@ -264,11 +237,11 @@ public class DatabaseTests : GameTest
     {
         StartBackend();
         Register("FB1001");
-        Assert.True(Run(Database.SetPlayerPowerupsOnDatabase_Coroutine(0, 0, 0, 0, 4, 0, 0, true)));
+        RunToEnd(Database.SetPlayerPowerupsOnDatabase_Coroutine(0, 0, 0, 0, 4, 0, 0, true));
         Register("FB2002");
         string ids = new List<UserIdInGame> { new UserIdInGame { id = 2 }, new UserIdInGame { id = 1 } }.UsersIdInGameToJSON();
 
-        Assert.True(Run(Database.GetPlayersInformationsInGameOnDatabase_Coroutine(ids)));
+        RunToEnd(Database.GetPlayersInformationsInGameOnDatabase_Coroutine(ids));
 
         Assert.Equal(Database.CallBackDatabaseTypes.AVATARS_RETURNED, Database.CallBackDatabaseType);
         Assert.Equal(new[] { (2, 0), (1, 4) }, GameContext.playerInformationsInGameList.Select(p => (p.PlayerId, p.Maxbombscount)));
@@ -283,8 +256,8 @@ public class DatabaseTests : GameTest
         PlayerPrefs.SetString("UsernameIDShared_Unity", "FB1001");
 
         LoadProfile();
-        Assert.True(Run(Database.GetInitialGameInformationsOnDatabase_Coroutine()));
-        Assert.True(Run(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.CHECK_GIFT_POINTS)));
+        RunToEnd(Database.GetInitialGameInformationsOnDatabase_Coroutine());
+        RunToEnd(Database.ManageGiftPointsOnDatabase(Database.GiftPointTypes.CHECK_GIFT_POINTS));
 
         Assert.Equal(Database.CallBackDatabaseTypes.FAILED_TO_CONNECT, Database.CallBackDatabaseType);
         Assert.Equal(new[] { false }, finished);

@@ -13,23 +13,9 @@ using Xunit;
 public class MenuTests : GameTest
 {
     /// <summary>Every screen here runs its job without an exception logged by the engine.</summary>
-    public override void Dispose()
+    public MenuTests()
     {
-        string[] errors;
-        lock (Debug.Errors)
-        {
-            errors = Debug.Errors.ToArray();
-        }
-        base.Dispose();
-        Assert.Empty(errors);
-    }
-
-    /// <summary>The loader prefab, as the scenes' managers reference it.</summary>
-    static GameObject LoaderPrefab()
-    {
-        GameObject prefab = Prefab("SceneLoadingManager", typeof(SceneLoadingManager));
-        Get<Animator>(prefab.GetComponent<SceneLoadingManager>(), "fadeAnim").transform.SetParent(prefab.transform);
-        return prefab;
+        failOnLoggedErrors = true;
     }
 
     /// <summary>Runs frames until the loader has brought up LOADING; gives the loader that did it.</summary>
@@ -174,11 +160,7 @@ public class MenuTests : GameTest
         Button play = Get<Button>(menu, "buttonPlayGame"), store = Get<Button>(menu, "playStoreButton");
         Assert.False(play.interactable);
 
-        Assert.True(EngineHost.RunUntil(() =>
-        {
-            System.Threading.Thread.Sleep(1);
-            return Database.CallBackDatabaseGetInitialGameInformationsType != Database.CallBackDatabaseGetInitialGameInformationsTypes.NONE;
-        }, 5000));
+        Assert.True(EngineHost.RunUntil(() => Database.CallBackDatabaseGetInitialGameInformationsType != Database.CallBackDatabaseGetInitialGameInformationsTypes.NONE, 1000));
         EngineHost.Step(1);
         Assert.Equal(serverUp ? Database.CallBackDatabaseGetInitialGameInformationsTypes.RESPONSE_DATA_OK : Database.CallBackDatabaseGetInitialGameInformationsTypes.FAILED_TO_CONNECT,
             Database.CallBackDatabaseGetInitialGameInformationsType);

@@ -270,8 +270,8 @@ public class OfflineRoundTests : GameTest
     public void Powerups_BoughtEarlier_AreUsedWhenLoggedIn_AndARoundComesOffOnTheBackend()
     {
         LogIn();
-        Run(Database.SetPlayerPowerupsOnDatabase_Coroutine(speedCount: 3, maxbombscount: 2, isPurchasing: true));
-        Run(Database.GetPlayerPowerupsOnDatabase_Coroutine());
+        RunToEnd(Database.SetPlayerPowerupsOnDatabase_Coroutine(speedCount: 3, maxbombscount: 2, isPurchasing: true));
+        RunToEnd(Database.GetPlayerPowerupsOnDatabase_Coroutine());
         GameContext.userItens.Add(new UserItensDatabase { Itemid = "00123", Itemtype = "POWERUP", Isequipped = true });
         GameContext.userItens.Add(new UserItensDatabase { Itemid = "00323", Itemtype = "POWERUP", Isequipped = false });
 
@@ -281,8 +281,8 @@ public class OfflineRoundTests : GameTest
         Assert.Equal(4f, powerups.maxSpeedPowerup);
         Assert.Equal(1, powerups.MaxBombsPowerup);
 
-        Assert.True(EngineHost.RunUntil(() => !Database.isLoading || Sleep(), 20000));
-        Run(Database.GetPlayerPowerupsOnDatabase_Coroutine());
+        Assert.True(EngineHost.RunUntil(() => !Database.isLoading, 1000));
+        RunToEnd(Database.GetPlayerPowerupsOnDatabase_Coroutine());
         Assert.Equal(2, GameContext.userPowerupsDatabase.Speedcount);
         Assert.Equal(2, GameContext.userPowerupsDatabase.Maxbombscount);
     }
@@ -393,29 +393,7 @@ public class OfflineRoundTests : GameTest
         StartBackend();
         PlayerPrefs.SetString("UsernameIDShared_Unity", "user-1");
         PlayerPrefs.SetString("Password_Unity", "secret");
-        Run(Database.CheckPlayerOnDatabase_Coroutine("mac", "user-1", "Ana", "secret", "ana@mail", "F", false));
+        RunToEnd(Database.CheckPlayerOnDatabase_Coroutine("mac", "user-1", "Ana", "secret", "ana@mail", "F", false));
         GameContext.isLoggedIn = true;
-    }
-
-    /// <summary>Runs a Database coroutine to its end, as a scene script would.</summary>
-    static void Run(IEnumerator routine)
-    {
-        bool done = false;
-        var runner = new GameObject("Runner").AddComponent<LicenseCheckManager>();
-        runner.StartCoroutine(Then(routine, () => done = true));
-        Assert.True(EngineHost.RunUntil(() => done || Sleep(), 20000));
-        UnityEngine.Object.Destroy(runner.gameObject);
-    }
-
-    static bool Sleep()
-    {
-        System.Threading.Thread.Sleep(1);
-        return false;
-    }
-
-    static IEnumerator Then(IEnumerator routine, Action done)
-    {
-        yield return routine;
-        done();
     }
 }

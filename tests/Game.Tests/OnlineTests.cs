@@ -30,14 +30,6 @@ public class OnlineTests : GameTest
         return script;
     }
 
-    /// <summary>The scene loader's prefab, its fade animator a child of it, as the scenes' fields hold it.</summary>
-    internal static GameObject LoaderPrefab()
-    {
-        GameObject prefab = Prefab("SceneLoadingManager", typeof(SceneLoadingManager));
-        Get<Animator>(prefab.GetComponent<SceneLoadingManager>(), "fadeAnim").transform.SetParent(prefab.transform);
-        return prefab;
-    }
-
     internal static NetworkManager PlaceNetworkManager()
     {
         NetworkManager manager = PlaceWithout<NetworkManager>("gameOnlineManager", "networkRoom");
@@ -178,21 +170,10 @@ public class OnlineTests : GameTest
     {
         PlayerPrefs.SetString("UsernameIDShared_Unity", name + "-id");
         PlayerPrefs.SetString("Password_Unity", "pw");
-        Run(Database.CheckPlayerOnDatabase_Coroutine("mac", name + "-id", name, "pw", "", "M", false));
-        Run(Database.GetPlayerInfosOnDatabase_Coroutine());
-        Run(Database.GetPlayerPowerupsOnDatabase_Coroutine());
+        RunToEnd(Database.CheckPlayerOnDatabase_Coroutine("mac", name + "-id", name, "pw", "", "M", false));
+        RunToEnd(Database.GetPlayerInfosOnDatabase_Coroutine());
+        RunToEnd(Database.GetPlayerPowerupsOnDatabase_Coroutine());
         GameContext.isLoggedIn = true;
-    }
-
-    internal static void Run(System.Collections.IEnumerator routine)
-    {
-        GameObject runner = new GameObject("Runner");
-        Object.DontDestroyOnLoad(runner);
-        bool done = false;
-        runner.AddComponent<AudioSource>();
-        runner.AddComponent<Runner>().StartCoroutine(Then(routine, () => done = true));
-        Assert.True(Until(() => done));
-        Object.DestroyImmediate(runner);
     }
 
     /// <summary>Frames until the condition holds, giving the backend's answers (real HTTP) time to come.</summary>
@@ -203,12 +184,6 @@ public class OnlineTests : GameTest
             System.Threading.Thread.Sleep(1);
             return condition();
         }, maxFrames);
-    }
-
-    static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, System.Action after)
-    {
-        yield return routine;
-        after();
     }
 
     NetworkManagerJoinGame PlaceRoomFinder(NetworkConnectToRoom connect)
@@ -448,7 +423,7 @@ public class OnlineTests : GameTest
         Assert.Equal(SceneLoadingManager.NextSceneToLoad.SCORE_REPORT, Object.FindObjectOfType<SceneLoadingManager>().nextSceneToLoad);
         Assert.True(round.ScoreManager);
 
-        Run(Database.GetPlayerInfosOnDatabase_Coroutine());
+        RunToEnd(Database.GetPlayerInfosOnDatabase_Coroutine());
         Assert.Equal(1, GameContext.rounds);
         Assert.Equal(2f, GameContext.giftPoints);
     }
@@ -519,7 +494,7 @@ public class OnlineTests : GameTest
         Assert.Same(host, round.playerGameplayControlWinner);
         Assert.Equal(SceneLoadingManager.NextSceneToLoad.SCORE_REPORT, Object.FindObjectOfType<SceneLoadingManager>().nextSceneToLoad);
 
-        Run(Database.GetPlayerInfosOnDatabase_Coroutine());
+        RunToEnd(Database.GetPlayerInfosOnDatabase_Coroutine());
         Assert.Equal(1, GameContext.rounds);
         Assert.Equal(1, GameContext.wins);
         Assert.Equal(1, GameContext.bombsCreated);
@@ -593,8 +568,4 @@ public class OnlineTests : GameTest
         EngineHost.Step(2);
         Assert.Equal(Languages.ConnectionFailedNetworkConnectoToRoomGameplayText_Return(), text.text);
     }
-}
-
-public class Runner : MonoBehaviour
-{
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
 using Facebook.Unity;
 using Host;
@@ -14,12 +13,12 @@ using Xunit;
 
 public class ProfileAndServicesTests : GameTest
 {
-    static readonly HttpClient Http = new HttpClient();
     static readonly FacebookAccount Ana = new FacebookAccount { Id = "10", TokenForBusiness = "tfb-ana", Name = "Ana Maria", Email = "ana@example.org" };
     const string AnaPassword = "tfb-anaANAMARIA";
 
     public ProfileAndServicesTests()
     {
+        failOnLoggedErrors = true;
         GameSettings.LanguageSettingType = GameSettings.LanguageSettingTypes.ENGLISH;
         GameObject camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
@@ -27,21 +26,7 @@ public class ProfileAndServicesTests : GameTest
         camera.AddComponent<AudioSource>();
     }
 
-    public override void Dispose()
-    {
-        string[] errors = Debug.Errors.ToArray();
-        base.Dispose();
-        Assert.Empty(errors);
-    }
-
     static bool Until(Func<bool> condition) => EngineHost.RunUntil(condition, 3000);
-
-    static string Post(string page, params (string Key, object Value)[] fields)
-    {
-        var form = new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value.ToString())));
-        string url = Environment.GetEnvironmentVariable("DATABASE_SERVER_ADDRESS") + "/norveronewdatabase/" + page + ".php";
-        return Http.PostAsync(url, form).Result.Content.ReadAsStringAsync().Result;
-    }
 
     // A player of the backend stand-in, registered, with points and a look, as earlier games would leave them.
     static void Player(string id, string password, string name, int points, string genre = "M", int avatarWidth = 2)
@@ -52,7 +37,7 @@ public class ProfileAndServicesTests : GameTest
             ("AvatarBase64Code_Unity", Convert.ToBase64String(new Texture2D(avatarWidth, 1).EncodeToPNG())) };
         foreach (string page in new[] { "newusermanager", "setuserstatistics", "setusercolorsmanager" })
         {
-            Assert.NotEqual("NOT_FOUND", Post(page, fields));
+            Assert.NotEqual("NOT_FOUND", PostToBackend(page, fields));
         }
     }
 
@@ -261,7 +246,7 @@ public class ProfileAndServicesTests : GameTest
         Assert.Equal((5, 1), (picture.width, picture.height));
 
         // A round brings 300 points; back in the menu the profile is loaded again and the bar climbs to level 3.
-        Post("setuserstatistics", ("UsernameIDShared_Unity", "id-ana"), ("Password_Unity", "pw"), ("Points_Unity", 300), ("Level_Unity", 2));
+        PostToBackend("setuserstatistics", ("UsernameIDShared_Unity", "id-ana"), ("Password_Unity", "pw"), ("Points_Unity", 300), ("Level_Unity", 2));
         avatar.StartCoroutine(Database.GetPlayerInfosOnDatabase_Coroutine());
         Assert.True(Until(() => Text(avatar, "currentAndMaxPointsText") == "650 / 1000 XP"));
         Assert.Equal("3", Text(avatar, "playerLevelText"));
@@ -276,7 +261,7 @@ public class ProfileAndServicesTests : GameTest
     {
         StartBackend();
         Player("id-ana", "pw", "ANA", -30);
-        Post("setuserstatistics", ("UsernameIDShared_Unity", "id-ana"), ("Password_Unity", "pw"), ("Disconnects_Unity", 4));
+        PostToBackend("setuserstatistics", ("UsernameIDShared_Unity", "id-ana"), ("Password_Unity", "pw"), ("Disconnects_Unity", 4));
         SignIn("id-ana", "pw");
         AvatarManager avatar = Place<AvatarManager>();
         avatar.maxLevel = 21;
@@ -318,7 +303,7 @@ public class ProfileAndServicesTests : GameTest
         Player("a", "pw", "ANA", 500, avatarWidth: 3);
         Player("b", "pw", "BRUNO", 900);
         Player("c", "pw", "CAIO", 200);
-        Post("getuserinfomanager", ("UsernameIDShared_Unity", "a"), ("Password_Unity", "pw"));
+        PostToBackend("getuserinfomanager", ("UsernameIDShared_Unity", "a"), ("Password_Unity", "pw"));
         RankingManager ranking = RankingPopup();
 
         ranking.Init();
@@ -597,14 +582,14 @@ public class ProfileAndServicesTests : GameTest
         chat.ManageReadMessages(true);
         Assert.True(Until(() => Text(chat, "chatText").Length > 0));
 
-        Post("sendmessage", ("Name_Unity", "ANA"), ("Message_Unity", "bora jogar"));
+        PostToBackend("sendmessage", ("Name_Unity", "ANA"), ("Message_Unity", "bora jogar"));
         Assert.True(Until(() => chat.NotificationsCount == 1));
         Assert.True(Get<Image>(chat, "backgroundNotificationsChat").gameObject.activeSelf);
         Assert.Equal("1", Text(chat, "backgroundNotificationsChatText"));
         Assert.Contains(Get<AudioClip>(chat, "newMessageClip"), Camera.main.GetComponent<AudioSource>().OneShots);
 
         chat.ManageReadMessages(false);
-        Assert.True(Until(() => Post("readglobalmessages").Contains("GET OUT OF SEARCH MULTIPLAYER GAME")));
+        Assert.True(Until(() => PostToBackend("readglobalmessages").Contains("GET OUT OF SEARCH MULTIPLAYER GAME")));
     }
 
     // ---------- Ads, analytics, share, push ----------

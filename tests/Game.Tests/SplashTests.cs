@@ -20,9 +20,8 @@ public class SplashTests : GameTest
         List<string> scenes = new List<string>();
         SceneManager.sceneLoaded += (scene, mode) => scenes.Add(scene.name);
 
-        GameObject loaderPrefab = Prefab("SceneLoadingManager", typeof(SceneLoadingManager));
+        GameObject loaderPrefab = LoaderPrefab();
         SceneLoadingManager prefabLoader = loaderPrefab.GetComponent<SceneLoadingManager>();
-        Get<Animator>(prefabLoader, "fadeAnim").transform.SetParent(loaderPrefab.transform);
 
         SplashScreenManager manager = Place<SplashScreenManager>();
         Set(manager, "sceneManagerPrefab", loaderPrefab);
