@@ -16,6 +16,12 @@ public static class Program
 {
     public static int Main(string[] args)
     {
+        // The game's backend is the stand-in on this machine (stubs/server, README), never the address the code names.
+        if (Environment.GetEnvironmentVariable("DATABASE_SERVER_ADDRESS") == null)
+        {
+            Environment.SetEnvironmentVariable("DATABASE_SERVER_ADDRESS", "http://127.0.0.1:5080");
+        }
+
         if (args.Contains("--dedicated-server"))
         {
             return DedicatedServer();
