@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Object and HideFlags: names, instance ids, Instantiate, Destroy (at the end
+// Stand-in for Unity's UnityEngine.Object and HideFlags: names, Instantiate, Destroy (at the end
 // of the frame), DontDestroyOnLoad, FindObjectOfType(s), and the rule that a destroyed object equals null.
 using System;
 using System.Collections.Generic;

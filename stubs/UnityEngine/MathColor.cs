@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Color, Color32, Gradient, GradientColorKey and GradientAlphaKey:
-// float and byte colours with Unity's conversions, and a gradient that really evaluates its keys.
+// float and byte colours with Unity's conversions, and a gradient that keeps its keys.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -151,7 +151,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Colour keys and alpha keys over 0..1, blended linearly.</summary>
+    /// <summary>Colour keys and alpha keys over 0..1, kept in time order.</summary>
     [Serializable]
     public partial class Gradient
     {
@@ -192,27 +192,6 @@ namespace UnityEngine
                 return new TKey[0];
             }
             return keys.OrderBy(timeOf).ToArray();
-        }
-
-        private static TValue Blend<TKey, TValue>(IReadOnlyList<TKey> keys, Func<TKey, float> timeOf,
-            Func<TKey, TValue> valueOf, float time, Func<TValue, TValue, float, TValue> lerp)
-        {
-            if (time <= timeOf(keys[0]))
-            {
-                return valueOf(keys[0]);
-            }
-            for (int i = 1; i < keys.Count; i++)
-            {
-                float t1 = timeOf(keys[i]);
-                if (time <= t1)
-                {
-                    float t0 = timeOf(keys[i - 1]);
-                    float span = t1 - t0;
-                    float f = span > 0f ? (time - t0) / span : 1f;
-                    return lerp(valueOf(keys[i - 1]), valueOf(keys[i]), f);
-                }
-            }
-            return valueOf(keys[keys.Count - 1]);
         }
     }
 }

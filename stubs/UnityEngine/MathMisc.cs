@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Mathf, Random, Rect, Bounds, Ray, LayerMask and KeyCode:
-// float maths, a seedable random source, axis-aligned boxes, rays, a name-to-layer table and key names.
+// float maths, a random source, axis-aligned boxes, rays, a name-to-layer table and key names.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -47,10 +47,10 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>One shared System.Random; InitState gives a fixed seed (tests).</summary>
+    /// <summary>One shared System.Random.</summary>
     public static partial class Random
     {
-        private static System.Random source = new System.Random();
+        private static readonly System.Random source = new System.Random();
         private static readonly object Gate = new object();
 
         /// <summary>A float in 0..1, both ends included.</summary>

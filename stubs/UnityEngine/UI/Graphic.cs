@@ -67,6 +67,5 @@ namespace UnityEngine.UI
 
     public class Text : Graphic
     {
-        private string value = string.Empty;
     }
 }
