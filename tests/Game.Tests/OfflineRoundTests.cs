@@ -69,7 +69,10 @@ public class OfflineRoundTests : GameTest
         EngineHost.Step(50);
         Assert.InRange(human.transform.position.z, -1.5f, 0f);
         Assert.Equal(0f, human.transform.position.x, 2);
+        // There is no run button (the old one, TouchButton2, is not wired): the player runs past a speed, which at
+        // the base speed cap (2.3) the arrows reach (2.2) and the stick does not (2.4).
         Assert.True(human.GetComponent<PlayerMovementPractice>().isWalking);
+        Assert.Equal(controls == GameSettings.MovementJoystickSettingsTypes.ARROWS_MOVEMENT, human.GetComponent<PlayerMovementPractice>().isRunning);
 
         arena.Joystick.position = Vector2.zero;
         arrow.OnPointerUp(null);
