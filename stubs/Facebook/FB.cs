@@ -62,20 +62,11 @@ namespace Facebook.Unity
 
     internal sealed class FacebookResult : ILoginResult, IGraphResult
     {
-        public string Error { get; set; }
-
-        public bool Cancelled { get; set; }
-
         public string RawResult { get; set; }
 
-        public IDictionary<string, object> ResultDictionary { get; set; }
-
-        internal static FacebookResult FromDictionary(Dictionary<string, object> values, string error, bool cancelled)
+        internal static FacebookResult FromDictionary(Dictionary<string, object> values)
         {
             var result = new FacebookResult();
-            result.Error = error;
-            result.Cancelled = cancelled;
-            result.ResultDictionary = values;
             result.RawResult = JsonSerializer.Serialize(values);
             return result;
         }
@@ -133,7 +124,7 @@ namespace Facebook.Unity
             FacebookResult result;
             if (account == null)
             {
-                result = FacebookResult.FromDictionary(new Dictionary<string, object> { { "cancelled", true } }, null, true);
+                result = FacebookResult.FromDictionary(new Dictionary<string, object> { { "cancelled", true } });
             }
             else
             {
@@ -141,7 +132,7 @@ namespace Facebook.Unity
                 var values = new Dictionary<string, object>();
                 values["user_id"] = account.Id;
                 values["granted_permissions"] = permissions == null ? new List<string>() : new List<string>(permissions);
-                result = FacebookResult.FromDictionary(values, null, false);
+                result = FacebookResult.FromDictionary(values);
             }
 
             if (callback != null)
@@ -201,7 +192,7 @@ namespace Facebook.Unity
                         }
                     }
                 }
-                result = FacebookResult.FromDictionary(values, null, false);
+                result = FacebookResult.FromDictionary(values);
             }
 
             if (callback != null)
@@ -230,7 +221,7 @@ namespace Facebook.Unity
         private static FacebookResult Error(string message)
         {
             var error = new Dictionary<string, object> { { "message", message } };
-            return FacebookResult.FromDictionary(new Dictionary<string, object> { { "error", error } }, message, false);
+            return FacebookResult.FromDictionary(new Dictionary<string, object> { { "error", error } });
         }
     }
 }

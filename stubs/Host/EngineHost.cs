@@ -88,10 +88,8 @@ namespace Host
         private static void RunFrame()
         {
             Frame++;
-            Time.frameCount = Frame;
             double step = Time.FrameStep * Time.timeScale;
             Time.scaledTime += step;
-            Time.unscaledTime += Time.FrameStep;
             RunStarts();
             fixedTimeOwed += step;
             for (int n = 0; n < 10 && fixedTimeOwed + 1e-7 >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f; n++)

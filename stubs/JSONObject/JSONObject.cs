@@ -15,8 +15,6 @@ public class JSONObject
         BOOL
     }
 
-    internal Type type;
-
     /// <summary>An array's elements, or an object's values in order; empty for other types.</summary>
     public List<JSONObject> list = new List<JSONObject>();
 
@@ -24,7 +22,6 @@ public class JSONObject
 
     public JSONObject(Type t)
     {
-        type = t;
         switch (t)
         {
             case Type.OBJECT:
@@ -51,7 +48,6 @@ public class JSONObject
     /// <summary>Text that is not valid JSON gives a NULL object with an empty list.</summary>
     public JSONObject(string str)
     {
-        type = Type.NULL;
         text = "null";
         if (string.IsNullOrEmpty(str))
         {
@@ -66,7 +62,6 @@ public class JSONObject
         }
         catch (JsonException)
         {
-            type = Type.NULL;
             text = "null";
             list.Clear();
         }
@@ -83,31 +78,16 @@ public class JSONObject
         switch (element.ValueKind)
         {
             case JsonValueKind.Object:
-                type = Type.OBJECT;
                 foreach (JsonProperty property in element.EnumerateObject())
                 {
                     list.Add(new JSONObject(property.Value));
                 }
                 break;
             case JsonValueKind.Array:
-                type = Type.ARRAY;
                 foreach (JsonElement item in element.EnumerateArray())
                 {
                     list.Add(new JSONObject(item));
                 }
-                break;
-            case JsonValueKind.String:
-                type = Type.STRING;
-                break;
-            case JsonValueKind.Number:
-                type = Type.NUMBER;
-                break;
-            case JsonValueKind.True:
-            case JsonValueKind.False:
-                type = Type.BOOL;
-                break;
-            default:
-                type = Type.NULL;
                 break;
         }
     }

@@ -109,7 +109,7 @@ namespace UnityEngine
             return (T[])FindObjectsOfType(typeof(T));
         }
 
-        /// <summary>A copy of a non-GameObject object (Material, AnimatorController...) with a fresh id.</summary>
+        /// <summary>A copy of a non-GameObject object (Material, RuntimeAnimatorController...) with a fresh id.</summary>
         internal Object CloneAsset()
         {
             Object copy = (Object)MemberwiseClone();

@@ -7,7 +7,6 @@ namespace UnityEngine
         internal const double FrameStep = 0.02;
 
         internal static double scaledTime;
-        internal static double unscaledTime;
         internal static bool inFixedStep;
         private static float scale = 1f;
 
@@ -18,8 +17,6 @@ namespace UnityEngine
 
         public static float fixedDeltaTime { get; set; } = 0.02f;
 
-        public static int frameCount { get; internal set; }
-
         public static float timeScale
         {
             get => scale;
@@ -29,11 +26,9 @@ namespace UnityEngine
         internal static void ResetClock()
         {
             scaledTime = 0;
-            unscaledTime = 0;
             inFixedStep = false;
             scale = 1f;
             fixedDeltaTime = 0.02f;
-            frameCount = 0;
         }
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for Unity's UnityEngine.Input: no devices; it answers what the host (a test) set through its hooks.
-// A key or button pressed or released counts as Down or Up until the end of the next frame's Update.
+// Stand-in for Unity's UnityEngine.Input: no devices; it answers what the host (a test) set through its hooks,
+// SetMouseButton and mousePosition. No key is held (there is no keyboard). A mouse button pressed or released
+// counts as Down or Up in the next frame's Update.
 using System.Collections.Generic;
 using Host;
 
@@ -7,10 +8,8 @@ namespace UnityEngine
 {
     public static class Input
     {
-        private static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
-        private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        private static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
-        private static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        private static readonly HashSet<int> down = new HashSet<int>();
+        private static readonly HashSet<int> up = new HashSet<int>();
 
         static Input()
         {
@@ -21,10 +20,8 @@ namespace UnityEngine
             };
             EngineHost.ResetHook += () =>
             {
-                held.Clear();
                 down.Clear();
                 up.Clear();
-                axes.Clear();
                 mousePosition = Vector3.zero;
             };
         }
@@ -32,14 +29,16 @@ namespace UnityEngine
         /// <summary>Set by the host.</summary>
         public static Vector3 mousePosition { get; internal set; }
 
-        public static bool GetKey(KeyCode key) => held.Contains(key);
+        public static bool GetKey(KeyCode key) => false;
 
-        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+        public static bool GetMouseButtonDown(int button) => down.Contains(button);
 
-        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
+        public static bool GetMouseButtonUp(int button) => up.Contains(button);
 
-        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-
-        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
+        /// <summary>The host presses (true) or releases (false) a mouse button, as a finger on the screen would.</summary>
+        internal static void SetMouseButton(int button, bool pressed)
+        {
+            (pressed ? down : up).Add(button);
+        }
     }
 }

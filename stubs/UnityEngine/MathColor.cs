@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -151,47 +150,26 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Colour keys and alpha keys over 0..1, kept in time order.</summary>
+    /// <summary>Colour keys and alpha keys over 0..1, kept as given.</summary>
     [Serializable]
     public partial class Gradient
     {
-        private GradientColorKey[] colorKeysStored =
+        private GradientColorKey[] colorKeys =
         {
             new GradientColorKey(Color.white, 0f),
             new GradientColorKey(Color.white, 1f),
         };
 
-        private GradientAlphaKey[] alphaKeysStored =
+        private GradientAlphaKey[] alphaKeys =
         {
             new GradientAlphaKey(1f, 0f),
             new GradientAlphaKey(1f, 1f),
         };
 
-        public GradientColorKey[] colorKeys
-        {
-            get { return (GradientColorKey[])colorKeysStored.Clone(); }
-            set { colorKeysStored = Sorted(value, k => k.time); }
-        }
-
-        public GradientAlphaKey[] alphaKeys
-        {
-            get { return (GradientAlphaKey[])alphaKeysStored.Clone(); }
-            set { alphaKeysStored = Sorted(value, k => k.time); }
-        }
-
         public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys)
         {
             this.colorKeys = colorKeys;
             this.alphaKeys = alphaKeys;
-        }
-
-        private static TKey[] Sorted<TKey>(TKey[] keys, Func<TKey, float> timeOf)
-        {
-            if (keys == null)
-            {
-                return new TKey[0];
-            }
-            return keys.OrderBy(timeOf).ToArray();
         }
     }
 }

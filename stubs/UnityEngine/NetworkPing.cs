@@ -7,10 +7,7 @@ namespace UnityEngine
     {
         public Ping(string address)
         {
-            ip = address;
         }
-
-        internal string ip { get; }
 
         public bool isDone
         {

@@ -28,7 +28,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// One request, started by the constructor. While it runs isDone is false, text is "" and error null.
+    /// One request, started by the constructor. While it runs text is "" and error null.
     /// When done: on success error is null and text the body; on an HTTP error status error is
     /// "404 Not Found" (code and reason) and text the body; when the host cannot be reached error is
     /// the failure's message and text "".
@@ -40,7 +40,6 @@ namespace UnityEngine
             Timeout = TimeSpan.FromSeconds(15),
         };
 
-        private readonly string requestUrl;
         private readonly Task request;
         private volatile bool done;
         private string responseText = "";
@@ -53,7 +52,6 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
-            requestUrl = url;
             List<KeyValuePair<string, string>> fields = form == null
                 ? null
                 : new List<KeyValuePair<string, string>>(form.Fields);

@@ -265,6 +265,28 @@ public class CustomizeAndGiftTests : GameTest
     }
 
     [Fact]
+    public void Customize_ADragFromTheCharacter_TurnsIt_AndOnReleaseItEasesBack()
+    {
+        MainCamera();
+        CameraCustomizeCharacter customizeCamera = Place<CameraCustomizeCharacter>();
+        Set(customizeCamera, "speedToReturn", 0.5f);
+        Transform pivot = Get<Transform>(customizeCamera, "cameraPivot");
+        customizeCamera.gameObject.SetActive(true);
+
+        // A finger down on the character (mid-screen), then a quarter of the screen's width to the right: a quarter turn.
+        Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        Input.SetMouseButton(0, true);
+        EngineHost.Step(1);
+        Input.mousePosition += new Vector3(Screen.width / 4f, 0f, 0f);
+        EngineHost.Step(1);
+        Assert.Equal(90f, pivot.localEulerAngles.y, 1);
+
+        Input.SetMouseButton(0, false);
+        EngineHost.Step(20);
+        Assert.Equal(0f, Quaternion.Angle(Quaternion.identity, pivot.rotation), 1);
+    }
+
+    [Fact]
     public void Customize_AHeadOfTheLevelReached_IsRegisteredAsUnlockedByLevel_AndWorn()
     {
         Register(level: 3, items: ("00114", "HEAD", true));
