@@ -7,7 +7,6 @@ public class JSONObject
 {
     public enum Type
     {
-        NULL,
         STRING,
         NUMBER,
         OBJECT,
@@ -45,7 +44,7 @@ public class JSONObject
         }
     }
 
-    /// <summary>Text that is not valid JSON gives a NULL object with an empty list.</summary>
+    /// <summary>Text that is not valid JSON gives an object that prints null, with an empty list.</summary>
     public JSONObject(string str)
     {
         text = "null";

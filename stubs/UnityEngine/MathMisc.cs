@@ -376,6 +376,5 @@ namespace UnityEngine
     {
         UpArrow,
         DownArrow,
-        Mouse0,
     }
 }
