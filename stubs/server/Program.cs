@@ -407,82 +407,79 @@ namespace GameServer
                 ["LastTimePlayedData"] = u.LastTimePlayed.ToString(DateFormat, CultureInfo.InvariantCulture),
                 ["Genre"] = u.Genre,
                 ["IsOnline"] = u.IsOnline,
-                ["Avatar"] = u.Avatar,
-                ["Rounds"] = u.Rounds,
-                ["Wins"] = u.Wins,
-                ["Level"] = u.Level,
-                ["Points"] = u.Points,
-                ["Powerupstake"] = u.Powerupstake,
-                ["Bombscreated"] = u.Bombscreated,
-                ["Disconnects"] = u.Disconnects,
-                ["Giftpoints"] = u.GiftPoints,
-                ["Clothescolor"] = u.Clothescolor,
-                ["Skincolor"] = u.Skincolor,
-                ["Footandglovescolor"] = u.Footandglovescolor,
-                ["Logocolor"] = u.Logocolor
+                ["Giftpoints"] = u.GiftPoints
             };
+            AddStatistics(json, u);
+            AddColors(json, u);
             return json.ToJsonString(JsonOptions);
         }
 
-        private List<User> ByPoints()
+        private static void AddStatistics(JsonObject json, User u)
         {
-            return Users.OrderByDescending(u => u.Points).ThenBy(u => u.Id).ToList();
+            json["Avatar"] = u.Avatar;
+            json["Rounds"] = u.Rounds;
+            json["Wins"] = u.Wins;
+            json["Level"] = u.Level;
+            json["Points"] = u.Points;
+            json["Powerupstake"] = u.Powerupstake;
+            json["Bombscreated"] = u.Bombscreated;
+            json["Disconnects"] = u.Disconnects;
+        }
+
+        private static void AddColors(JsonObject json, User u)
+        {
+            json["Clothescolor"] = u.Clothescolor;
+            json["Skincolor"] = u.Skincolor;
+            json["Footandglovescolor"] = u.Footandglovescolor;
+            json["Logocolor"] = u.Logocolor;
         }
 
         private string GetTopPlayers()
         {
-            List<User> top = ByPoints().Take(data.Topplayerscount).ToList();
-            if (top.Count == 0)
+            return RowsByPoints(data.Topplayerscount, u =>
             {
-                return "NOT_FOUND";
-            }
-            JsonArray array = new JsonArray();
-            for (int i = 0; i < top.Count; i++)
-            {
-                User u = top[i];
                 Item head = u.Items.FirstOrDefault(x => x.Equipped && x.Type == "HEAD");
-                array.Add(new JsonObject
+                JsonObject row = new JsonObject
                 {
-                    ["Pos"] = i + 1,
                     ["Genre"] = u.Genre,
                     ["Points"] = u.Points,
                     ["Name"] = u.Name,
-                    ["Clothescolor"] = u.Clothescolor,
-                    ["Skincolor"] = u.Skincolor,
-                    ["Footandglovescolor"] = u.Footandglovescolor,
-                    ["Logocolor"] = u.Logocolor,
                     ["Lastitemheadused"] = head != null ? head.Id : data.Defaultheaditem
-                });
-            }
-            return array.ToJsonString(JsonOptions);
+                };
+                AddColors(row, u);
+                return row;
+            });
         }
 
         private string GetRanking()
         {
-            List<User> ranked = ByPoints().Take(data.Rankingcount).ToList();
-            if (ranked.Count == 0)
+            return RowsByPoints(data.Rankingcount, u =>
+            {
+                JsonObject row = new JsonObject
+                {
+                    ["Name"] = u.Name,
+                    ["AccountCreateData"] = u.Created.ToString(DateFormat, CultureInfo.InvariantCulture),
+                    ["Isonline"] = u.IsOnline
+                };
+                AddStatistics(row, u);
+                return row;
+            });
+        }
+
+        // The first count users by points (descending), one row each with its position from 1; NOT_FOUND when none.
+        private string RowsByPoints(int count, Func<User, JsonObject> rowOf)
+        {
+            List<User> users = Users.OrderByDescending(u => u.Points).ThenBy(u => u.Id).Take(count).ToList();
+            if (users.Count == 0)
             {
                 return "NOT_FOUND";
             }
             JsonArray array = new JsonArray();
-            for (int i = 0; i < ranked.Count; i++)
+            for (int i = 0; i < users.Count; i++)
             {
-                User u = ranked[i];
-                array.Add(new JsonObject
-                {
-                    ["Pos"] = i + 1,
-                    ["Name"] = u.Name,
-                    ["AccountCreateData"] = u.Created.ToString(DateFormat, CultureInfo.InvariantCulture),
-                    ["Isonline"] = u.IsOnline,
-                    ["Avatar"] = u.Avatar,
-                    ["Rounds"] = u.Rounds,
-                    ["Wins"] = u.Wins,
-                    ["Level"] = u.Level,
-                    ["Points"] = u.Points,
-                    ["Powerupstake"] = u.Powerupstake,
-                    ["Bombscreated"] = u.Bombscreated,
-                    ["Disconnects"] = u.Disconnects
-                });
+                JsonObject row = rowOf(users[i]);
+                row["Pos"] = i + 1;
+                array.Add(row);
             }
             return array.ToJsonString(JsonOptions);
         }
