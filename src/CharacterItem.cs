@@ -276,6 +276,12 @@ public class CharacterItem : MonoBehaviour
     /// </summary>
     private void OnSetHeadOrBombItem(CharacterItem characterItem)
     {
+        // A choice only unequips items of its own type.
+        if (characterItem.ItemType != ItemType)
+        {
+            return;
+        }
+
         switch (ItemType)
         {
             case ItemTypes.HEAD:

@@ -497,6 +497,7 @@ public class GameOfflineManager : MonoBehaviour
             }
         }
 
+        numberOfIAs = GameContext.maxPlayersSinglePlayer;
         for (int i = 0; i < numberOfIAs; i++)
         {
             // The int overload of Random.Range excludes its upper bound, so with five points left

@@ -101,9 +101,7 @@ public class NetworkChatGameplayManager : MonoBehaviour
 
         if (Network.isServer)
         {
-            // Trim removes the newline just added, so the next message from the server runs onto
-            // this line.
-            chat += (GameContext.name + ": " + inputMessageField.text + "\n").ToUpper().Trim();
+            chat += (GameContext.name + ": " + inputMessageField.text).ToUpper().Trim() + "\n";
             ShareMessage(chat);
         }
 
@@ -135,9 +133,6 @@ public class NetworkChatGameplayManager : MonoBehaviour
 	private void OnlineShareMessage(string newChat)
 	{
 	    chat = newChat;
-        // This removes every occurrence of the digits of (length - 1) from the text. For example,
-        // with a length of 11, every "10" in the chat is deleted.
-        chat = chat.Replace((chat.Length - 1).ToString(), string.Empty);
 		chatText.text = chat;
 		
 		if(!isShowing)

@@ -62,8 +62,9 @@ public class NetworkConnectToRoom : MonoBehaviour
         principalText.gameObject.SetActive(true);
 		principalText.color = defaultColor;
 		
-        // Init runs again on each retry and each invalid password. Listeners are added each time
-        // without removing the old ones, so one click can fire Cancel or Connect several times.
+        // Init runs again on each retry and each invalid password, so the old listeners are
+        // removed first and one click fires Cancel or Connect once.
+        buttonReturn.onClick.RemoveAllListeners();
         buttonReturn.onClick.AddListener(() =>
 		{
 			Cancel();
@@ -74,6 +75,7 @@ public class NetworkConnectToRoom : MonoBehaviour
 			principalText.text = Languages.WaitingPasswordNetworkConnectoToRoomGameplayText_Return();
 			passwordInput.gameObject.SetActive(true);
 			
+			buttonConfirm.onClick.RemoveAllListeners();
 			buttonConfirm.onClick.AddListener(() =>
 			{
 				Connect();

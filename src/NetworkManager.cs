@@ -316,8 +316,7 @@ public class NetworkManager : MonoBehaviour {
             Network.InitializeServer(maxPlayers, port, useNat);
 
             // An empty or null password leaves the room open.
-            if(!String.IsNullOrEmpty(password))
-                Network.incomingPassword = password;
+            Network.incomingPassword = password ?? String.Empty;
 
             // The comment field carries the map number as text. Joining clients pass the map
             // number into ConnectToTheServer to load the same scene.

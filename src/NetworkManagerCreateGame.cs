@@ -68,6 +68,8 @@ public class NetworkManagerCreateGame : MonoBehaviour
             roomNameText.text = Languages.RoomNameCreateText_Return() + GameContext.roomName;
         else roomNameText.text = Languages.RoomNameCreateText_Return() + Languages.TouchHereCreateText_Return();
 
+        roomName = GameContext.roomName;
+        password = GameContext.password;
         maxPlayers = GameContext.maxPlayers;
         // The label shows one more than maxPlayers, matching SetMaxPlayers, so a stored 1..4 reads
         // as 2..5. A stored value of 5 or more shows one less instead, e.g. 6 reads as 5.

@@ -54,6 +54,8 @@ public class ScoreReportManager : MonoBehaviour
 	[SerializeField]
 	private int temporaryScore;
 
+	private int totalScore;
+
 	
 
 	[Space]
@@ -257,7 +259,9 @@ public class ScoreReportManager : MonoBehaviour
 			.DOScale(1.2f, 0.2f)
 			.OnComplete(() => provisionalPointsTextEffectFinish2());
 
-        // Counting runs alongside the scale and fade tweens, not after them.
+        // Counting runs alongside the scale and fade tweens, not after them. A category still
+        // counting stops here; the new count goes on to the total of both.
+        StopAllCoroutines();
         StartCoroutine(SetPointsCoroutine());
     }
 
@@ -301,11 +305,11 @@ public class ScoreReportManager : MonoBehaviour
 
 	private IEnumerator SetPointsCoroutine()
 	{
-        // Counts up by one per frame, so 400 points take 400 frames; a negative temporaryScore
-        // skips the loop and lowers Score at once.
-        int currentMaxPoints = Score + temporaryScore;
+        // Counts up by one per frame to the total of the categories shown so far, so 400 points
+        // take 400 frames; a negative temporaryScore skips the loop and lowers Score at once.
+        totalScore = totalScore + temporaryScore;
 
-        while (Score <= currentMaxPoints)
+        while (Score <= totalScore)
         {
 			yield return null;
 
@@ -319,7 +323,8 @@ public class ScoreReportManager : MonoBehaviour
         }
 
 		// The loop overshoots by one, so Score is reset to the exact total.
-		Score = currentMaxPoints;
+		Score = totalScore;
+		ScoreText.text = Score.ToString() + "pts";
 		audioSource.PlayOneShot(collectSound);
 
 		// Only the coroutine started after the last category sees NONE and returns to the menu.

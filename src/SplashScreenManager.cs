@@ -105,8 +105,6 @@ public class SplashScreenManager : MonoBehaviour
             
             sceneLoadingManager.sceneToLoad = SceneLoadingManager.SceneToLoad.LOADING;
             
-            // Only the three listed language values set nextSceneToLoad; any other leaves it at
-            // whatever the manager already held.
             switch (GameSettings.LanguageSettingType)
             {
                 case GameSettings.LanguageSettingTypes.NONE:
@@ -114,6 +112,8 @@ public class SplashScreenManager : MonoBehaviour
                     break;
                 case GameSettings.LanguageSettingTypes.ENGLISH:
                 case GameSettings.LanguageSettingTypes.PORTUGUESE:
+                case GameSettings.LanguageSettingTypes.FRENCH:
+                case GameSettings.LanguageSettingTypes.SPAINISH:
                     sceneLoadingManager.nextSceneToLoad = SceneLoadingManager.NextSceneToLoad.INTRO;
                     break;
             }            

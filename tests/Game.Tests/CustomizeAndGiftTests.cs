@@ -379,6 +379,7 @@ public class CustomizeAndGiftTests : GameTest
         Assert.Equal("REMOTE CONTROLLED\nAVAILABLE", scene.ActionText);
         scene.Action.onClick.Invoke();
         Assert.False(scene.Items["DEFAULT BOMB"].IsEquipped);
+        Assert.True(scene.Items["GAS MASK CYAN"].IsEquipped);
         GameContext.clothescolor = Color.red;
         // What the avatar camera sees.
         RenderTexture photo = Get<Camera>(scene.Manager, "cameraAvatarTakePhoto").targetTexture;

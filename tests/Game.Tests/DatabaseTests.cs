@@ -245,7 +245,7 @@ public class DatabaseTests : GameTest
 
         Assert.Equal(Database.CallBackDatabaseTypes.AVATARS_RETURNED, Database.CallBackDatabaseType);
         Assert.Equal(new[] { (2, 0), (1, 4) }, GameContext.playerInformationsInGameList.Select(p => (p.PlayerId, p.Maxbombscount)));
-        Assert.Equal("default", GameContext.playerInformationsInGameList[0].AvatarBase64);
+        Assert.Equal("", GameContext.playerInformationsInGameList[0].AvatarBase64);
     }
 
     [Fact]

@@ -162,7 +162,16 @@ public class OnlineTests : GameTest
         Assert.Equal(Languages.RoomNameCreateText_Return() + "ARENA7", again.roomNameText.text);
         typeof(NetworkManagerCreateGame).GetMethod("CreateGame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(again, null);
         Assert.True(Network.isServer);
+        Assert.Equal("ARENA7", MasterServer.registered.gameName);
+        Assert.Equal("1234", Network.incomingPassword);
         Assert.False(Get<RectTransform>(again, "udpPortAlert").gameObject.activeSelf);
+
+        // With the password cleared, the next room is open.
+        manager.Disconnect();
+        again.EditRoomPassword();
+        again.inputField.EndEdit();
+        typeof(NetworkManagerCreateGame).GetMethod("CreateGame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(again, null);
+        Assert.Equal("", Network.incomingPassword);
     }
 
     /// <summary>Signs a player in on the backend stand-in as the menus would leave them: registered, loaded, logged in.</summary>
@@ -252,6 +261,12 @@ public class OnlineTests : GameTest
         Assert.False(connect.tryingToConnect);
         Assert.True(Get<GameObject>(connect, "popupMultiplayerJoin").activeSelf);
         Assert.False(join.isSeeyingRooms);
+
+        // Joined again and failed, one tap on cancel acts once.
+        connect.ReceiveRoomParameters(0, 5, false, false);
+        EngineHost.Step(2);
+        cancel.onClick.Invoke();
+        Assert.Equal(2, UnityEngine.Analytics.Analytics.Events.Count(e => e.Key == "CANCEL_RECONNECT"));
     }
 
     internal static AudioSource MainCamera()
@@ -279,20 +294,20 @@ public class OnlineTests : GameTest
         Assert.True(send.interactable);
         chat.SendMessage();
 
-        Assert.Equal("ANA: GOOD LUCK", Get<TextMeshProUGUI>(chat, "chatText").text);
+        Assert.Equal("ANA: GOOD LUCK\n", Get<TextMeshProUGUI>(chat, "chatText").text);
         Assert.Equal("", input.text);
         Assert.False(send.interactable);
         Assert.Equal(1, chat.NotificationsCount);
         Assert.True(Get<Image>(chat, "backgroundNotificationsChat").gameObject.activeSelf);
         Assert.Equal(new[] { Get<AudioClip>(chat, "newMessageClip") }, cameraAudio.OneShots);
 
-        // Opening the chat clears the badge; the next message arrives read.
+        // Opening the chat clears the badge; the next message arrives read, on its own line, its number kept.
         chat.SetIsShowing();
         Assert.False(Get<Image>(chat, "backgroundNotificationsChat").gameObject.activeSelf);
-        input.TypeText("gg");
+        input.TypeText("gg 25");
         chat.OnFinishWriteMessage();
         chat.SendMessage();
-        Assert.Equal("ANA: GOOD LUCKANA: GG", Get<TextMeshProUGUI>(chat, "chatText").text);
+        Assert.Equal("ANA: GOOD LUCK\nANA: GG 25\n", Get<TextMeshProUGUI>(chat, "chatText").text);
         Assert.Equal(0, chat.NotificationsCount);
     }
 
@@ -305,7 +320,11 @@ public class OnlineTests : GameTest
         score.OnSetPointsRound(false);
         score.OnSetPointsCreateBomb();
         score.OnSetPointsTakePowerup();
-        score.OnSetPointsExplodeOponent(3, 1);
+        // Three stronger opponents: a category long enough to be still counting when the next starts.
+        for (int i = 0; i < 3; i++)
+        {
+            score.OnSetPointsExplodeOponent(1, 3);
+        }
         score.SetPointsFairPlayer();
         EngineHost.Step();
         SceneManager.LoadScene("SCORE_REPORT");
@@ -334,7 +353,7 @@ public class OnlineTests : GameTest
             }
             return SceneManager.GetActiveScene().name == "LOADING";
         }, 3000));
-        Assert.Equal("502pts", total.text);
+        Assert.Equal("752pts", total.text);
         Assert.Equal(new[] { "", Languages.JoinInTheRoundScoreReportText_Return(), Languages.BombsCreatedScoreReportText_Return(), Languages.PoweupsTakeScoreReportText_Return(),
             Languages.ExplodedOpponentsScoreReportText_Return(), Languages.FairPlayNotDisconnectedScoreReportText_Return() }, titles);
         Assert.False(score);

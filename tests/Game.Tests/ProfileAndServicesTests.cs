@@ -28,14 +28,14 @@ public class ProfileAndServicesTests : GameTest
 
     static bool Until(Func<bool> condition) => EngineHost.RunUntil(condition, 3000);
 
-    // A player of the backend stand-in, registered, with points and a look, as earlier games would leave them.
-    static void Player(string id, string password, string name, int points, string genre = "M", int avatarWidth = 2)
+    // A player of the backend stand-in, registered, with points and (unless savedLook is false) a look, as earlier games would leave them.
+    static void Player(string id, string password, string name, int points, string genre = "M", int avatarWidth = 2, bool savedLook = true)
     {
         (string, object)[] fields = { ("UsernameIDShared_Unity", id), ("Password_Unity", password), ("Name_Unity", name), ("Genre_Unity", genre),
             ("UpdateName_Unity", "True"), ("Points_Unity", points), ("Rounds_Unity", 7), ("Wins_Unity", 3), ("Clothescolor_Unity", "FF0000FF"),
             ("Skincolor_Unity", "00FF00FF"), ("Footandglovescolor_Unity", "0000FFFF"), ("LogoColor_Unity", "FFFFFFFF"),
             ("AvatarBase64Code_Unity", Convert.ToBase64String(new Texture2D(avatarWidth, 1).EncodeToPNG())) };
-        foreach (string page in new[] { "newusermanager", "setuserstatistics", "setusercolorsmanager" })
+        foreach (string page in new[] { "newusermanager", "setuserstatistics", "setusercolorsmanager" }.Take(savedLook ? 3 : 2))
         {
             Assert.NotEqual("NOT_FOUND", PostToBackend(page, fields));
         }
@@ -260,7 +260,7 @@ public class ProfileAndServicesTests : GameTest
     public void Profile_WithNegativePoints_ShowsNoLevel_AndTheDisconnectionsNote()
     {
         StartBackend();
-        Player("id-ana", "pw", "ANA", -30);
+        Player("id-ana", "pw", "ANA", -30, savedLook: false);
         PostToBackend("setuserstatistics", ("UsernameIDShared_Unity", "id-ana"), ("Password_Unity", "pw"), ("Disconnects_Unity", 4));
         SignIn("id-ana", "pw");
         AvatarManager avatar = Place<AvatarManager>();
@@ -303,15 +303,16 @@ public class ProfileAndServicesTests : GameTest
         Player("a", "pw", "ANA", 500, avatarWidth: 3);
         Player("b", "pw", "BRUNO", 900);
         Player("c", "pw", "CAIO", 200);
+        Player("d", "pw", "DORA", 100, savedLook: false);
         PostToBackend("getuserinfomanager", ("UsernameIDShared_Unity", "a"), ("Password_Unity", "pw"));
         RankingManager ranking = RankingPopup();
 
         ranking.Init();
         Assert.Equal(Languages.UpdatePlayersRankingListText_Return(), Text(ranking, "textUpdate"));
         List<PlayerRankingManager> rows = Get<List<PlayerRankingManager>>(ranking, "playerRankingManagerList");
-        Assert.True(Until(() => (rows = Get<List<PlayerRankingManager>>(ranking, "playerRankingManagerList")).Count == 3
+        Assert.True(Until(() => (rows = Get<List<PlayerRankingManager>>(ranking, "playerRankingManagerList")).Count == 4
             && !Get<PlayerRankingManager>(ranking, "playerRankingManagerLocalPrefab").gameObject.activeSelf));
-        Assert.Equal(new[] { "1 BRUNO 900", "2 ANA 500", "3 CAIO 200" },
+        Assert.Equal(new[] { "1 BRUNO 900", "2 ANA 500", "3 CAIO 200", "4 DORA 100" },
             rows.Select(r => Text(r, "posText") + " " + Text(r, "nameText") + " " + Text(r, "pointsText")));
         Assert.All(rows, r => Assert.Equal("7", Text(r, "roundsText")));
         Assert.Equal(new[] { Languages.OfflineRakingText_Return(), Languages.OnlineRakingText_Return() }, rows.Take(2).Select(r => Text(r, "textStatus")));
@@ -320,7 +321,7 @@ public class ProfileAndServicesTests : GameTest
 
         Get<Button>(rows[1], "buttonShowDetails").onClick.Invoke();
         Assert.True(rows[1].playerDetailsGO.activeSelf);
-        Assert.Equal(new[] { false, true, false }, rows.Select(r => r.gameObject.activeSelf));
+        Assert.Equal(new[] { false, true, false, false }, rows.Select(r => r.gameObject.activeSelf));
         Get<Button>(rows[1], "buttonHideDetails").onClick.Invoke();
         Assert.All(rows, r => Assert.True(r.gameObject.activeSelf));
     }

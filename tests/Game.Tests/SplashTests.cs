@@ -10,7 +10,7 @@ public class SplashTests : GameTest
 {
     [Theory]
     [InlineData(null, SceneLoadingManager.NextSceneToLoad.SELECT_LANGUAGE)]
-    [InlineData("PORTUGUESE", SceneLoadingManager.NextSceneToLoad.INTRO)]
+    [InlineData("FRENCH", SceneLoadingManager.NextSceneToLoad.INTRO)]
     public void Splash_PlaysEachLogo_ThenTheLoaderGoesThroughEmptyToLoading(string language, SceneLoadingManager.NextSceneToLoad next)
     {
         if (language != null)
