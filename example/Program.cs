@@ -108,7 +108,7 @@ public static class Program
             Console.Error.WriteLine("The dedicated server did not start");
             return 1;
         }
-        MasterServer.RequestHostList("BomberBattle");
+        MasterServer.RequestHostList((string)typeof(NetworkManager).GetField("gameName", BindingFlags.NonPublic | BindingFlags.Static).GetRawConstantValue());
         HostData room = MasterServer.PollHostList().FirstOrDefault();
         if (room == null)
         {

@@ -1,6 +1,9 @@
 // Stand-in for Unity's legacy UnityEngine.MasterServer, HostData and MasterServerEvent: in-process, contacts no
 // address. The host this process registers is kept here; a host list request for its game type lists it, built
-// from the live server state (players = connections + 1, limit = maxConnections + 1, the comment carries the map).
+// from the live server state (players = connections + 1, limit = maxConnections + 1, the comment carries the map),
+// then the rooms other hosts registered for that game type through RegisterOtherHost (Network.Connect joins them).
+using System.Collections.Generic;
+using System.Linq;
 using Host;
 
 namespace UnityEngine
@@ -22,6 +25,8 @@ namespace UnityEngine
         public bool passwordProtected;
         public string[] ip;
         public string guid;
+        // The room's password ("" for none), checked when this process connects to another host's room.
+        internal string password = "";
     }
 
     public static class MasterServer
@@ -29,6 +34,7 @@ namespace UnityEngine
         // The registration of this process (game type, name, comment), or null.
         internal static HostData registered;
         private static HostData[] hostList = new HostData[0];
+        internal static readonly List<HostData> otherHosts = new List<HostData>();
 
         static MasterServer()
         {
@@ -46,6 +52,25 @@ namespace UnityEngine
             }
             registered = new HostData { gameType = gameTypeName, gameName = gameName, comment = comment ?? "" };
             EngineHost.Broadcast("OnMasterServerEvent", MasterServerEvent.RegistrationSucceeded);
+        }
+
+        // Host entry: another host's room of that game type, its comment the map, its password "" for none.
+        internal static HostData RegisterOtherHost(string gameTypeName, string gameName, string comment, int connectedPlayers, int playerLimit, string password, string guid)
+        {
+            HostData host = new HostData
+            {
+                gameType = gameTypeName,
+                gameName = gameName,
+                comment = comment,
+                connectedPlayers = connectedPlayers,
+                playerLimit = playerLimit,
+                passwordProtected = !string.IsNullOrEmpty(password),
+                password = password ?? "",
+                ip = new[] { "127.0.0.1" },
+                guid = guid
+            };
+            otherHosts.Add(host);
+            return host;
         }
 
         public static void UnregisterHost()
@@ -74,6 +99,7 @@ namespace UnityEngine
                     }
                 };
             }
+            hostList = hostList.Concat(otherHosts.FindAll(h => h.gameType == gameTypeName)).ToArray();
             EngineHost.Broadcast("OnMasterServerEvent", MasterServerEvent.HostListReceived);
         }
 
@@ -86,6 +112,7 @@ namespace UnityEngine
         {
             registered = null;
             hostList = new HostData[0];
+            otherHosts.Clear();
             ipAddress = "";
         }
     }

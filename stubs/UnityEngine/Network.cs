@@ -1,7 +1,10 @@
 // Stand-in for Unity's legacy networking (UnityEngine.Network and its value types): in-process, contacts no address.
-// This process is the only peer: InitializeServer makes it the server (player "0", no connections), Connect finds
-// no peer and answers OnFailedToConnect(ConnectionFailed) at the next frame, the connection tester answers without
-// testing. A test may seat clients on this server (ConnectPeer: OnPlayerConnected); CloseConnection lets one go
+// No other peer runs here: InitializeServer makes this process the server (player "0", no connections). Connect
+// answers at the next frame: to a room another host registered on the master server (MasterServer.RegisterOtherHost)
+// this process becomes its client (a player number above 0, OnConnectedToServer) unless the password is not the
+// room's (OnFailedToConnect(InvalidPassword), then ConnectionFailed ends the attempt) or the room is full
+// (TooManyConnectedPlayers); any other guid finds no peer (ConnectionFailed). No server sends its client anything.
+// The connection tester answers without testing. A test may seat clients on this server (ConnectPeer: OnPlayerConnected); CloseConnection lets one go
 // (OnPlayerDisconnected, then it leaves connections); they are only entries of connections, nothing runs for them. Messages to the scripts go through Host.EngineHost.Broadcast; delayed ones are delivered on UpdateHook.
 using System;
 using System.Collections.Generic;
@@ -45,7 +48,7 @@ namespace UnityEngine
         AllBuffered
     }
 
-    // A peer of the session. Index 0 is the server; this process is always player 0.
+    // A peer of the session. Index 0 is the server; this process is player 0 unless it joined a room as a client.
     public struct NetworkPlayer
     {
         internal int index;
@@ -120,6 +123,10 @@ namespace UnityEngine
         private static readonly string localGuid = Guid.NewGuid().ToString("N");
         private static int nextViewId;
         private static int serverPort;
+        // The other host's room this process joined as a client, and its player number there.
+        private static HostData joined;
+        private static int playerIndex;
+        private static bool connecting;
         private static int testFrame;
         private static int natTestFrame;
         internal static bool useNat;
@@ -160,10 +167,10 @@ namespace UnityEngine
             return peer;
         }
 
-        // This process: index 0, on loopback (not "0.0.0.0", which the game reads as "no internet").
+        // This process, on loopback (not "0.0.0.0", which the game reads as "no internet").
         public static NetworkPlayer player
         {
-            get { return new NetworkPlayer { index = 0, port = serverPort, guid = localGuid, ipAddress = "127.0.0.1" }; }
+            get { return new NetworkPlayer { index = playerIndex, port = serverPort, guid = localGuid, ipAddress = "127.0.0.1" }; }
         }
 
         public static NetworkConnectionError InitializeServer(int connections, int listenPort, bool useNat)
@@ -179,23 +186,49 @@ namespace UnityEngine
 
         public static NetworkConnectionError Connect(HostData host)
         {
-            return FailConnect();
+            return Connect(host.guid, "");
         }
 
         public static NetworkConnectionError Connect(string guid)
         {
-            return FailConnect();
+            return Connect(guid, "");
         }
 
+        // The attempt starts (NoError) and is answered at the next frame. While one is under way or this process is
+        // a client, another starts nothing (ConnectionFailed at once): the game's password popup may press twice.
         public static NetworkConnectionError Connect(string guid, string password)
         {
-            return FailConnect();
-        }
-
-        // The attempt starts (NoError) and fails at the next frame: there is no peer to reach.
-        private static NetworkConnectionError FailConnect()
-        {
-            Later(() => EngineHost.Broadcast("OnFailedToConnect", NetworkConnectionError.ConnectionFailed));
+            if (connecting || isClient)
+            {
+                return NetworkConnectionError.ConnectionFailed;
+            }
+            connecting = true;
+            Later(() =>
+            {
+                connecting = false;
+                HostData room = MasterServer.otherHosts.Find(h => h.guid == guid);
+                bool refused = room != null && room.password != "" && room.password != password;
+                if (refused)
+                {
+                    EngineHost.Broadcast("OnFailedToConnect", NetworkConnectionError.InvalidPassword);
+                }
+                if (room == null || refused)
+                {
+                    EngineHost.Broadcast("OnFailedToConnect", NetworkConnectionError.ConnectionFailed);
+                }
+                else if (room.connectedPlayers >= room.playerLimit)
+                {
+                    EngineHost.Broadcast("OnFailedToConnect", NetworkConnectionError.TooManyConnectedPlayers);
+                }
+                else
+                {
+                    isServer = false;
+                    isClient = true;
+                    joined = room;
+                    playerIndex = room.connectedPlayers++;
+                    EngineHost.Broadcast("OnConnectedToServer");
+                }
+            });
             return NetworkConnectionError.NoError;
         }
 
@@ -208,6 +241,12 @@ namespace UnityEngine
             isServer = false;
             isClient = false;
             serverPort = 0;
+            if (joined != null)
+            {
+                joined.connectedPlayers--;
+                joined = null;
+            }
+            playerIndex = 0;
             peers.Clear();
             bufferedRpcs.Clear();
             MasterServer.registered = null;
@@ -342,6 +381,9 @@ namespace UnityEngine
             pending.Clear();
             nextViewId = 0;
             serverPort = 0;
+            joined = null;
+            playerIndex = 0;
+            connecting = false;
             testFrame = -1;
             natTestFrame = -1;
             useNat = false;

@@ -27,17 +27,8 @@ public class OnlineArena : GameTest
     internal static GameOnlineManager RoundManager()
     {
         Place<AudioGameplayManager>().gameObject.SetActive(true);
-        GameOnlineManager round = OnlineTests.PlaceWithout<GameOnlineManager>("networkManager", "networkView", "blocksManager", "audioGameplayManager", "playerGameplayControlWinner");
         // The players and power-ups of the round are found at run time; the scene's lists start empty.
-        foreach (string list in new[] { "playersGamePlayControl", "powerupsOnClient" })
-        {
-            foreach (Component blank in Get<System.Array>(round, list))
-            {
-                Object.DestroyImmediate(blank.gameObject);
-            }
-        }
-        Set(round, "playersGamePlayControl", new PlayerGamePlayControl[0]);
-        Set(round, "powerupsOnClient", new Powerups[0]);
+        GameOnlineManager round = OnlineTests.PlaceWithout<GameOnlineManager>("networkManager", "networkView", "blocksManager", "audioGameplayManager", "playerGameplayControlWinner", "playersGamePlayControl", "powerupsOnClient");
         round.gameObject.AddComponent<NetworkView>();
         EngineHost.LoadSerializedFields(Get<AvatarInGameManager>(round, "AvatarLocalPrefab"));
         Get<GameObject>(round, "msgConnectionGO").AddComponent<Animator>();
@@ -195,7 +186,10 @@ public class OnlineArena : GameTest
         root.SetActive(active);
     }
 
-    /// <summary>The client's player as it reaches the host: its Network.Instantiate at its spawn marker, owned by the client.</summary>
+    /// <summary>
+    /// The client's player as it reaches the host: its Network.Instantiate at its spawn marker, owned by the client
+    /// and kept as that client's object, so Network.DestroyPlayerObjects removes it when the client drops.
+    /// </summary>
     internal static PlayerGamePlayControl ClientPlayer(NetworkPlayer client)
     {
         NetworkSpawnPoint point = Object.FindObjectsOfType<NetworkSpawnPoint>().Single(p => p.networkID == client.ToString());
@@ -204,6 +198,7 @@ public class OnlineArena : GameTest
         NetworkViewID id = Network.AllocateId();
         id.owner = client;
         player.GetComponent<NetworkView>().id = id;
+        Network.instantiated.Add(new KeyValuePair<GameObject, NetworkPlayer>(player, client));
         Object.Destroy(point.gameObject);
         return player.GetComponent<PlayerGamePlayControl>();
     }

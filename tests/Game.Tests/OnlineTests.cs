@@ -13,20 +13,32 @@ public class OnlineTests : GameTest
     public OnlineTests()
     {
         PlayerPrefs.SetString("m_LanguageSettingType", "ENGLISH");
+        failOnLoggedErrors = true;
     }
 
     /// <summary>
     /// The scene's script, its fields loaded; the named fields of game scripts are the scene's own objects (found
-    /// at run time), so their blank placeholders are taken away again before they run.
+    /// at run time), so they start empty: the loader is given scripts on an inactive object for them, which never
+    /// wake (as the example's dedicated server does), and these are taken away again.
     /// </summary>
     internal static T PlaceWithout<T>(params string[] sceneFields) where T : Component
     {
-        T script = Place<T>();
-        foreach (string field in sceneFields)
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        T script = go.AddComponent<T>();
+        GameObject unused = new GameObject("unused");
+        unused.SetActive(false);
+        var fields = sceneFields.Select(name => typeof(T).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)).ToList();
+        foreach (System.Reflection.FieldInfo field in fields)
         {
-            Object.DestroyImmediate(Get<Component>(script, field).gameObject);
-            Set(script, field, null);
+            System.Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType;
+            System.Array held = System.Array.CreateInstance(type, 1);
+            held.SetValue(unused.AddComponent(type), 0);
+            field.SetValue(script, field.FieldType.IsArray ? held : held.GetValue(0));
         }
+        EngineHost.LoadSerializedFields(script);
+        fields.ForEach(field => field.SetValue(script, field.FieldType.IsArray ? System.Array.CreateInstance(field.FieldType.GetElementType(), 0) : null));
+        Object.DestroyImmediate(unused);
         return script;
     }
 
@@ -104,6 +116,7 @@ public class OnlineTests : GameTest
     {
         StartBackend();
         NetworkManager manager = PlaceNetworkManager();
+        MainCamera();
         Place<AudioGameplayManager>().gameObject.SetActive(true);
         Place<NetworkGlobalChatMenu>().gameObject.SetActive(true);
         NetworkManagerCreateGame create = PlaceWithout<NetworkManagerCreateGame>("networkManager");
@@ -196,6 +209,11 @@ public class OnlineTests : GameTest
         Set(room, "networkConnectToRoom", connect);
         Set(room, "variableColors", new[] { Color.white, Color.cyan, Color.red });
         EngineHost.LoadSerializedFields(room);
+        // The row's texts and buttons are its children, so each listed room has its own.
+        foreach (Component part in new Component[] { room.roomNameText, room.playersText, room.mapText, room.pingText, room.joinButton, Get<Image>(room, "connectButton") })
+        {
+            part.transform.SetParent(row.transform);
+        }
         join.gameObject.SetActive(true);
         return join;
     }
@@ -252,6 +270,55 @@ public class OnlineTests : GameTest
         Assert.False(connect.tryingToConnect);
         Assert.True(Get<GameObject>(connect, "popupMultiplayerJoin").activeSelf);
         Assert.False(join.isSeeyingRooms);
+    }
+
+    [Fact]
+    public void JoinRoom_OfAnotherHost_RefusesAWrongPassword_ThenWithItsPasswordLoadsTheRoomsMapAsItsClient_AndPostsTheJoinedLine()
+    {
+        StartBackend();
+        SignIn("ANA");
+        MainCamera();
+        NetworkManager manager = PlaceNetworkManager();
+        Place<NetworkGlobalChatMenu>().gameObject.SetActive(true);
+        string game = (string)typeof(NetworkManager).GetField("gameName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetRawConstantValue();
+        MasterServer.RegisterOtherHost(game, "ARENA7", "2", 2, 4, "", "host-a");
+        MasterServer.RegisterOtherHost(game, "LOCKED", "1", 1, 3, "42", "host-b");
+        NetworkConnectToRoom connect = PlaceConnectPopup();
+        NetworkManagerJoinGame join = PlaceRoomFinder(connect);
+        EngineHost.Step();
+
+        join.LookingForAGame();
+        join.RefreshHostList();
+        Assert.True(Until(() => join.isSeeyingRooms, 400));
+        EngineHost.Step();
+        NetworkRoom[] rooms = Object.FindObjectsOfType<NetworkRoom>().OrderBy(r => r.roomName).ToArray();
+        Assert.Equal(new[] { "ARENA7", "LOCKED" }, rooms.Select(r => r.roomNameText.text));
+        Assert.Equal(new[] { "2/4", "1/3" }, rooms.Select(r => r.playersText.text));
+
+        rooms[1].joinButton.onClick.Invoke();
+        InputField password = Get<InputField>(connect, "passwordInput");
+        Button confirm = Get<Button>(connect, "buttonConfirm");
+        password.TypeText("41");
+        confirm.onClick.Invoke();
+        EngineHost.Step(2);
+        Assert.Equal(Languages.InvalidPasswordNetworkConnectoToRoomGameplayText_Return(), Get<TextMeshProUGUI>(connect, "principalText").text);
+        Assert.False(Network.isClient);
+
+        // The password is asked again; with the room's own this process joins as its client, and the room's map loads.
+        Assert.True(EngineHost.RunUntil(() => password.gameObject.activeSelf, 200));
+        password.TypeText("42");
+        confirm.onClick.Invoke();
+        EngineHost.Step(2);
+        Assert.True(Network.isClient);
+        Assert.Equal("1", manager.networkID);
+        Assert.False(join.isSeeyingRooms);
+        Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == "LOADING", 300));
+        SceneLoadingManager loader = Object.FindObjectOfType<SceneLoadingManager>();
+        Assert.Equal(SceneLoadingManager.NextSceneToLoad.BOMBER_BATTLE_MULTIPLAYER_ROUND_1, loader.nextSceneToLoad);
+        loader.NextSceneInit();
+        Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == "BOMBER_BATTLE_MULTIPLAYER_ROUND_1", 200));
+        Assert.True(Network.isClient);
+        Assert.True(Until(() => PostToBackend("readglobalmessages", ("TimeBaseToReadNextChatMessages_Unity", "")).Contains("ANA JOINED IN THE ROOM LOCKED MAP: FARM_TOON"), 200));
     }
 
     internal static AudioSource MainCamera()
