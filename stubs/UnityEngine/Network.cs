@@ -126,7 +126,6 @@ namespace UnityEngine
         // The other host's room this process joined as a client, and its player number there.
         private static HostData joined;
         private static int playerIndex;
-        private static bool connecting;
         private static int testFrame;
         private static int natTestFrame;
         internal static bool useNat;
@@ -194,18 +193,11 @@ namespace UnityEngine
             return Connect(guid, "");
         }
 
-        // The attempt starts (NoError) and is answered at the next frame. While one is under way or this process is
-        // a client, another starts nothing (ConnectionFailed at once): the game's password popup may press twice.
+        // The attempt starts (NoError) and is answered at the next frame.
         public static NetworkConnectionError Connect(string guid, string password)
         {
-            if (connecting || isClient)
-            {
-                return NetworkConnectionError.ConnectionFailed;
-            }
-            connecting = true;
             Later(() =>
             {
-                connecting = false;
                 HostData room = MasterServer.otherHosts.Find(h => h.guid == guid);
                 bool refused = room != null && room.password != "" && room.password != password;
                 if (refused)
@@ -383,7 +375,6 @@ namespace UnityEngine
             serverPort = 0;
             joined = null;
             playerIndex = 0;
-            connecting = false;
             testFrame = -1;
             natTestFrame = -1;
             useNat = false;

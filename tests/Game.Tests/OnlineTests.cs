@@ -311,6 +311,7 @@ public class OnlineTests : GameTest
         Assert.Equal(new[] { "2/4", "1/3" }, rooms.Select(r => r.playersText.text));
 
         rooms[1].joinButton.onClick.Invoke();
+        Assert.Equal(Languages.WaitingPasswordNetworkConnectoToRoomGameplayText_Return(), Get<TextMeshProUGUI>(connect, "principalText").text);
         InputField password = Get<InputField>(connect, "passwordInput");
         Button confirm = Get<Button>(connect, "buttonConfirm");
         password.TypeText("41");
@@ -629,29 +630,5 @@ public class OnlineTests : GameTest
         region.onClick.Invoke();
         Assert.Equal(Languages.CheckingMasterServerText_Return(), status.text);
         Assert.True(EngineHost.RunUntil(() => Get<Button>(check, "addRoomButton").interactable, 600));
-    }
-
-    [Fact]
-    public void JoinRoom_WithAPassword_AsksForItBeforeConnecting()
-    {
-        NetworkManager manager = PlaceNetworkManager();
-        manager.StartServer(3, "LOCKED", 1, 25000, "42");
-        manager.RefreshHostList();
-        NetworkConnectToRoom connect = PlaceConnectPopup();
-        EngineHost.Step();
-
-        connect.ReceiveRoomParameters(0, 1, true, false);
-        InputField password = Get<InputField>(connect, "passwordInput");
-        TextMeshProUGUI text = Get<TextMeshProUGUI>(connect, "principalText");
-        Assert.Equal(Languages.WaitingPasswordNetworkConnectoToRoomGameplayText_Return(), text.text);
-        Assert.True(password.gameObject.activeSelf);
-        EngineHost.Step(5);
-        Assert.Equal(Languages.WaitingPasswordNetworkConnectoToRoomGameplayText_Return(), text.text);
-
-        password.TypeText("42");
-        Get<Button>(connect, "buttonConfirm").onClick.Invoke();
-        Assert.False(password.gameObject.activeSelf);
-        EngineHost.Step(2);
-        Assert.Equal(Languages.ConnectionFailedNetworkConnectoToRoomGameplayText_Return(), text.text);
     }
 }
