@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Collider, BoxCollider, CapsuleCollider and Rigidbody: colliders are world
-// axis-aligned boxes placed by their transforms; a rigidbody moves by its velocity each frame, without gravity.
+// axis-aligned boxes placed by their transforms; a rigidbody falls by gravity and moves by its velocity each frame.
 
 namespace UnityEngine
 {
@@ -68,6 +68,9 @@ namespace UnityEngine
     {
         private Vector3? movePosition;
 
+        /// <summary>Where the body was when the physics step began.</summary>
+        private Vector3 stepStart;
+
         public Rigidbody()
         {
             PhysicsWorld.Register();
@@ -82,6 +85,8 @@ namespace UnityEngine
         public float mass { get; set; } = 1f;
 
         public bool isKinematic { get; set; }
+
+        public bool useGravity { get; set; } = true;
 
         public RigidbodyConstraints constraints { get; set; }
 
@@ -138,8 +143,21 @@ namespace UnityEngine
             return v;
         }
 
+        internal bool IsFrozen(int axis) => ((int)constraints & (2 << axis)) != 0;
+
+        /// <summary>Moves the body by push along axis, or to stepStart + fromStart when that is a number; stops it along axis.</summary>
+        internal void Push(int axis, float push, float fromStart)
+        {
+            Vector3 moved = transform.position, still = velocity;
+            moved[axis] = float.IsNaN(fromStart) ? moved[axis] + push : stepStart[axis] + fromStart;
+            still[axis] = 0f;
+            transform.position = moved;
+            velocity = still;
+        }
+
         internal void Step(float dt)
         {
+            stepStart = transform.position;
             if (movePosition.HasValue)
             {
                 transform.position = movePosition.Value;
@@ -147,7 +165,7 @@ namespace UnityEngine
             }
             if (!isKinematic)
             {
-                velocity = Freeze(velocity, 2) / (1f + drag * dt);
+                velocity = Freeze(useGravity ? velocity + Physics.gravity * dt : velocity, 2) / (1f + drag * dt);
                 angularVelocity = Freeze(angularVelocity, 16);
                 transform.position += velocity * dt;
             }

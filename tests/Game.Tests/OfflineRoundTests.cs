@@ -83,6 +83,45 @@ public class OfflineRoundTests : GameTest
     }
 
     [Fact]
+    public void Human_WalkingIntoAWall_StopsAtIt()
+    {
+        GameSettings.MovementJoystickSettingsType = GameSettings.MovementJoystickSettingsTypes.ARROWS_MOVEMENT;
+        OfflineArena arena = OfflineArena.Build(1, new[] { new Vector3(5, 0, 1), new Vector3(-7, 0, -7) });
+        arena.StartRound();
+        PlayerGamePlayControlPractice human = arena.Human;
+
+        // Down is +x on this map: the wall's face is at 7.5, the player's capsule 0.3 wide on each side.
+        GameObject.Find("ArrowButtonDown").GetComponent<EventTrigger>().OnPointerDown(null);
+        EngineHost.Step(150);
+        Assert.Equal(7.2f, human.transform.position.x, 3);
+        Assert.Equal(1f, human.transform.position.z, 2);
+        Assert.Equal(0f, human.transform.position.y);
+    }
+
+    [Fact]
+    public void Human_CannotWalkBackOntoItsBomb_OnceItHasSteppedOff()
+    {
+        GameSettings.MovementJoystickSettingsType = GameSettings.MovementJoystickSettingsTypes.ARROWS_MOVEMENT;
+        OfflineArena arena = OfflineArena.Build(1, new[] { new Vector3(0, 0, -3), new Vector3(7, 0, 7) });
+        arena.StartRound();
+        PlayerGamePlayControlPractice human = arena.Human;
+        human.playerPowerupManagerClass.BombSelectedPowerupType = PlayerPowerupManagerPractice.BombSelectedPowerupTypes.BOMB_REMOTE_CONTROLLED;
+        arena.TouchButtons[4].onClick.Invoke();
+        EngineHost.Step(10);
+        BombPractice bomb = Assert.Single(arena.Bombs);
+
+        // Off it up the lane (+z), then back (slowed to a push by the bomb ahead): the player's capsule (0.3) stops
+        // against the bomb's box (0.4).
+        EventTrigger right = GameObject.Find("ArrowButtonRight").GetComponent<EventTrigger>(), left = GameObject.Find("ArrowButtonLeft").GetComponent<EventTrigger>();
+        right.OnPointerDown(null);
+        EngineHost.Step(40);
+        right.OnPointerUp(null);
+        left.OnPointerDown(null);
+        EngineHost.Step(200);
+        Assert.Equal(0.7f, human.transform.position.z - bomb.transform.position.z, 3);
+    }
+
+    [Fact]
     public void TouchButtons_LayABomb_UpToTheLimit_DetonateARemoteBomb_AndLayAMine()
     {
         OfflineArena arena = OfflineArena.Build(1, new[] { new Vector3(0, 0, -3), new Vector3(7, 0, 7) });
@@ -330,19 +369,16 @@ public class OfflineRoundTests : GameTest
         Assert.All(arena.HurryupBlocks, b => Assert.True(b.gameObject.activeSelf));
         arena.StartRound();
         Assert.All(arena.HurryupBlocks, b => Assert.False(b.gameObject.activeSelf));
+        Assert.All(arena.HurryupBlocks, b => Assert.Equal(20f, b.transform.position.y));
         PlayerGamePlayControlPractice human = arena.Human;
 
         Assert.True(EngineHost.RunUntil(() => arena.HurryupBlocks[0].gameObject.activeSelf, 100));
         Assert.True(arena.Manager.TimeRound < 60f);
-        Assert.Equal(20f, arena.HurryupBlocks[0].transform.position.y);
         Assert.True(EngineHost.RunUntil(() => arena.HurryupBlocks[1].gameObject.activeSelf, 20));
 
-        // The engine's gravity: the stand-in has none, so the block is given its falling speed.
-        foreach (BlockHurryupPractice block in arena.HurryupBlocks)
-        {
-            block.GetComponent<Rigidbody>().velocity = new Vector3(0, -20, 0);
-        }
-        Assert.True(EngineHost.RunUntil(() => human.isDead, 100));
+        // Released, the block falls by gravity alone: 18.5 down to the player's head in about two seconds.
+        Assert.False(human.isDead);
+        Assert.True(EngineHost.RunUntil(() => human.isDead, 150));
         Assert.True(EngineHost.RunUntil(() => arena.HurryupBlocks[0].isOnGround, 20));
     }
 

@@ -513,6 +513,9 @@ public class OnlineTests : GameTest
         Assert.True(EngineHost.RunUntil(() => round.GameStatusType == GameOnlineManager.GameStatusTypes.GAME_STARTED, 300));
 
         ConnectionProblemManager problem = Get<ConnectionProblemManager>(round, "connectionProblemManager");
+        // The other side dropped, this machine's internet is up: 8.8.8.8 answers. The ping's check five seconds on
+        // would end the round as won by the drop, but the round, the host left alone, ends first on its own.
+        Ping.Reachable.Add("8.8.8.8");
         Network.CloseConnection(Network.connections[0], true);
         Assert.True(EngineHost.RunUntil(() => !Network.isServer, 5));
         Assert.Null(MasterServer.registered);
