@@ -55,9 +55,9 @@ namespace UnityEngine
         }
 
         // Host entry: another host's room of that game type, its comment the map, its password "" for none.
-        internal static HostData RegisterOtherHost(string gameTypeName, string gameName, string comment, int connectedPlayers, int playerLimit, string password, string guid)
+        internal static void RegisterOtherHost(string gameTypeName, string gameName, string comment, int connectedPlayers, int playerLimit, string password, string guid)
         {
-            HostData host = new HostData
+            otherHosts.Add(new HostData
             {
                 gameType = gameTypeName,
                 gameName = gameName,
@@ -68,9 +68,7 @@ namespace UnityEngine
                 password = password ?? "",
                 ip = new[] { "127.0.0.1" },
                 guid = guid
-            };
-            otherHosts.Add(host);
-            return host;
+            });
         }
 
         public static void UnregisterHost()

@@ -69,7 +69,7 @@ namespace UnityEngine
         private Vector3? movePosition;
 
         /// <summary>Where the body was when the physics step began.</summary>
-        private Vector3 stepStart;
+        internal Vector3 stepStart;
 
         public Rigidbody()
         {
@@ -145,11 +145,11 @@ namespace UnityEngine
 
         internal bool IsFrozen(int axis) => ((int)constraints & (2 << axis)) != 0;
 
-        /// <summary>Moves the body by push along axis, or to stepStart + fromStart when that is a number; stops it along axis.</summary>
-        internal void Push(int axis, float push, float fromStart)
+        /// <summary>Puts the body at that coordinate along axis and stops it along axis.</summary>
+        internal void Push(int axis, float to)
         {
             Vector3 moved = transform.position, still = velocity;
-            moved[axis] = float.IsNaN(fromStart) ? moved[axis] + push : stepStart[axis] + fromStart;
+            moved[axis] = to;
             still[axis] = 0f;
             transform.position = moved;
             velocity = still;

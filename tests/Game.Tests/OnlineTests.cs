@@ -28,7 +28,7 @@ public class OnlineTests : GameTest
         T script = go.AddComponent<T>();
         GameObject unused = new GameObject("unused");
         unused.SetActive(false);
-        var fields = sceneFields.Select(name => typeof(T).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)).ToList();
+        var fields = sceneFields.Select(name => FieldOf(typeof(T), name)).ToList();
         foreach (System.Reflection.FieldInfo field in fields)
         {
             System.Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType;
@@ -111,6 +111,12 @@ public class OnlineTests : GameTest
         Set(create.networkMapElement, "maps", Enumerable.Range(0, 8).Select(i => Sprite.Create(null, default, default)).ToArray());
     }
 
+    // The create button's handler (private: the scene wires it).
+    static void CreateGame(NetworkManagerCreateGame create)
+    {
+        typeof(NetworkManagerCreateGame).GetMethod("CreateGame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(create, null);
+    }
+
     [Fact]
     public void CreateRoom_AfterTheUdpNotice_RegistersTheRoom_KeepsTheChoices_AndLoadsTheMapsRound()
     {
@@ -122,7 +128,7 @@ public class OnlineTests : GameTest
         NetworkManagerCreateGame create = PlaceWithout<NetworkManagerCreateGame>("networkManager");
         MapPreviews(create);
         Button createButton = Get<Button>(create, "createButton");
-        createButton.onClick.AddListener(() => typeof(NetworkManagerCreateGame).GetMethod("CreateGame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(create, null));
+        createButton.onClick.AddListener(() => CreateGame(create));
         create.gameObject.SetActive(true);
         EngineHost.Step();
 
@@ -173,7 +179,7 @@ public class OnlineTests : GameTest
         Place<AudioGameplayManager>().gameObject.SetActive(true);
         EngineHost.Step();
         Assert.Equal(Languages.RoomNameCreateText_Return() + "ARENA7", again.roomNameText.text);
-        typeof(NetworkManagerCreateGame).GetMethod("CreateGame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(again, null);
+        CreateGame(again);
         Assert.True(Network.isServer);
         Assert.Equal("ARENA7", MasterServer.registered.gameName);
         Assert.Equal("1234", Network.incomingPassword);
@@ -183,7 +189,7 @@ public class OnlineTests : GameTest
         manager.Disconnect();
         again.EditRoomPassword();
         again.inputField.EndEdit();
-        typeof(NetworkManagerCreateGame).GetMethod("CreateGame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(again, null);
+        CreateGame(again);
         Assert.Equal("", Network.incomingPassword);
     }
 
