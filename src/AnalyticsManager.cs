@@ -109,6 +109,11 @@ public static class AnalyticsManager
 			parameters.Add("UNBAN_DATE",GameContext.unbanDate);
 			parameters.Add("ACCOUNT_CREATED_DATA",GameContext.accountCreateData);
 			parameters.Add("LAST_TIME_PLAYED",GameContext.lastTimePlayedData);
+			Analytics.CustomEvent(event_name, parameters);
+			parameters = new Dictionary<string, object>();
+			parameters.Add("MAC_ADDRESS",ExtensionMethods.GetMacAddress());
+			parameters.Add("ID",GameContext.id);
+			parameters.Add("NAME",GameContext.name);
 			parameters.Add("ROUNDS",GameContext.rounds.ToString());
 			parameters.Add("WINS",GameContext.wins.ToString());
 			parameters.Add("POINTS",GameContext.points.ToString());

@@ -156,7 +156,7 @@ public class ProfileAndServicesTests : GameTest
         Assert.True(Until(() => GameContext.userPowerupsDatabase != null && GameContext.userItens != null && !Database.isLoading));
         Assert.Equal(("ANA", 120L), (GameContext.name, (long)GameContext.points));
         Assert.True(Until(() => !Get<PopupManager>(manager, "popupManager").popupGO.activeSelf));
-        Assert.Equal(new[] { "APP_SEND_USER_PARAMETERS_EVENT", "APP_STARTED_EVENT" },
+        Assert.Equal(new[] { "APP_SEND_USER_PARAMETERS_EVENT", "APP_SEND_USER_PARAMETERS_EVENT", "APP_STARTED_EVENT" },
             Analytics.Events.Select(e => e.Key).Where(k => k.StartsWith("APP_")).OrderBy(k => k));
         Assert.Equal("ANA", Analytics.Events.First(e => e.Key == "APP_SEND_USER_PARAMETERS_EVENT").Value["NAME"]);
     }
