@@ -34,9 +34,17 @@ public class BackgroundMenuManager : MonoBehaviour
         PopupManager.popupColor_Action -= OnPopupManagerClick;
     }
 
+    private Coroutine setColorRoutine;
+
     private void OnPopupManagerClick(Color popupColor)
     {
-        StartCoroutine(SetNewColor(popupColor));
+        if (setColorRoutine != null)
+        {
+            StopCoroutine(setColorRoutine);
+        }
+        backgroundBlack.DOKill();
+        backgroundBlack.enabled = true;
+        setColorRoutine = StartCoroutine(SetNewColor(popupColor));
     }
 
     /// <summary>

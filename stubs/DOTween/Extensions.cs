@@ -120,6 +120,21 @@ namespace DG.Tweening
             return count;
         }
 
+        /// <summary>Stops the target's tweens; returns how many.</summary>
+        public static int DOKill(this Component target, bool complete = false)
+        {
+            int count = 0;
+            foreach (Tween t in TweenRunner.Snapshot())
+            {
+                if (!t.killed && t.owner == null && ReferenceEquals(t.target, target))
+                {
+                    t.Kill(complete);
+                    count++;
+                }
+            }
+            return count;
+        }
+
         public static Tweener DOFieldOfView(this Camera target, float endValue, float duration)
         {
             return Tweens.ToFloat(target, () => target.fieldOfView, v => target.fieldOfView = v, endValue, duration, false);

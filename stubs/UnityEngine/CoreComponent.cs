@@ -111,6 +111,8 @@ namespace UnityEngine
 
         public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutines(this, c => c.routine == routine);
 
+        public void StopCoroutine(Coroutine routine) => EngineHost.StopCoroutines(this, c => c == routine);
+
         public void StopAllCoroutines() => EngineHost.StopCoroutines(this, c => true);
     }
 }
