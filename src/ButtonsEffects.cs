@@ -135,10 +135,11 @@ public class ButtonsEffects : MonoBehaviour {
     [ContextMenu("Init")]
     public void Init() {
 
+        transform.DOKill();
+
         transform.localScale = new Vector3(0, 0, 0);
 
-        // Each call replaces the tween reference without killing the previous one, so StopShake
-        // only stops the latest tween.
+        // Each call kills the transform's running tweens before replacing the tween reference.
         tween = transform.DOScale(1.2f, 0.1f).SetDelay(delayToStartEffect);
 
         tween.OnStart(OnStartStartEffect).OnComplete(OnCompleteStartEffect);
@@ -191,6 +192,8 @@ public class ButtonsEffects : MonoBehaviour {
     [ContextMenu("Init Back")]
     void InitBack()
     {
+        transform.DOKill();
+
         // Starts from full size so the pop-out first grows to 1.2, then shrinks to zero.
         transform.localScale = new Vector3(1, 1, 1);
 
