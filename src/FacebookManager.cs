@@ -172,11 +172,20 @@ public class FacebookManager : MonoBehaviour
     void GetUserParameters(IGraphResult result)
     {
         var dict = Json.Deserialize(result.RawResult) as Dictionary<string, object>;
+        if (!string.IsNullOrEmpty(result.Error) || dict == null ||
+            getDataValueForKey(dict, "token_for_business") == null || getDataValueForKey(dict, "name") == null)
+        {
+            FB.LogOut();
+            buttonImage.sprite = facebookSprites[1];
+            loginButtonText.text = Languages.LoginWithFacebookText_Return();
+            OnUserCanceledLogin();
+            return;
+        }
         usernameIDShared = getDataValueForKey(dict,
                                               "token_for_business");
         name = Regex.Replace(getDataValueForKey(dict, "name"), "( )+", string.Empty).ToUpper();
         password = usernameIDShared + name;
-        if (result.RawResult.Contains("email"))
+        if (getDataValueForKey(dict, "email") != null)
         {
             email = (getDataValueForKey(dict, "email")).Replace("u0040", "@");
         }

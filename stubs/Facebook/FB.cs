@@ -21,6 +21,7 @@ namespace Facebook.Unity
 
     public interface IResult
     {
+        string Error { get; }
 
         string RawResult { get; }
     }
@@ -62,6 +63,8 @@ namespace Facebook.Unity
 
     internal sealed class FacebookResult : ILoginResult, IGraphResult
     {
+        public string Error { get; set; }
+
         public string RawResult { get; set; }
 
         internal static FacebookResult FromDictionary(Dictionary<string, object> values)
@@ -221,7 +224,9 @@ namespace Facebook.Unity
         private static FacebookResult Error(string message)
         {
             var error = new Dictionary<string, object> { { "message", message } };
-            return FacebookResult.FromDictionary(new Dictionary<string, object> { { "error", error } });
+            FacebookResult result = FacebookResult.FromDictionary(new Dictionary<string, object> { { "error", error } });
+            result.Error = message;
+            return result;
         }
     }
 }

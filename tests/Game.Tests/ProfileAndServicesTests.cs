@@ -161,14 +161,20 @@ public class ProfileAndServicesTests : GameTest
         Assert.Equal("ANA", Analytics.Events.First(e => e.Key == "APP_SEND_USER_PARAMETERS_EVENT").Value["NAME"]);
     }
 
-    [Fact]
-    public void Login_WithoutAnAccount_IsCancelled_AndTheButtonsStayLocked()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void Login_WithoutAnAccount_OrAProfileWithoutAName_IsCancelled_AndTheButtonsStayLocked(bool namelessAccount)
     {
+        if (namelessAccount)
+        {
+            FacebookStandIn.Account = new FacebookAccount { Id = "11", TokenForBusiness = "tfb-x" };
+        }
         FacebookManager manager = LoginMenu();
         Get<Button>(manager, "LoginButton").onClick.Invoke();
         EngineHost.Step(100);
 
-        Assert.Equal(Languages.LoginCancelledText_Return(), Text(manager, "loginButtonText"));
+        Assert.Equal(namelessAccount ? Languages.LoginWithFacebookText_Return() : Languages.LoginCancelledText_Return(), Text(manager, "loginButtonText"));
         Assert.Same(Get<Sprite[]>(manager, "facebookSprites")[1], Get<Image>(manager, "buttonImage").sprite);
         Assert.False(FB.IsLoggedIn);
         Assert.False(Unlocked(manager));
