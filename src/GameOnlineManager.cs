@@ -110,6 +110,8 @@ public class GameOnlineManager : MonoBehaviour
     private NetworkView networkView;
     [SerializeField]
     private BlocksManager blocksManager;
+
+    private Coroutine waitClientsReadyRoutine;
     
 
     bool sendStartEffectSoundOneTime;
@@ -686,7 +688,7 @@ public class GameOnlineManager : MonoBehaviour
                 case NetworkManager.ServerTypes.PRIVATE_SERVER:
                     break;
                 case NetworkManager.ServerTypes.DEDICATED_SERVER:
-                    StartCoroutine(WaitClientsReady());
+                    waitClientsReadyRoutine = StartCoroutine(WaitClientsReady());
                     break;
             }
         }
@@ -976,7 +978,11 @@ public class GameOnlineManager : MonoBehaviour
             case GameStatusTypes.WAITING_GAME_START:
                 if (Network.connections.Length < 2)
                 {
-                    StartCoroutine(WaitClientsReady());
+                    if (waitClientsReadyRoutine != null)
+                    {
+                        StopCoroutine(waitClientsReadyRoutine);
+                    }
+                    waitClientsReadyRoutine = StartCoroutine(WaitClientsReady());
                 }
 
                 switch (networkManager.ServerType)
