@@ -378,9 +378,8 @@ public static class GameSettings
 				m_EnableSoundSettingsType = (EnableSoundSettingsTypes)Enum.Parse(typeof(EnableSoundSettingsTypes), PlayerPrefs.GetString ("m_EnableSoundSettingsType"));
 			}
 
-			// Every read adds another subscription, so after n reads one change calls
-			// OnChangeSound n times; with no prior read, setting raises nothing that changes
-			// volume.
+			// Removing before adding keeps OnChangeSound subscribed once, however often this is read.
+			OnChangeSoundSettings_Action -= OnChangeSound;
 			OnChangeSoundSettings_Action += OnChangeSound;
 
 			return m_EnableSoundSettingsType;
@@ -393,6 +392,9 @@ public static class GameSettings
 			m_EnableSoundSettingsType = value;
 
 			PlayerPrefs.SetString ("m_EnableSoundSettingsType", m_EnableSoundSettingsType.ToString ());
+
+			OnChangeSoundSettings_Action -= OnChangeSound;
+			OnChangeSoundSettings_Action += OnChangeSound;
 
 			if (OnChangeSoundSettings_Action != null)
 				OnChangeSoundSettings_Action ();
