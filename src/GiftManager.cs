@@ -287,7 +287,7 @@ public class GiftManager : MonoBehaviour
         charactersAvaiables = itensUnlockedMenuManager.characterItens.ToList();
         charactersAvaiables.RemoveAll(a => GameContext.userItens.Exists(w => w.Itemid == a.ItemID && w.Itemtype != "POWERUP"));//Tirar da arena os itens já desbloqueados pelo usuário        
         if (tryingUpdateItemTimes < 10) { tryingUpdateItemTimes++; ProbabilitySelectedType = ProbabilitySelectedTypeReturn(); }// Sorteia o gift de acordo com a probabilidade - englobando levels max de 10    
-        else ProbabilitySelectedType = ProbabilitySelectedTypes.DIFFICULT;
+        else { tryingUpdateItemTimes++; ProbabilitySelectedType = ProbabilitySelectedTypes.DIFFICULT; }
         
         charactersAvaiables.RemoveAll(x => (int)x.ProbabilityGiftType != (int)ProbabilitySelectedType);
         
@@ -296,7 +296,8 @@ public class GiftManager : MonoBehaviour
             int id = UnityEngine.Random.Range(0, charactersAvaiables.Count); 
             StartCoroutine(UpdateItemForUser(charactersAvaiables[id]));
         }
-        else StartCoroutine(UpdateItemForUser(null));
+        else if (tryingUpdateItemTimes <= 10) StartCoroutine(UpdateItemForUser(null));
+        else { tryingUpdateItemTimes = 0; getGiftButton.interactable = true; }
     }
 
     IEnumerator UpdateItemForUser(CharacterItem characterItem)//updata itens para o usuário

@@ -542,6 +542,19 @@ public class CustomizeAndGiftTests : GameTest
     }
 
     [Fact]
+    public void GetGift_WhenNothingIsLeftToGive_GivesNothing_AndTheButtonCanBeTappedAgain()
+    {
+        Register(giftPoints: 100, items: new[] { (PinkMask.Item1, "HEAD", false), (Crown.Item1, "HEAD", false) });
+        Gifts scene = OpenGifts(PinkMask, Crown);
+        LoadPlayer();
+
+        scene.Button("getGiftButton").onClick.Invoke();
+        Assert.True(Until(() => scene.Button("getGiftButton").interactable));
+        Assert.Equal(100, (int)BackendInfo()["Giftpoints"]);
+        Assert.Equal(2, GameContext.userItens.Count);
+    }
+
+    [Fact]
     public void Gifts_AnAdNotWatchedOrAGiftUnpaid_EarnNothing()
     {
         Register(giftPoints: 40);
