@@ -40,6 +40,8 @@ public class ItensUnlockedMenuManager : MonoBehaviour
 
     void OnClickTouchToClose()
     {
+        isClosing = true;
+        StopAllCoroutines();
         Tween tween = background.transform.DOScale(0, 0.3f);
         tween.OnComplete(OnHideBackgroundNewItem);
     }
@@ -77,6 +79,7 @@ public class ItensUnlockedMenuManager : MonoBehaviour
 
     void DOShowUnlockedItem()
     {
+        isClosing = false;
         background.gameObject.SetActive(true);
         background.transform.DOScale(1, 0.5f);
 

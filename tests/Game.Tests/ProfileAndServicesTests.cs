@@ -221,7 +221,8 @@ public class ProfileAndServicesTests : GameTest
         Get<TextMeshProUGUI>(unlocked, "touchToCloseText").gameObject.AddComponent<Button>();
         Get<GameObject>(unlocked, "background").SetActive(false);
         Transform heads = Get<Transform>(unlocked, "HeadItensPlayer");
-        CharacterItem[] items = new[] { ("CAP", 3f), ("CROWN", 4f) }.Select(item =>
+        heads.SetParent(Get<GameObject>(unlocked, "itensPlayerGO").transform);
+        CharacterItem[] items = new[] { ("CAP", 3f), ("CROWN", 4f), ("HAT", 3f) }.Select(item =>
         {
             GameObject go = new GameObject(item.Item1);
             go.transform.SetParent(heads);
@@ -260,6 +261,12 @@ public class ProfileAndServicesTests : GameTest
         Assert.True(items[0].gameObject.activeSelf);
         Assert.False(items[1].gameObject.activeSelf);
         Assert.Equal("CAP", Text(unlocked, "itemNameText"));
+
+        // Level 3 unlocks two items, shown in turn until the panel is closed.
+        Get<TextMeshProUGUI>(unlocked, "touchToCloseText").GetComponent<Button>().onClick.Invoke();
+        EngineHost.Step(200);
+        Assert.False(Get<GameObject>(unlocked, "background").activeSelf);
+        Assert.DoesNotContain(items, item => item.gameObject.activeSelf);
     }
 
     [Fact]
