@@ -612,8 +612,8 @@ public static partial class Languages
     }
 
     /// <summary>
-    /// Returns the text defined for this key. As written, each language entry is identical to the
-    /// room-creator disconnect text above.
+    /// Returns the text defined for this key. Each language entry tells the players that the round
+    /// has started.
     /// </summary>
     public static string TheRoundHasBeenStartedText_Return()
     {
@@ -621,10 +621,10 @@ public static partial class Languages
 
         switch (GameSettings.LanguageSettingType)
         {
-            case GameSettings.LanguageSettingTypes.PORTUGUESE: result = "O CRIADOR DA SALA DECONECTOU :("; break;
-            case GameSettings.LanguageSettingTypes.ENGLISH: result = "THE ADMIN OF ROOM DISCONNECTED :("; break;
-            case GameSettings.LanguageSettingTypes.FRENCH: result = "L'ADMINISTRATION DE LA CHAMBRE DECONNECTEE :("; break;
-            case GameSettings.LanguageSettingTypes.SPAINISH: result = "EL ADMINISTRADOR DE LA SALA DESCONECTADO  :("; break;
+            case GameSettings.LanguageSettingTypes.PORTUGUESE: result = "A PARTIDA JA COMECOU"; break;
+            case GameSettings.LanguageSettingTypes.ENGLISH: result = "THE ROUND HAS BEEN STARTED"; break;
+            case GameSettings.LanguageSettingTypes.FRENCH: result = "LE ROUND A COMMENCE"; break;
+            case GameSettings.LanguageSettingTypes.SPAINISH: result = "LA RONDA HA COMENZADO"; break;
         }
 
         if (string.IsNullOrEmpty(result)) { result = string.Empty; }
