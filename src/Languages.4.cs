@@ -489,10 +489,7 @@ public static partial class Languages
                 result = "WE WILL SHOW TO HOW TO CREATE A GAME, TOUCHING ON ADD ROOM";
                 break;
             case GameSettings.LanguageSettingTypes.FRENCH:
-                // French gets an explicit empty string here, so a French player gets an empty hint
-                // for this step. Any label using it shows nothing, exactly as when no language
-                // matches.
-                result = string.Empty;
+                result = "NOUS ALLONS VOUS MONTRER COMMENT CREER UN JEU, EN TOUCHANT AJOUTER UNE CHAMBRE";
                 break;
             case GameSettings.LanguageSettingTypes.SPAINISH:
                 result = "LE MOSTRAREMOS COMO CREAR UN JUEGO, TOCAR EN ANADIR SALA";
