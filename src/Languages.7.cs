@@ -112,17 +112,17 @@ public static partial class Languages
 				break;
 			case GameSettings.LanguageSettingTypes.ENGLISH:
 
-				returnText = "When you're in a dedicated multiplayer game, check this toggle to let all know you're ready to play.";
+				returnText = "Use this button to interact by sending messages to the players connected in the same room as you.";
 
 				break;
 			case GameSettings.LanguageSettingTypes.FRENCH:
 
-				returnText = "Lorsque vous etes dans un jeu multijoueur dedie, verifiez cette option pour que tout le monde sache que vous êtes pret a jouer.";
+				returnText = "Utilisez ce bouton pour interagir en envoyant des messages aux joueurs connectes dans la meme salle que vous.";
 
 				break;
 			case GameSettings.LanguageSettingTypes.SPAINISH:
 
-				returnText = "Cuando estes en un juego multijugador dedicado, revisa este boton para que todos sepan que estas listo para jugar.";
+				returnText = "Utiliza este boton para interactuar enviando mensajes a los jugadores conectados en la misma sala que tu.";
 
 				break;
 		}
@@ -1059,7 +1059,7 @@ public static partial class Languages
 		{
 			case GameSettings.LanguageSettingTypes.PORTUGUESE:
 
-				returnText = "Esta caixa permite que voce inicie a partida com o maximo de velocide. Este item esta disponivel em nossa loja.";
+				returnText = "Esta caixa permite que voce inicie a partida podendo chutar todas as bombas disponiveis na arena. Este item esta disponivel em nossa loja.";
 
 				break;
 			case GameSettings.LanguageSettingTypes.ENGLISH:
