@@ -653,9 +653,7 @@ public static partial class Languages
                 ReturnText = "Drag your finger on this button to select different pumps and even different additional pumps. Some bombs need to be bought.";
                 break;
             case GameSettings.LanguageSettingTypes.FRENCH:
-                // The French case holds the same text as the Spanish one below, so French players
-                // see Spanish here.
-                ReturnText = "Arrastre su dedo sobre este boton para seleccionar diferentes bombas e incluso diferentes bombas adicionales. Algunas bombas necesitan ser compradas.";
+                ReturnText = "Faites glisser votre doigt sur ce bouton pour selectionner differentes bombes et même differentes bombes supplementaires. Certaines bombes doivent être achetees.";
                 break;
             case GameSettings.LanguageSettingTypes.SPAINISH:
                 ReturnText = "Arrastre su dedo sobre este boton para seleccionar diferentes bombas e incluso diferentes bombas adicionales. Algunas bombas necesitan ser compradas.";
