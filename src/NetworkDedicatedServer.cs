@@ -31,7 +31,7 @@ public class NetworkDedicatedServer : MonoBehaviour
 
     #region RENDER
 
-    static int maxPlayersRenderMode;
+    static int maxPlayersRenderMode = 5;
     static int mapRenderMode;
     static int roomNameRenderMode;
     static int portRenderMode;
@@ -40,6 +40,8 @@ public class NetworkDedicatedServer : MonoBehaviour
     public static float timeRoundRenderMode = 120;
     public static bool useNatRenderMode = true;
     static string passwordRenderMode;
+    static string roomNameCustomRenderMode;
+    static string portCustomRenderMode;
 
 
     #endregion
@@ -136,7 +138,10 @@ public class NetworkDedicatedServer : MonoBehaviour
 
                 dropDownMasterServerLocation.value = ServerLocationRenderMode;
 
-                dropDownMaxPlayers.value = 5;
+                dropDownMaxPlayers.value = maxPlayersRenderMode;
+
+                inputFieldName.text = roomNameCustomRenderMode ?? string.Empty;
+                inputFieldPort.text = portCustomRenderMode ?? string.Empty;
 
                 dropDownMap.value = mapRenderMode;
 
@@ -311,6 +316,11 @@ public class NetworkDedicatedServer : MonoBehaviour
             case DedicatedServerModeTypes.RENDER_GRAPHICS:
 
                 ServerLocationRenderMode = dropDownMasterServerLocation.value;
+                maxPlayersRenderMode = dropDownMaxPlayers.value;
+                roomNameRenderMode = dropDownRoomName.value;
+                portRenderMode = dropDownPort.value;
+                roomNameCustomRenderMode = inputFieldName.text;
+                portCustomRenderMode = inputFieldPort.text;
 
                 mapRenderMode = dropDownMap.value;
 
