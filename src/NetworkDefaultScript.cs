@@ -131,7 +131,7 @@ public class NetworkDefaultScript : MonoBehaviour
 
     private void SpawnPlayer()
     {
-        int randomSpawPlayer = Random.RandomRange(0, 5);
+        int randomSpawPlayer = Random.RandomRange(0, spawPoints.Length);
 
         Network.Instantiate(playerPrefab, spawPoints[randomSpawPlayer].transform.position, spawPoints[randomSpawPlayer].transform.rotation, 0);
     }
