@@ -28,7 +28,7 @@ public class NetworkSpawnPoint : MonoBehaviour
     {
         if (Network.isServer)
         {
-            networkView.RPC("OnlineGetSpawnPoint", RPCMode.Others, networkID);
+            networkView.RPC("OnlineGetSpawnPoint", RPCMode.OthersBuffered, networkID);
         }
 
         if (Network.isClient)
