@@ -103,7 +103,7 @@ public class NetworkSyncInGame : MonoBehaviour
             }
         }
 
-        if (thisRigidbody != null && isSyncVelocity)
+        if (thisRigidbody != null && isSyncVelocity && !networkView.isMine)
         {
             thisRigidbody.velocity = Vector3.Lerp(thisRigidbody.velocity, atualVelocity, Time.fixedDeltaTime * (int)SpeedUpdatePositionType);
         }
