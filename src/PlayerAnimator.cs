@@ -168,9 +168,9 @@ public class PlayerAnimator : MonoBehaviour
 
             #region Kicking Bomb
             case AnimationTypes.KICKING_BOMB:
-                // The trigger fires again on every step until the animator reaches KickingBomb, so
-                // a transition still pending on the first step still gets picked up.
-                if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("KickingBomb") == false)
+                // The trigger fires again on every step until the animator reaches KickingBomb or
+                // is in the transition to it, so a trigger not yet taken still gets picked up.
+                if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("KickingBomb") == false && animComponent.GetNextAnimatorStateInfo(0).IsName("KickingBomb") == false)
                 {
                     animComponent.SetTrigger("DoKickBomb");
                 }
@@ -188,7 +188,7 @@ public class PlayerAnimator : MonoBehaviour
 
             #region Creating Bomb
             case AnimationTypes.CREATING_BOMB:
-                if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("CreatingBomb") == false)
+                if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("CreatingBomb") == false && animComponent.GetNextAnimatorStateInfo(0).IsName("CreatingBomb") == false)
                 {
                     animComponent.SetTrigger("DoCreateBomb");
                 }
@@ -220,7 +220,7 @@ public class PlayerAnimator : MonoBehaviour
 
             #region Exploding Bomb
             case AnimationTypes.EXPLODING_BOMB:
-                if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("ExplodingBomb") == false)
+                if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("ExplodingBomb") == false && animComponent.GetNextAnimatorStateInfo(0).IsName("ExplodingBomb") == false)
                 {
                     animComponent.SetTrigger("DoExplodBomb");
                 }
@@ -275,7 +275,7 @@ public class PlayerAnimator : MonoBehaviour
 
             #region Throwing Flash Bang
             case AnimationTypes.THROWING_FLASHBANG:
-                if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("ThrowingFlashBang") == false)
+                if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("ThrowingFlashBang") == false && animComponent.GetNextAnimatorStateInfo(0).IsName("ThrowingFlashBang") == false)
                 {
                     animComponent.SetTrigger("DoThrowFlashBang");
                 }

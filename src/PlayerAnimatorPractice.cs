@@ -97,16 +97,16 @@ public AnimationTypes AnimationType {
                 if (canChangeSpeedAnimator) animComponent.speed = 1f;
                 break;
             case AnimationTypes.KICKING_BOMB:
-                // The trigger fires every step until the state is entered; once in it, the end of
-                // its first loop (normalizedTime 1) clears the movement flag so the character
-                // leaves this state.
-                if (!animComponent.GetCurrentAnimatorStateInfo(0).IsName("KickingBomb")) animComponent.SetTrigger("DoKickBomb");
+                // The trigger fires every step until the state is entered or being transitioned
+                // into; once in it, the end of its first loop (normalizedTime 1) clears the
+                // movement flag so the character leaves this state.
+                if (!animComponent.GetCurrentAnimatorStateInfo(0).IsName("KickingBomb") && !animComponent.GetNextAnimatorStateInfo(0).IsName("KickingBomb")) animComponent.SetTrigger("DoKickBomb");
                 if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("KickingBomb")) {
                     if (animComponent.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1f) playerMovementClass.isKickingBomb = false;
                 }
                 break;
             case AnimationTypes.CREATING_BOMB:
-                if (!animComponent.GetCurrentAnimatorStateInfo(0).IsName("CreatingBomb")) animComponent.SetTrigger("DoCreateBomb");
+                if (!animComponent.GetCurrentAnimatorStateInfo(0).IsName("CreatingBomb") && !animComponent.GetNextAnimatorStateInfo(0).IsName("CreatingBomb")) animComponent.SetTrigger("DoCreateBomb");
                 if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("CreatingBomb")) {
                     if (animComponent.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1f) playerMovementClass.isCreatingBomb = false;
                 }
@@ -123,7 +123,7 @@ public AnimationTypes AnimationType {
                 if (canChangeSpeedAnimator) animComponent.speed = ActualAnimatorControllerSpeed * maxAnimatorControllerSpeed / maxPlayerSpeed;
                 break;
             case AnimationTypes.EXPLODING_BOMB:
-                if (!animComponent.GetCurrentAnimatorStateInfo(0).IsName("ExplodingBomb")) animComponent.SetTrigger("DoExplodBomb");
+                if (!animComponent.GetCurrentAnimatorStateInfo(0).IsName("ExplodingBomb") && !animComponent.GetNextAnimatorStateInfo(0).IsName("ExplodingBomb")) animComponent.SetTrigger("DoExplodBomb");
                 if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("ExplodingBomb")) {
                     if(animComponent.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1f) playerMovementClass.isExplodingBomb = false;
                 }
@@ -149,7 +149,7 @@ public AnimationTypes AnimationType {
                 if (canChangeSpeedAnimator) animComponent.speed = 1f;
                 break;
             case AnimationTypes.THROWING_FLASHBANG:
-                if (!animComponent.GetCurrentAnimatorStateInfo(0).IsName("ThrowingFlashBang")) animComponent.SetTrigger("DoThrowFlashBang");
+                if (!animComponent.GetCurrentAnimatorStateInfo(0).IsName("ThrowingFlashBang") && !animComponent.GetNextAnimatorStateInfo(0).IsName("ThrowingFlashBang")) animComponent.SetTrigger("DoThrowFlashBang");
                 if (animComponent.GetCurrentAnimatorStateInfo(0).IsName("ThrowingFlashBang")) {
                     if (animComponent.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1f) playerMovementClass.isThrowingFlashBang = false;
                 }

@@ -50,6 +50,9 @@ namespace UnityEngine
             return new AnimatorStateInfo(stateName, normalizedTime);
         }
 
+        /// <summary>There are no transitions: no state is ever next.</summary>
+        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo("", 0f);
+
         /// <summary>Host hook: makes name the current state at normalizedTime, from where it advances with game time.</summary>
         internal void SetCurrentState(string name, float normalizedTime = 0f)
         {
