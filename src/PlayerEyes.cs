@@ -68,6 +68,12 @@ public class PlayerEyes : MonoBehaviour
         {
             if(m_eyesAnimState == value) return;
             m_eyesAnimState = value;
+            if (value != EyesAnimationState.PRISONER && cryingEffectDad != null && cryingEffectDad.activeSelf)
+            {
+                cryingEffectDad.SetActive(false);
+                cryingEffectLeft.Stop();
+                cryingEffectRight.Stop();
+            }
             timeChangeEyes = 0;
             if (value == EyesAnimationState.IDLE)
             {

@@ -19,6 +19,11 @@ public class PlayerEyesPractice : MonoBehaviour {
         set {
             if (m_eyesAnimState == value) return;
             m_eyesAnimState = value;
+            if (value != EyesAnimationState.PRISONER && cryingEffectDad != null && cryingEffectDad.activeSelf) {
+                cryingEffectDad.SetActive(false);
+                cryingEffectLeft.Stop();
+                cryingEffectRight.Stop();
+            }
             // Restarts the flipbook at the first frame of the new mood.
             timeChangeEyes = 0f;
             if (value == EyesAnimationState.IDLE) {
