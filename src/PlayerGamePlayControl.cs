@@ -215,6 +215,8 @@ public class PlayerGamePlayControl : MonoBehaviour
                         SetBombAndMinesRemaining(bomb, playerPowerupManagerClass.maxAdditionalBombsPowerup - this.actualMines);
                         break;
                     case Bomb.BombTypes.BOMB_FLASHBANG:
+                        this.actualMines--;
+                        SetBombAndMinesRemaining(bomb, playerPowerupManagerClass.maxAdditionalBombsPowerup - this.actualMines);
 
                         break;
                 }

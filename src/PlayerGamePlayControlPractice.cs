@@ -301,6 +301,7 @@ public class PlayerGamePlayControlPractice : MonoBehaviour
                 }
                 break;
             case BombPractice.BombTypes.BOMB_MINE:
+            case BombPractice.BombTypes.BOMB_FLASHBANG:
                 if (bomb.playerGameplayControl == this)
                 {
                     actualMines--;
@@ -316,9 +317,6 @@ public class PlayerGamePlayControlPractice : MonoBehaviour
                             break;
                     }
                 }
-                break;
-            case BombPractice.BombTypes.BOMB_FLASHBANG:
-
                 break;
         }
 

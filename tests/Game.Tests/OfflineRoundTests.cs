@@ -217,6 +217,7 @@ public class OfflineRoundTests : GameTest
         Assert.True(flashBang.transform.position.z > -2);
 
         Assert.True(EngineHost.RunUntil(() => flashBang.ExplosionTime < 0, 100));
+        Assert.Equal("3", GameObject.Find("AdditionalBombsRemaining").GetComponent<TMPro.TextMeshProUGUI>().text);
         PlayerMovementPractice aiMovement = ai.GetComponent<PlayerMovementPractice>();
         Assert.True(aiMovement.IsBlindByFlashBang);
         Assert.False(human.GetComponent<PlayerMovementPractice>().IsBlindByFlashBang);
