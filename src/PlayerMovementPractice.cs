@@ -1040,37 +1040,38 @@ public class PlayerMovementPractice : MonoBehaviour
 	void CheckCurrentSpaceIA ()
 	{
 		if (!inCorners) {
+			IACurrentSpaceOnMapTypes newSpaceOnMapType = IACurrentSpaceOnMapType;
 			if (transform.position.z >= -6.4f && transform.position.z <= 6.4f && transform.position.x > 6.4f) {
-				IACurrentSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_DOWN_MAP_LIMIT;
+				newSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_DOWN_MAP_LIMIT;
 			}
               
 			if (transform.position.z >= -6.4f && transform.position.z <= 6.4f && transform.position.x < -6.4f) {
-				IACurrentSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_UP_MAP_LIMIT;
+				newSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_UP_MAP_LIMIT;
 			}
 
 			if (transform.position.x >= -6.4f && transform.position.x <= 6.4f && transform.position.z > 6.4f) {
-				IACurrentSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_RIGHT_MAP_LIMT;
+				newSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_RIGHT_MAP_LIMT;
 			}
 
 			if (transform.position.x >= -6.4f && transform.position.x <= 6.4f && transform.position.z < -6.4f) {
-				IACurrentSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_LEFT_MAP_LIMIT;
+				newSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_LEFT_MAP_LIMIT;
 			}
 
 			//Middle
 			if (transform.position.z >= -3f && transform.position.z <= 3f && transform.position.x > 2f) {
-				IACurrentSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_DOWN_HURRYUP_LIMIT;
+				newSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_DOWN_HURRYUP_LIMIT;
 			}
               
 			if (transform.position.z >= -3f && transform.position.z <= 3f && transform.position.x < -2f) {
-				IACurrentSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_UP_HURRYUP_LIMIT;
+				newSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_UP_HURRYUP_LIMIT;
 			}
               
 			if (transform.position.x >= -3f && transform.position.x <= 3f && transform.position.z > 2f) {
-				IACurrentSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_RIGHT_HURRYUP_LIMIT;
+				newSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_RIGHT_HURRYUP_LIMIT;
 			}
               
 			if (transform.position.x >= -3f && transform.position.x <= 3f && transform.position.z < -2f) {
-				IACurrentSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_LEFT_HURRYUP_LIMIT;
+				newSpaceOnMapType = IACurrentSpaceOnMapTypes.ROW_LEFT_HURRYUP_LIMIT;
 			}
 
 			// This region test is looser than the 6.4 checks above: 6 on one axis, within 6.8 on
@@ -1086,8 +1087,9 @@ public class PlayerMovementPractice : MonoBehaviour
 			    transform.position.z >= -3f && transform.position.z <= 3f && transform.position.x < -2f ||
 			    transform.position.x >= -3f && transform.position.x <= 3f && transform.position.z < -2f) {
 			} else {
-				IACurrentSpaceOnMapType = IACurrentSpaceOnMapTypes.NONE;
+				newSpaceOnMapType = IACurrentSpaceOnMapTypes.NONE;
 			}
+			IACurrentSpaceOnMapType = newSpaceOnMapType;
 		} else {
 			// In a corner the band is always NONE. Corner turns are handled by the wall-ray logic
 			// in DoControlMovement instead.
