@@ -333,6 +333,10 @@ public  class PopupManager : MonoBehaviour
           break;
         
         case POPUPTYPE.FACEBOOK_SETTINGS:
+          if (Actions.NeedToDisableGraphicsElements_Action != null)
+          {
+            Actions.NeedToDisableGraphicsElements_Action(true);
+          }
           StartCoroutine(PopupAction("Cancel"));
           SetDefaultColorMenu();
           CallShowMenuAction();
