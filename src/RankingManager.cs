@@ -28,6 +28,8 @@ public class RankingManager : MonoBehaviour
     [SerializeField]
     private TutorialRankingManager tutorialRankingManager;
 
+    private Coroutine waitReturnRankingCoroutine;
+
 
     private void Start()
     {
@@ -68,7 +70,7 @@ public class RankingManager : MonoBehaviour
     {
         textUpdate.text = Languages.UpdatePlayersRankingListText_Return();
         StartCoroutine(Database.GetRankingOnDatabase_Coroutine());
-        StartCoroutine(WaitReturnRankingOnDatabase());
+        waitReturnRankingCoroutine = StartCoroutine(WaitReturnRankingOnDatabase());
     }
 
     private IEnumerator WaitReturnRankingOnDatabase()
@@ -193,9 +195,12 @@ public class RankingManager : MonoBehaviour
 
     public void OnClickReturnPopupRanking()
     {
-        // A new enumerator is passed here, so the running fill is not stopped and may still add
-        // rows.
-        StopCoroutine(WaitReturnRankingOnDatabase());
+        // Stops the running fill so that it adds no more rows.
+        if (waitReturnRankingCoroutine != null)
+        {
+            StopCoroutine(waitReturnRankingCoroutine);
+            waitReturnRankingCoroutine = null;
+        }
         StartCoroutine(OnReturnPopupRanking_Coroutine());
     }
 
