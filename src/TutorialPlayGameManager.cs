@@ -355,6 +355,9 @@ public class TutorialPlayGameManager : MonoBehaviour
         mask.sprite = maskSprites[1];
         hand.gameObject.SetActive(true);
 
+        hand.DOKill();
+        hand.color = new Color(hand.color.r, hand.color.g, hand.color.b, 1f);
+
         handGoToPosition = hand.rectTransform.DOAnchorPos(new Vector3(158f, -60f, 0f), 0.4f);
         handGoToPosition.OnComplete(OnCompleteHandGoToPosition);
 
