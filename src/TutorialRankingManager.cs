@@ -426,6 +426,8 @@ public class TutorialRankingManager : MonoBehaviour
 		touchToContinue = false;
 		CanContinue = false;
 		 hand.DOColor(new Color(hand.color.r, hand.color.g, hand.color.b, 0), 0.5f);
+		playerRankingPrefab.SetActive(false);
+		playerRankingDetailsPrefab.SetActive(false);
 		exitTutorialButton.gameObject.SetActive(false);
 		touchToContinueText.gameObject.SetActive(false);
 		principalText.gameObject.SetActive(false);
