@@ -156,19 +156,25 @@ public class ProfileAndServicesTests : GameTest
         Assert.True(Until(() => GameContext.userPowerupsDatabase != null && GameContext.userItens != null && !Database.isLoading));
         Assert.Equal(("ANA", 120L), (GameContext.name, (long)GameContext.points));
         Assert.True(Until(() => !Get<PopupManager>(manager, "popupManager").popupGO.activeSelf));
-        Assert.Equal(new[] { "APP_SEND_USER_PARAMETERS_EVENT", "APP_STARTED_EVENT" },
+        Assert.Equal(new[] { "APP_SEND_USER_PARAMETERS_EVENT", "APP_SEND_USER_PARAMETERS_EVENT", "APP_STARTED_EVENT" },
             Analytics.Events.Select(e => e.Key).Where(k => k.StartsWith("APP_")).OrderBy(k => k));
         Assert.Equal("ANA", Analytics.Events.First(e => e.Key == "APP_SEND_USER_PARAMETERS_EVENT").Value["NAME"]);
     }
 
-    [Fact]
-    public void Login_WithoutAnAccount_IsCancelled_AndTheButtonsStayLocked()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void Login_WithoutAnAccount_OrAProfileWithoutAName_IsCancelled_AndTheButtonsStayLocked(bool namelessAccount)
     {
+        if (namelessAccount)
+        {
+            FacebookStandIn.Account = new FacebookAccount { Id = "11", TokenForBusiness = "tfb-x" };
+        }
         FacebookManager manager = LoginMenu();
         Get<Button>(manager, "LoginButton").onClick.Invoke();
         EngineHost.Step(100);
 
-        Assert.Equal(Languages.LoginCancelledText_Return(), Text(manager, "loginButtonText"));
+        Assert.Equal(namelessAccount ? Languages.LoginWithFacebookText_Return() : Languages.LoginCancelledText_Return(), Text(manager, "loginButtonText"));
         Assert.Same(Get<Sprite[]>(manager, "facebookSprites")[1], Get<Image>(manager, "buttonImage").sprite);
         Assert.False(FB.IsLoggedIn);
         Assert.False(Unlocked(manager));
@@ -215,7 +221,8 @@ public class ProfileAndServicesTests : GameTest
         Get<TextMeshProUGUI>(unlocked, "touchToCloseText").gameObject.AddComponent<Button>();
         Get<GameObject>(unlocked, "background").SetActive(false);
         Transform heads = Get<Transform>(unlocked, "HeadItensPlayer");
-        CharacterItem[] items = new[] { ("CAP", 3f), ("CROWN", 4f) }.Select(item =>
+        heads.SetParent(Get<GameObject>(unlocked, "itensPlayerGO").transform);
+        CharacterItem[] items = new[] { ("CAP", 3f), ("CROWN", 4f), ("HAT", 3f) }.Select(item =>
         {
             GameObject go = new GameObject(item.Item1);
             go.transform.SetParent(heads);
@@ -254,6 +261,12 @@ public class ProfileAndServicesTests : GameTest
         Assert.True(items[0].gameObject.activeSelf);
         Assert.False(items[1].gameObject.activeSelf);
         Assert.Equal("CAP", Text(unlocked, "itemNameText"));
+
+        // Level 3 unlocks two items, shown in turn until the panel is closed.
+        Get<TextMeshProUGUI>(unlocked, "touchToCloseText").GetComponent<Button>().onClick.Invoke();
+        EngineHost.Step(200);
+        Assert.False(Get<GameObject>(unlocked, "background").activeSelf);
+        Assert.DoesNotContain(items, item => item.gameObject.activeSelf);
     }
 
     [Fact]
