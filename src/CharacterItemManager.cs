@@ -60,21 +60,21 @@ public class CharacterItemManager : MonoBehaviour
             case ItemTypes.HEAD:
                 // This is null when no child has the saved ID. In that case lastItemSelected
                 // becomes 0 and atualItemSelected keeps its serialized value.
-                var lastItemHeadUsedID = characterItens.Select(x => x).ToList().FirstOrDefault(x => x.ItemID == GameContext.lastHeadItemUsedID);
+                var lastHeadItemUsed = characterItens.Select(x => x).ToList().FirstOrDefault(x => x.ItemID == GameContext.lastHeadItemUsedID);
 
                 for (var i = 0; i < characterItens.Length; i++)
                 {
-                    if (lastItemHeadUsedID != null)
+                    if (lastHeadItemUsed != null)
                     {
 
-                        if (characterItens[i].ItemID == lastItemHeadUsedID.ItemID)
+                        if (characterItens[i].ItemID == lastHeadItemUsed.ItemID)
                         {
                             lastItemSelected = i;
                             atualItemSelected = i;
                             // The restored item is forced to unlocked and equipped, whatever its
                             // own unlock rule says.
-                            lastItemHeadUsedID.IsUnlocked = true;
-                            lastItemHeadUsedID.IsEquipped = true;
+                            lastHeadItemUsed.IsUnlocked = true;
+                            lastHeadItemUsed.IsEquipped = true;
                         }
                     }
                     else
@@ -131,18 +131,18 @@ public class CharacterItemManager : MonoBehaviour
 
             case ItemTypes.BOMB:
 
-                var lastItemBombUsedID = characterItens.Select(x => x).ToList().FirstOrDefault(x => x.ItemID == GameContext.lastBombItemUsedID);
+                var lastBombItemUsed = characterItens.Select(x => x).ToList().FirstOrDefault(x => x.ItemID == GameContext.lastBombItemUsedID);
 
                 for (var i = 0; i < characterItens.Length; i++)
                 {
-                    if (lastItemBombUsedID != null)
+                    if (lastBombItemUsed != null)
                     {                        
-                        if(characterItens[i].ItemID == lastItemBombUsedID.ItemID)
+                        if(characterItens[i].ItemID == lastBombItemUsed.ItemID)
                         {
                             lastItemSelected = i;
                             atualItemSelected = i;
-                            lastItemBombUsedID.IsUnlocked = true;
-                            lastItemBombUsedID.IsEquipped = true;
+                            lastBombItemUsed.IsUnlocked = true;
+                            lastBombItemUsed.IsEquipped = true;
                         }
                     }
                     else
@@ -169,7 +169,7 @@ public class CharacterItemManager : MonoBehaviour
     {
         // boolList needs at least three entries. [0] goes to DisableUnsedItems as its second
         // argument, [1] as its third, and [2] chooses swipe handling over tap handling.
-        bool isHeadItem = boolList[0],            
+        bool isPowerupItem = boolList[0],            
             isBombItem = boolList[1],
             isDirection = boolList[2];
 
@@ -221,7 +221,7 @@ public class CharacterItemManager : MonoBehaviour
 
         // This runs for every manager, even when itemType is another kind, so managers of other
         // kinds hide their items.
-        DisableUnsedItems(atualItemSelected, isHeadItem, isBombItem);
+        DisableUnsedItems(atualItemSelected, isPowerupItem, isBombItem);
 
         // An event for another kind re-arms firstInit, so coming back to this kind shows the
         // current item before stepping.

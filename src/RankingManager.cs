@@ -117,26 +117,26 @@ public class RankingManager : MonoBehaviour
                 {
                     // Each row is cloned from the template under the same parent with rotation and
                     // scale reset, then filled from entry i in database order.
-                    PlayerRankingManager pluginInstanceCopy = Instantiate(playerRankingManagerLocalPrefab);
-                    pluginInstanceCopy.gameObject.SetActive(true);
-                    pluginInstanceCopy.gameObject.transform.parent = playerRankingManagerLocalPrefab.transform.parent.transform;
-                    pluginInstanceCopy.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
-                    pluginInstanceCopy.gameObject.transform.localScale = new Vector3(1,1, 1);
+                    PlayerRankingManager rankingRowCopy = Instantiate(playerRankingManagerLocalPrefab);
+                    rankingRowCopy.gameObject.SetActive(true);
+                    rankingRowCopy.gameObject.transform.parent = playerRankingManagerLocalPrefab.transform.parent.transform;
+                    rankingRowCopy.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
+                    rankingRowCopy.gameObject.transform.localScale = new Vector3(1,1, 1);
 
-                    pluginInstanceCopy.pos = GameContext.rankingListDatabase[i].Pos;
-                    pluginInstanceCopy.name = GameContext.rankingListDatabase[i].Name;
-                    pluginInstanceCopy.memberSince = GameContext.rankingListDatabase[i].AccountCreateData;
-                    pluginInstanceCopy.isOnline = GameContext.rankingListDatabase[i].Isonline;
-                    pluginInstanceCopy.avatarBase64Texture = GameContext.rankingListDatabase[i].Avatar;
-                    pluginInstanceCopy.rounds = GameContext.rankingListDatabase[i].Rounds;
-                    pluginInstanceCopy.wins = GameContext.rankingListDatabase[i].Wins;
-                    pluginInstanceCopy.level = GameContext.rankingListDatabase[i].Level;
-                    pluginInstanceCopy.points = GameContext.rankingListDatabase[i].Points;
-                    pluginInstanceCopy.powerupsTake = GameContext.rankingListDatabase[i].Powerupstake;
-                    pluginInstanceCopy.bombsCreated = GameContext.rankingListDatabase[i].Bombscreated;
-                    pluginInstanceCopy.disconnects = GameContext.rankingListDatabase[i].Disconnects;
-                    pluginInstanceCopy.Init();
-                    playerRankingManagerList.Add(pluginInstanceCopy);
+                    rankingRowCopy.pos = GameContext.rankingListDatabase[i].Pos;
+                    rankingRowCopy.name = GameContext.rankingListDatabase[i].Name;
+                    rankingRowCopy.memberSince = GameContext.rankingListDatabase[i].AccountCreateData;
+                    rankingRowCopy.isOnline = GameContext.rankingListDatabase[i].Isonline;
+                    rankingRowCopy.avatarBase64Texture = GameContext.rankingListDatabase[i].Avatar;
+                    rankingRowCopy.rounds = GameContext.rankingListDatabase[i].Rounds;
+                    rankingRowCopy.wins = GameContext.rankingListDatabase[i].Wins;
+                    rankingRowCopy.level = GameContext.rankingListDatabase[i].Level;
+                    rankingRowCopy.points = GameContext.rankingListDatabase[i].Points;
+                    rankingRowCopy.powerupsTake = GameContext.rankingListDatabase[i].Powerupstake;
+                    rankingRowCopy.bombsCreated = GameContext.rankingListDatabase[i].Bombscreated;
+                    rankingRowCopy.disconnects = GameContext.rankingListDatabase[i].Disconnects;
+                    rankingRowCopy.Init();
+                    playerRankingManagerList.Add(rankingRowCopy);
                     // Rows appear 0.1 seconds apart; for example, 20 players take about 2 seconds
                     // plus the 1 second fade.
                     yield return new WaitForSeconds(0.1f);

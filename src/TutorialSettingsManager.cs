@@ -550,7 +550,7 @@ public class TutorialSettingsManager : MonoBehaviour
 
     private void OnCompleteHandSwipe()
     {
-        var handSetAlphaOne = hand.DOColor(new Color(hand.color.r, hand.color.g, hand.color.b, 0f), 0.5f);
+        hand.DOColor(new Color(hand.color.r, hand.color.g, hand.color.b, 0f), 0.5f);
     }
 
     private void OnTutorialFinished()
@@ -616,14 +616,14 @@ public class TutorialSettingsManager : MonoBehaviour
         finalSizeDeltaMask = sizeDeltaMaskFinal;
 
 
-        var reduceMask = mask.rectTransform.DOSizeDelta(sizeDeltaMaskInitial, 0.3f);
-        reduceMask.OnComplete(OnCompleteMaskSizeDelta);
+        var enlargeMaskSize = mask.rectTransform.DOSizeDelta(sizeDeltaMaskInitial, 0.3f);
+        enlargeMaskSize.OnComplete(OnCompleteMaskSizeDelta);
  
     }
 
     private void OnCompleteMaskSizeDelta()
     {
-        var reduceMask = mask.rectTransform.DOSizeDelta(finalSizeDeltaMask, 0.2f);
+        mask.rectTransform.DOSizeDelta(finalSizeDeltaMask, 0.2f);
         CanContinue = true;
     }
 
@@ -636,7 +636,7 @@ public class TutorialSettingsManager : MonoBehaviour
         touchToContinue = false;
         CanContinue = false;
 
-        var handSetAlphaOne = hand.DOColor(new Color(hand.color.r, hand.color.g, hand.color.b, 0f), 0.5f);
+        hand.DOColor(new Color(hand.color.r, hand.color.g, hand.color.b, 0f), 0.5f);
 
         exitTutorialButton.gameObject.SetActive(false);
         touchToContinueText.gameObject.SetActive(false);
