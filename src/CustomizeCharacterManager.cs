@@ -70,7 +70,7 @@ public class CustomizeCharacterManager : MonoBehaviour
     void Start()
     {
         headButton.onClick.AddListener(() => {
-            OnClickHeadItem(1, false, null);
+            OnClickHeadItem((int)ItemToChangeTypes.HEAD_ITEM, false, null);
         });
         genreButton.onClick.AddListener(() =>
         {       
@@ -82,10 +82,10 @@ public class CustomizeCharacterManager : MonoBehaviour
         });
 
         powerupButton.onClick.AddListener(() => {
-            OnClickPowerupButton(2, false, null);
+            OnClickPowerupButton((int)ItemToChangeTypes.POWERUPS_ITEM, false, null);
         });
         bombButton.onClick.AddListener(() => {
-            OnClickBombButton(4, false, null);
+            OnClickBombButton((int)ItemToChangeTypes.BOMB_ITEM, false, null);
         });
  
         characterItemManagers = FindObjectsOfType(typeof(CharacterItemManager)) as CharacterItemManager[];
@@ -150,7 +150,7 @@ public class CustomizeCharacterManager : MonoBehaviour
 
         var allBoolForAction = ReturnListBool_ChangeItem_Action(false, false, false);
 
-        ChangeItem_Action?.Invoke(0, allBoolForAction, null);
+        ChangeItem_Action?.Invoke((int)ItemToChangeTypes.NONE, allBoolForAction, null);
 	}
 
     public void OnClickColorButton(int itemToChange)
@@ -829,12 +829,12 @@ public class CustomizeCharacterManager : MonoBehaviour
 
 
 
-    List<bool> ReturnListBool_ChangeItem_Action(bool parameter1,bool parameter2,bool parameter3)
+    List<bool> ReturnListBool_ChangeItem_Action(bool isPowerupItem,bool isBombItem,bool isSwipe)
     {
         List<bool> listBool = new List<bool>();
-        listBool.Add(parameter1);
-        listBool.Add(parameter2);
-        listBool.Add(parameter3);
+        listBool.Add(isPowerupItem);
+        listBool.Add(isBombItem);
+        listBool.Add(isSwipe);
 
         return listBool;
     }

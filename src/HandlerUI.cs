@@ -89,7 +89,7 @@ public class HandlerUI : MonoBehaviour,IPointerDownHandler,IPointerUpHandler,IBe
                                 audioSouce.PlayOneShot(swipeSound);
                                 // Left and right make the same call here; the direction reaches
                                 // the callee only as the enum name string, e.g. "SWIPE_LEFT".
-                                customCharacterManager.OnClickHeadItem(1, true, SwipeDirectionType.ToString());
+                                customCharacterManager.OnClickHeadItem((int)CustomizeCharacterManager.ItemToChangeTypes.HEAD_ITEM, true, SwipeDirectionType.ToString());
                             }
                             break;
                         case SwipeDirectionTypes.SWIPE_RIGHT:
@@ -98,7 +98,7 @@ public class HandlerUI : MonoBehaviour,IPointerDownHandler,IPointerUpHandler,IBe
                             {
                                 getSwipeOneTime = true;
                                 audioSouce.PlayOneShot(swipeSound);
-                                customCharacterManager.OnClickHeadItem(1, true, SwipeDirectionType.ToString());
+                                customCharacterManager.OnClickHeadItem((int)CustomizeCharacterManager.ItemToChangeTypes.HEAD_ITEM, true, SwipeDirectionType.ToString());
                             }
                             break;
                     }
