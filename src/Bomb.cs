@@ -1784,8 +1784,7 @@ public class Bomb : MonoBehaviour
                 colorOverLifetimeModule.enabled = true;
                 theColors.SetKeys(new GradientColorKey[] { new GradientColorKey(colorParticles, 0.0f), new GradientColorKey(new Color(colorParticles.r + 0.25f, colorParticles.g + 0.25f, colorParticles.b + 0.25f), 1.0f) }, new GradientAlphaKey[] { new GradientAlphaKey(1.0f, 0.0f), new GradientAlphaKey(1.0f, 0.7f), new GradientAlphaKey(0.0f, 1.0f) });
 
-                var cols = BombParticlesToChangeColor[i];
-                var m = cols.main;
+                var m = BombParticlesToChangeColor[i].main;
                 m.startColor = new ParticleSystem.MinMaxGradient(theColors);
                 colorOverLifetimeModule.color = theColors;
             }

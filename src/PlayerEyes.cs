@@ -320,7 +320,7 @@ public class PlayerEyes : MonoBehaviour
     {
 
         // The two 1-unit windows depend on the counter passing through them at speed 30, about
-        // 0.03 per frame. A much higher speed could skip a window and leave the crying on or off.
+        // 0.5 per frame at 60 fps. A much higher speed could skip a window and leave the crying on or off.
         // The activeSelf checks keep it from toggling again while inside a window.
         if (timeChangeEyes > 5.0f && timeChangeEyes < 6.0f && cryingEffectDad.activeSelf == false)
         {

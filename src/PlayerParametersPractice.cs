@@ -109,7 +109,7 @@ public class PlayerParametersPractice : MonoBehaviour
                 // Colours are turned into hex strings here and parsed back inside
                 // OnlineParametersPlayer. PlayerID is passed as it already stands, since the human
                 // branch never sets it.
-                OnlineParametersPlayer(skinColor.ToHex().ToString(), footAndGloveColor.ToHex().ToString(), playerColor.ToHex().ToString(), logoColor.ToHex().ToString(), playerItem, PlayerName, PlayerID, PlayerLevel, genre);
+                OnlineParametersPlayer(skinColor.ToHex(), footAndGloveColor.ToHex(), playerColor.ToHex(), logoColor.ToHex(), playerItem, PlayerName, PlayerID, PlayerLevel, genre);
                 break;
             case PlayerTypes.IA:
                 var randomGenre = Random.Range(0, 2);
@@ -141,12 +141,10 @@ public class PlayerParametersPractice : MonoBehaviour
     /// </summary>
     public Color returnRandomColor32()
     {
-        var x = Random.Range(0, 255);
-        var y = Random.Range(0, 255);
-        var z = Random.Range(0, 255);
-        Color32 random = new Color32((byte)x, (byte)y, (byte)z, 255);
-
-        return random;
+        var r = Random.Range(0, 255);
+        var g = Random.Range(0, 255);
+        var b = Random.Range(0, 255);
+        return new Color32((byte)r, (byte)g, (byte)b, 255);
     }
 
     void Update()
