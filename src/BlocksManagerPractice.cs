@@ -28,17 +28,17 @@ public class BlocksManagerPractice : MonoBehaviour {
         // picked; the same index may be picked twice, and null entries are skipped below.
         for (int i = 0; i < blocksToDestroyCount ; i++)
         {
-            int block = Random.Range(0, blockList.Count-1);
+            int blockIndex = Random.Range(0, blockList.Count-1);
             if (i != blocksToDestroyCount-1)
             {
                 // Builds a comma-separated index list, for example "3,7,1" for three picks.
-                listBlocksOnArrayClient = listBlocksOnArrayClient + block.ToString() + ",";
+                listBlocksOnArrayClient = listBlocksOnArrayClient + blockIndex.ToString() + ",";
             } else
             {
-                listBlocksOnArrayClient += block.ToString();
+                listBlocksOnArrayClient += blockIndex.ToString();
             }
 
-            blocksToDestroy.Add(blockList[block]);
+            blocksToDestroy.Add(blockList[blockIndex]);
 
         }
 

@@ -273,8 +273,8 @@ public class PlayerMovementPractice : MonoBehaviour
 	/// </summary>
 	private void RotateIAOnSpace ()
 	{
-		int RandomPosition = Random.Range (0, possibilitesRotationList.Count);
-		IARotationType = (IARotationTypes)possibilitesRotationList [RandomPosition];
+		int randomIndex = Random.Range (0, possibilitesRotationList.Count);
+		IARotationType = (IARotationTypes)possibilitesRotationList [randomIndex];
 	}
 
 	[HeaderAttribute ("IA Configs")]

@@ -75,10 +75,10 @@ public class PrincipalMenuManager : MonoBehaviour
 
     private void CleanPossiblesScoreManager()
     {
-        var ret = (FindObjectsOfType(typeof(ScoreManager)) as ScoreManager[]).ToList();
-        if (ret != null && ret.Count > 0)
+        var scoreManagers = (FindObjectsOfType(typeof(ScoreManager)) as ScoreManager[]).ToList();
+        if (scoreManagers != null && scoreManagers.Count > 0)
         {
-            foreach (var item in ret.ToArray())
+            foreach (var item in scoreManagers.ToArray())
             {
                 Destroy(item.gameObject);
             }

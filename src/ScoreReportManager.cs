@@ -160,7 +160,7 @@ public class ScoreReportManager : MonoBehaviour
 
 	private void OnYourScoreEffectComplete()
 	{
-		Tween yourScoreEffect = ScoreText.transform
+		Tween scoreEffect = ScoreText.transform
 			.DOMove(new Vector3(3.15f, -0.2f, 15.35f), 0.5f)
 			.OnStart(() => OnScoreEffectStart())
 			.OnComplete(() => OnScoreEffectComplete());

@@ -993,8 +993,8 @@ public class TutorialCustomizeCharacterManager : MonoBehaviour
 
     private void OnHandCompleteSetAlphaOne()
     {
-        Tween tweenRotate = hand.rectTransform.DOAnchorPosX(-100, 0.8f).SetLoops(3).SetEase(Ease.Linear);
-        tweenRotate.OnComplete(OnCompleteHandSwipe);
+        Tween tweenSwipe = hand.rectTransform.DOAnchorPosX(-100, 0.8f).SetLoops(3).SetEase(Ease.Linear);
+        tweenSwipe.OnComplete(OnCompleteHandSwipe);
     }
 
     private void OnCompleteHandSwipe()

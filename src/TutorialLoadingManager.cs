@@ -74,25 +74,25 @@ public class TutorialLoadingManager : MonoBehaviour
 
         // One random index is reused so the background, the player's material and every bomb share
         // the same colour. The array must not be empty.
-        int randomColor = Random.RandomRange(0, loadingScreenBackgroundColors.Length);
-        loadingScreenBackground.color = loadingScreenBackgroundColors[randomColor];
+        int randomColorIndex = Random.RandomRange(0, loadingScreenBackgroundColors.Length);
+        loadingScreenBackground.color = loadingScreenBackgroundColors[randomColorIndex];
 
         // Material slots 1 and 4 are fixed indices, so the player mesh needs at least five
         // materials.
-        playerSkinnedMeshRenderer.materials[1].color = loadingScreenBackgroundColors[randomColor];
+        playerSkinnedMeshRenderer.materials[1].color = loadingScreenBackgroundColors[randomColorIndex];
         playerSkinnedMeshRenderer.materials[4].mainTexture = angryEyesTexture;
 
         // Exactly five bomb renderers are assumed; fewer throws, and extra ones keep their own
         // colour.
-        bombsMeshRenderer[0].materials[0].color = loadingScreenBackgroundColors[randomColor];
-        bombsMeshRenderer[1].materials[0].color = loadingScreenBackgroundColors[randomColor];
-        bombsMeshRenderer[2].materials[0].color = loadingScreenBackgroundColors[randomColor];
-        bombsMeshRenderer[3].materials[0].color = loadingScreenBackgroundColors[randomColor];
-        bombsMeshRenderer[4].materials[0].color = loadingScreenBackgroundColors[randomColor];
+        bombsMeshRenderer[0].materials[0].color = loadingScreenBackgroundColors[randomColorIndex];
+        bombsMeshRenderer[1].materials[0].color = loadingScreenBackgroundColors[randomColorIndex];
+        bombsMeshRenderer[2].materials[0].color = loadingScreenBackgroundColors[randomColorIndex];
+        bombsMeshRenderer[3].materials[0].color = loadingScreenBackgroundColors[randomColorIndex];
+        bombsMeshRenderer[4].materials[0].color = loadingScreenBackgroundColors[randomColorIndex];
 
         // Only one of the bombs in bombsGO is switched on per load.
-        int randomBombGO = Random.Range(0, bombsGO.Length);
-        bombsGO[randomBombGO].SetActive(true);
+        int randomBombIndex = Random.Range(0, bombsGO.Length);
+        bombsGO[randomBombIndex].SetActive(true);
 
         switch (TutorialType)
         {
