@@ -63,8 +63,8 @@ public class NetworkMasterServerCheck : MonoBehaviour
 
     /// <summary>
     /// Values start at 3 and are used directly as array indices. OnSwipeMasterServerRegion
-    /// hardcodes 3 and 5 as the ends of the cycle, so adding a region means updating those literals
-    /// and the neighbour wrap checks.
+    /// takes OFFICIAL_NORVERO_USA and OFFICIAL_NORVERO_ENG as the ends of the cycle, so adding a
+    /// region means updating those ends and the neighbour wrap checks.
     /// </summary>
     public enum MasterServerRegionTypes
     {
@@ -170,10 +170,10 @@ public class NetworkMasterServerCheck : MonoBehaviour
             if (!isSwipeRight)
             {
                 // Checa se o valor está no valor máximo.
-                if (actualValue == 5)
+                if (actualValue == (int)MasterServerRegionTypes.OFFICIAL_NORVERO_ENG)
                 {
                     // Caso true, ele volta para o valor minimo.
-                    actualValue = 3;
+                    actualValue = (int)MasterServerRegionTypes.OFFICIAL_NORVERO_USA;
                 }
                 // E caso false, apenas soma um no valor do tipo do servidor.
                 else
@@ -186,10 +186,10 @@ public class NetworkMasterServerCheck : MonoBehaviour
             else
             {
                 // Se estiver no valor minimo, muda o valor para máximo.
-                if (actualValue == 3)
+                if (actualValue == (int)MasterServerRegionTypes.OFFICIAL_NORVERO_USA)
                 {
                     // Vai para o valor máximo.
-                    actualValue = 5;
+                    actualValue = (int)MasterServerRegionTypes.OFFICIAL_NORVERO_ENG;
                 }
                 // Caso contrário, apenas subtrai um no valor do tipo do servidor.
                 else

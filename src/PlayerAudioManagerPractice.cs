@@ -33,6 +33,6 @@ public class PlayerAudioManagerPractice : MonoBehaviour {
 
     [ContextMenu("Teste")]
     void PlayAudioTest() {
-        audioSource.PlayOneShot(playerClips[1]);
+        audioSource.PlayOneShot(playerClips[(int)AudioClipTypes.KICK_BOMB]);
     }
 }
