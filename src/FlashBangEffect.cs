@@ -60,8 +60,8 @@ public class FlashBangEffect : MonoBehaviour
 				switch(humanPlayerPowerupManager.IgnoreFlashBangPowerupType)
 				{
 				case(PlayerPowerupManagerPractice.IgnoreFlashBangPowerupTypes.NONE):
-					// In practice mode the human is not blinded by their own flash bomb. Bots
-					// never trigger the effect, since only the HUMAN manager is checked.
+					// In practice mode the human is not blinded by their own flash bomb. Only the
+					// HUMAN manager is checked, so a bot's flash bomb flashes the human's screen.
 					if(bombPractice.playerGameplayControl!=humanPlayerPowerupManager.gameObject.GetComponent<PlayerGamePlayControlPractice>())
 					{
 						StartEffect();

@@ -408,7 +408,6 @@ public class PlayerMovementPractice : MonoBehaviour
 
 					StartCoroutine (WalkAgain ());
 				}
-				// This return only ends the setter early. Nothing follows it in the shown code.
 				return;	
 			}
 		}
@@ -645,8 +644,8 @@ public class PlayerMovementPractice : MonoBehaviour
 				break;
 			}
 
-			int RandomPosition = Random.Range (0, possibilitesRotationList.Count);
-			IARotationType = (IARotationTypes)possibilitesRotationList [RandomPosition];
+			int randomIndex = Random.Range (0, possibilitesRotationList.Count);
+			IARotationType = (IARotationTypes)possibilitesRotationList [randomIndex];
 		}
 	}
 
@@ -811,8 +810,7 @@ public class PlayerMovementPractice : MonoBehaviour
 			startRotation = true;
 
               
-			// These are starting yaw candidates. Every shown rotation path replaces this list
-			// before picking from it.
+			// These are starting yaw candidates.
 			possibilitesRotationList = new List<int> ();
 			possibilitesRotationList.Add (270);
 			possibilitesRotationList.Add (90);
@@ -1739,8 +1737,8 @@ public class PlayerMovementPractice : MonoBehaviour
 						if (angle >= 45 && angle < 90 || angle >= 90 && angle < 135) {
 							angle = playerPowerupManagerClass.ConfunsingPowerupType == PlayerPowerupManagerPractice.ConfunsingPowerupTypes.INVERTED_CONTROLLER ? 270 : 90;
 						}
-						// This sector tests angles of 135 or more. It also catches the 90 left by
-						// the previous check, so a stick straight down ends at 180 instead of 90.
+						// This sector tests angles of 135 or more and below -135. The 90 left by
+						// the previous check is not in these ranges and survives.
 						if (angle >= 135 && angle < 180 || angle >= -180 && angle < -135) {
 							angle = playerPowerupManagerClass.ConfunsingPowerupType == PlayerPowerupManagerPractice.ConfunsingPowerupTypes.INVERTED_CONTROLLER ? 0 : 180;
 						}

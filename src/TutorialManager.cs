@@ -716,7 +716,7 @@ public class TutorialManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Alpha goes back to 1 only after the hand has been moved to x = 1000, so the reset is not
+    /// Alpha goes back to 1 in the same step that moves the hand to x = 1000, so the reset is not
     /// seen where the hand was. The next DOAnchorPos moves it in from there.
     /// </summary>
     void OnCompleteHandSetAlphaZero()
