@@ -30,13 +30,13 @@ public class BlocksHurryupManager : MonoBehaviour
             blockHurryupArray[i] = this.transform.GetChild(i).gameObject.GetComponent<BlockHurryup>();
         }
 
-        foreach (BlockHurryup gameobject in blockHurryupArray)
+        foreach (BlockHurryup blockHurryup in blockHurryupArray)
         {
             // Every block starts 20 units up in local space and hidden until its turn to drop.
-            gameobject.gameObject.transform.localPosition = new Vector3(gameobject.gameObject.transform.localPosition.x, 20f, gameobject.gameObject.transform.localPosition.z);
-            gameobject.gameObject.gameObject.SetActive(false);
+            blockHurryup.gameObject.transform.localPosition = new Vector3(blockHurryup.gameObject.transform.localPosition.x, 20f, blockHurryup.gameObject.transform.localPosition.z);
+            blockHurryup.gameObject.gameObject.SetActive(false);
 
-            gameobject.audioSourceAmbient = audioGameplayManager.audioSourceGeneral;
+            blockHurryup.audioSourceAmbient = audioGameplayManager.audioSourceGeneral;
 
         }
 

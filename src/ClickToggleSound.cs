@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class ClickToggleSound : MonoBehaviour
 {
 
-    Toggle button;
+    Toggle toggle;
     AudioSource audioSource;
 
     [SerializeField]
@@ -13,9 +13,9 @@ public class ClickToggleSound : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        button = GetComponent<Toggle>();
+        toggle = GetComponent<Toggle>();
         // Fires on every value change, including changes made from code, not only user clicks.
-        button.onValueChanged.AddListener((bool value) => OnClickButton());
+        toggle.onValueChanged.AddListener((bool value) => OnClickButton());
 
         // Searches the main camera and its children for the AudioSource.
         audioSource = Camera.main.GetComponentInChildren<AudioSource>();

@@ -342,8 +342,8 @@ public class GiftManager : MonoBehaviour
                             case "EXPLOSION RANGE":
                                 powerupMeshes[1].material.mainTexture = powerupSprites[1];
                                 GameContext.userPowerupsDatabase.Explosionrangecount = 10;
-                                int exclusionRange = GameContext.userPowerupsDatabase.Explosionrangecount;
-                                StartCoroutine(Database.SetPlayerPowerupsOnDatabase_Coroutine(0, exclusionRange, 0, 0, 0, 0, 0, true));
+                                int explosionRangeCount = GameContext.userPowerupsDatabase.Explosionrangecount;
+                                StartCoroutine(Database.SetPlayerPowerupsOnDatabase_Coroutine(0, explosionRangeCount, 0, 0, 0, 0, 0, true));
                                 break;
                             case "MAX BOMBS":
                                 powerupMeshes[2].material.mainTexture = powerupSprites[2];

@@ -1003,10 +1003,10 @@ public class NetworkManager : MonoBehaviour {
     public void Ping()
     {
         Ping pingTest = new Ping("8.8.8.8");
-        StartCoroutine(OnGameFinishedForced_Coroutine(pingTest));
+        StartCoroutine(LogPingResult_Coroutine(pingTest));
     }
 
-    private IEnumerator OnGameFinishedForced_Coroutine(Ping ping)
+    private IEnumerator LogPingResult_Coroutine(Ping ping)
     {
         yield return new WaitForSeconds(5);
 

@@ -175,19 +175,19 @@ public class NetworkRoom : MonoBehaviour
     IEnumerator GetPing(string ipAdress)
     {
         // Cria o parâmetro para o while.
-        bool loop = false;
+        bool pingAnswered = false;
 
         // Parâmetro para preservar uma mudança de tempo para ping.
-        bool firsTime = false;
+        bool firstWaitDone = false;
 
         // Início do loop que vai peguntar para o servidor se ele está respondendo.
-        while (!loop)
+        while (!pingAnswered)
         {
             // Instancia uma variável que serve para pingar e pegar o IP conforme os parâmetros.
             Ping ping = new Ping(ipAdress);
 
             // Caso true, use o WaitForSeconds de 2 segundos.
-            if (!firsTime)
+            if (!firstWaitDone)
             {
                 yield return new WaitForSeconds(2);
             }
@@ -201,13 +201,13 @@ public class NetworkRoom : MonoBehaviour
 
 
             // A partir de agora as próximas esperas serão mais longas.
-            firsTime = true;
+            firstWaitDone = true;
 
             // Começo do If da verificação de se o servidor realmente respondeu.
             if (ping.isDone)
             {
                 // Caso o servidor tenha respondido, atribui true pro parâmetro e o loop se anula.
-                loop = true;
+                pingAnswered = true;
 
                 // Verifica se o servidor tem um delay bom, colocando o ping de texto em verde.
                 if (ping.time <= 60)
