@@ -44,7 +44,7 @@ public class BombPractice : MonoBehaviour
     #region Components
     [Header("Components")]
     public Rigidbody rigidbody;
-    private BoxCollider sphereCollider;
+    private BoxCollider boxCollider;
     [SerializeField]
     private MeshRenderer[] bombColorRenderer; //The render of the bomb itself
     [SerializeField]
@@ -411,8 +411,8 @@ public class BombPractice : MonoBehaviour
         if (BombType == BombTypes.BOMB_REMOTE_CONTROLLED || BombType == BombTypes.BOMB_MINE)
         {
             //Mantenho inclinacao do objeto Led_2 em sua posicao original
-            bombMesh[1].gameObject.transform.eulerAngles = new Vector3(0, 0, 0);
-            bombMesh[2].gameObject.transform.eulerAngles = new Vector3(0, 0, 0);
+            bombMesh[(int)BombTypes.BOMB_REMOTE_CONTROLLED].gameObject.transform.eulerAngles = new Vector3(0, 0, 0);
+            bombMesh[(int)BombTypes.BOMB_MINE].gameObject.transform.eulerAngles = new Vector3(0, 0, 0);
         }
         // Only a bomb with no parent is straightened or rolled. While parented, its rotation is
         // left to the parent.
@@ -473,7 +473,7 @@ public class BombPractice : MonoBehaviour
         //Aumentado a aquantidade de possiblidades de tempo de explosao, para que a possibilidade de explodir ao mesmo tempo ser mais complicada
         ExplosionTime = UnityEngine.Random.Range(2.4F, 3.3F);
         rigidbody =  GetComponent<Rigidbody>();
-        sphereCollider = gameObject.GetComponent<BoxCollider>();
+        boxCollider = gameObject.GetComponent<BoxCollider>();
         explosionEffect = transform.Find("ExplosionEffect").gameObject;
         explosionEffectParticleSystem = transform.Find("ExplosionEffect").GetComponent<ParticleSystem>();
         //Serao sempre o equivalente ao range da bomba
@@ -558,8 +558,8 @@ public class BombPractice : MonoBehaviour
                 StartCoroutine(SetRigidbodyDrag_Coroutine());
                 StartCoroutine(ExplodeFlashBang_Coroutine());
                 explosionRangeParent.transform.position = new Vector3(0,-1000,0);
-                if(sphereCollider != null)
-                Destroy(sphereCollider);
+                if(boxCollider != null)
+                Destroy(boxCollider);
                 CapsuleCollider cca = gameObject.AddComponent<CapsuleCollider>();
                     cca.enabled = false;
                 cca.radius = 0.12f;
@@ -575,7 +575,7 @@ public class BombPractice : MonoBehaviour
         // Passes the bomb's own fields back through the same path as network data, so colour, type
         // and range limits are set up the same way in both cases. The colour makes a round trip
         // through hex.
-        OnlineSetParametersBomb((int)belongPlayerID, ExtensionMethods.ToHex(bombColor), explosionRange, (int)BombType);
+        OnlineSetParametersBomb(belongPlayerID, ExtensionMethods.ToHex(bombColor), explosionRange, (int)BombType);
         SetColor();
         StartCoroutine(EnableMeshRenderer());
     }
@@ -651,7 +651,7 @@ public class BombPractice : MonoBehaviour
                     tweenBomb.OnComplete(OnCompleteScaleBomb);
                     break;
                 case BombTypes.BOMB_FLASHBANG:
-                    // The flashbang mesh stays hidden until the third ancestor of its mesh has a
+                    // The flashbang mesh stays hidden until the second ancestor of its mesh has a
                     // parent.
                     while (bombMesh[(int)BombType].transform.parent.parent.gameObject.transform.parent == null)
                     {
@@ -728,8 +728,8 @@ public class BombPractice : MonoBehaviour
                 if (mineExplosionDetection != null)
                 Destroy(mineExplosionDetection.gameObject);
                 rigidbody.constraints = RigidbodyConstraints.FreezeAll;
-                if (sphereCollider != null)
-                    Destroy(sphereCollider);
+                if (boxCollider != null)
+                    Destroy(boxCollider);
                 //Faz com que os limits de explosoes fiquem bem longe inicialmente
                 explosionLimit1GO.transform.localPosition = new Vector3(0, -1000, 0);
                 explosionLimit2GO.transform.localPosition = new Vector3(0, -1000, 0);
@@ -2067,8 +2067,7 @@ public class BombPractice : MonoBehaviour
                     col.enabled = true;
                     gradient.SetKeys(new GradientColorKey[] { new GradientColorKey(colorParticles, 0.00f), new GradientColorKey(new Color(colorParticles.r + 0.25f, colorParticles.g + 0.25f, colorParticles.b + 0.25f), 1.00f) },
                                              new GradientAlphaKey[] { new GradientAlphaKey(1.0f, 0.0f), new GradientAlphaKey(1.0f, 0.7f), new GradientAlphaKey(0.0f, 1.0f) });
-                    var main1 = BombParticlesToChangeColor[i];
-                    var main11 = main1.main;
+                    var main11 = BombParticlesToChangeColor[i].main;
                     // For these entries the same gradient sets both the start colour and the
                     // colour over lifetime. The colour runs from the tint to the tint lightened by
                     // 0.25.
@@ -2079,8 +2078,7 @@ public class BombPractice : MonoBehaviour
                     col.enabled = true;
                     gradient.SetKeys(new GradientColorKey[] { new GradientColorKey(colorParticles, 0.00f), new GradientColorKey(new Color(colorParticles.r + 0.25f, colorParticles.g + 0.25f, colorParticles.b + 0.25f), 1.00f) },
                                              new GradientAlphaKey[] { new GradientAlphaKey(1.0f, 0.0f), new GradientAlphaKey(1.0f, 0.7f), new GradientAlphaKey(0.0f, 1.0f) });
-                    var main2 = BombParticlesToChangeColor[i];
-                    var main21 = main2.main;
+                    var main21 = BombParticlesToChangeColor[i].main;
                     main21.startColor = new ParticleSystem.MinMaxGradient(gradient);
                     col.color = gradient;
                     break;
@@ -2088,8 +2086,7 @@ public class BombPractice : MonoBehaviour
                     col.enabled = true;
                     gradient.SetKeys(new GradientColorKey[] { new GradientColorKey(colorParticles, 0.00f), new GradientColorKey(new Color(colorParticles.r + 0.25f, colorParticles.g + 0.25f, colorParticles.b + 0.25f), 1.00f) },
                                              new GradientAlphaKey[] { new GradientAlphaKey(1.0f, 0.0f), new GradientAlphaKey(1.0f, 0.7f), new GradientAlphaKey(0.0f, 1.0f) });
-                    var main3 = BombParticlesToChangeColor[i];
-                    var main31 = main3.main;
+                    var main31 = BombParticlesToChangeColor[i].main;
                     main31.startColor = new ParticleSystem.MinMaxGradient(gradient);
                     col.color = gradient;
                     break;
@@ -2097,8 +2094,7 @@ public class BombPractice : MonoBehaviour
                     col.enabled = true;
                     gradient.SetKeys(new GradientColorKey[] { new GradientColorKey(colorParticles, 0.00f), new GradientColorKey(new Color(colorParticles.r + 0.25f, colorParticles.g + 0.25f, colorParticles.b + 0.25f), 1.00f) },
                                              new GradientAlphaKey[] { new GradientAlphaKey(1.0f, 0.0f), new GradientAlphaKey(1.0f, 0.7f), new GradientAlphaKey(0.0f, 1.0f) });
-                    var main4 = BombParticlesToChangeColor[i];
-                    var main41 = main4.main;
+                    var main41 = BombParticlesToChangeColor[i].main;
                     main41.startColor = new ParticleSystem.MinMaxGradient(gradient);
                     col.color = gradient;
                     break;
