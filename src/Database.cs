@@ -233,10 +233,10 @@ public static class Database
         WWWForm SetPlayerColorsOnDatabaseForm = new WWWForm();
         SetPlayerColorsOnDatabaseForm.AddField("UsernameIDShared_Unity", PlayerPrefs.GetString("UsernameIDShared_Unity"));
         SetPlayerColorsOnDatabaseForm.AddField("Password_Unity", PlayerPrefs.GetString("Password_Unity"));
-        SetPlayerColorsOnDatabaseForm.AddField("Clothescolor_Unity", GameContext.clothescolor.ToHex().ToString());
-        SetPlayerColorsOnDatabaseForm.AddField("Skincolor_Unity", GameContext.skincolor.ToHex().ToString());
-        SetPlayerColorsOnDatabaseForm.AddField("Footandglovescolor_Unity", GameContext.footandglovescolor.ToHex().ToString());
-        SetPlayerColorsOnDatabaseForm.AddField("LogoColor_Unity", GameContext.logoColor.ToHex().ToString());
+        SetPlayerColorsOnDatabaseForm.AddField("Clothescolor_Unity", GameContext.clothescolor.ToHex());
+        SetPlayerColorsOnDatabaseForm.AddField("Skincolor_Unity", GameContext.skincolor.ToHex());
+        SetPlayerColorsOnDatabaseForm.AddField("Footandglovescolor_Unity", GameContext.footandglovescolor.ToHex());
+        SetPlayerColorsOnDatabaseForm.AddField("LogoColor_Unity", GameContext.logoColor.ToHex());
         SetPlayerColorsOnDatabaseForm.AddField("Genre_Unity", GameContext.genre);
         SetPlayerColorsOnDatabaseForm.AddField("AvatarBase64Code_Unity", GameContext.avatarBase64Code);
 

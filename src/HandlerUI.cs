@@ -170,7 +170,7 @@ public class HandlerUI : MonoBehaviour,IPointerDownHandler,IPointerUpHandler,IBe
                             {
                                 getSwipeOneTime = true;
                                 audioSouce.PlayOneShot(swipeSound);
-                                customCharacterManager3.OnClickPowerupButton(2, true, SwipeDirectionType.ToString());
+                                customCharacterManager3.OnClickPowerupButton((int)CustomizeCharacterManager.ItemToChangeTypes.POWERUPS_ITEM, true, SwipeDirectionType.ToString());
                             }
                             break;
                         case SwipeDirectionTypes.SWIPE_RIGHT:
@@ -179,7 +179,7 @@ public class HandlerUI : MonoBehaviour,IPointerDownHandler,IPointerUpHandler,IBe
                             {
                                 getSwipeOneTime = true;
                                 audioSouce.PlayOneShot(swipeSound);
-                                customCharacterManager3.OnClickPowerupButton(2, true, SwipeDirectionType.ToString());
+                                customCharacterManager3.OnClickPowerupButton((int)CustomizeCharacterManager.ItemToChangeTypes.POWERUPS_ITEM, true, SwipeDirectionType.ToString());
                             }
                             break;
                     }
@@ -196,7 +196,7 @@ public class HandlerUI : MonoBehaviour,IPointerDownHandler,IPointerUpHandler,IBe
                             {
                                 getSwipeOneTime = true;
                                 audioSouce.PlayOneShot(swipeSound);
-                                customCharacterManager4.OnClickBombButton(4, true, SwipeDirectionType.ToString());
+                                customCharacterManager4.OnClickBombButton((int)CustomizeCharacterManager.ItemToChangeTypes.BOMB_ITEM, true, SwipeDirectionType.ToString());
                             }
                             break;
                         case SwipeDirectionTypes.SWIPE_RIGHT:
@@ -205,7 +205,7 @@ public class HandlerUI : MonoBehaviour,IPointerDownHandler,IPointerUpHandler,IBe
                             {
                                 getSwipeOneTime = true;
                                 audioSouce.PlayOneShot(swipeSound);
-                                customCharacterManager4.OnClickBombButton(4, true, SwipeDirectionType.ToString());
+                                customCharacterManager4.OnClickBombButton((int)CustomizeCharacterManager.ItemToChangeTypes.BOMB_ITEM, true, SwipeDirectionType.ToString());
                             }
                             break;
                     }

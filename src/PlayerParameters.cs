@@ -109,13 +109,13 @@ public class PlayerParameters : MonoBehaviour
             // AllBuffered also runs this on the sending copy and replays it to peers that join
             // later, so late joiners still see this avatar's look. Colours travel as hex strings
             // and are parsed back with ToColor.
-            networkView.RPC("OnlineParametersPlayer", RPCMode.AllBuffered, skinColor.ToHex().ToString(), footAndGloveColor.ToHex().ToString(), playerColor.ToHex().ToString(), logoColor.ToHex().ToString(), playerItem, PlayerName, PlayerID, PlayerLevel, genre);
+            networkView.RPC("OnlineParametersPlayer", RPCMode.AllBuffered, skinColor.ToHex(), footAndGloveColor.ToHex(), playerColor.ToHex(), logoColor.ToHex(), playerItem, PlayerName, PlayerID, PlayerLevel, genre);
         }
         else
         {
             // A remote copy applies its own serialized defaults at once; the buffered RPC from the
             // owner arrives and overwrites them.
-            OnlineParametersPlayer(skinColor.ToHex().ToString(), footAndGloveColor.ToHex().ToString(), playerColor.ToHex().ToString(), logoColor.ToHex().ToString(), playerItem, PlayerName, PlayerID, PlayerLevel, genre);
+            OnlineParametersPlayer(skinColor.ToHex(), footAndGloveColor.ToHex(), playerColor.ToHex(), logoColor.ToHex(), playerItem, PlayerName, PlayerID, PlayerLevel, genre);
         }
     }
 

@@ -51,9 +51,8 @@ public class SelectLanguageManager : MonoBehaviour
 
     private void Start()
     {
-        // -1 is Unity's SleepTimeout.NeverSleep, so the screen stays awake while this scene is
-        // open.
-        Screen.sleepTimeout = -1;
+        // The screen stays awake while this scene is open.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         
         buttonLanguageBRA.onClick.AddListener(() => { OnClickLanguageBra(); });
         buttonLanguageENG.onClick.AddListener(() => { OnClickLanguageEng(); });
@@ -129,7 +128,7 @@ public class SelectLanguageManager : MonoBehaviour
 
         // An existing SceneLoadingManager is reused. A new one is made from the prefab only when
         // none is found.
-        if (!(bool)FindObjectOfType(typeof(SceneLoadingManager)))
+        if (!FindObjectOfType(typeof(SceneLoadingManager)))
         {
             sceneManager = Instantiate(sceneManagerPrefab.GetComponent<SceneLoadingManager>());
         }
@@ -139,11 +138,9 @@ public class SelectLanguageManager : MonoBehaviour
         }
 
         // The LOADING scene loads first, and INTRO is set as the scene that follows it.
-        const SceneLoadingManager.SceneToLoad sceneToLoad = SceneLoadingManager.SceneToLoad.LOADING;
-        sceneManager.sceneToLoad = sceneToLoad;
+        sceneManager.sceneToLoad = SceneLoadingManager.SceneToLoad.LOADING;
         sceneManager.nextSceneToLoad = SceneLoadingManager.NextSceneToLoad.INTRO;
-        const TutorialLoadingManager.TutorialTypes tutorialOff = TutorialLoadingManager.TutorialTypes.NONE;
-        sceneManager.Init(tutorialOff);
+        sceneManager.Init(TutorialLoadingManager.TutorialTypes.NONE);
     }
 
     private void OnClickCancelLanguage()

@@ -134,8 +134,8 @@ public class SinglePlayerCreateGame : MonoBehaviour
 
         sceneLoadingManager.sceneToLoad = SceneLoadingManager.SceneToLoad.LOADING;
         // The scene name is built from the map's enum index, e.g. FARM_TOON gives
-        // BOMBER_BATTLE_SINGLEPLAYER_ROUND_1. Reordering MAP or NextSceneToLoad breaks this
-        // mapping, and Enum.Parse throws if no value matches.
+        // BOMBER_BATTLE_SINGLEPLAYER_ROUND_1. Reordering or renaming MAP, or renaming the
+        // NextSceneToLoad members, breaks this mapping, and Enum.Parse throws if no value matches.
         sceneLoadingManager.nextSceneToLoad = (SceneLoadingManager.NextSceneToLoad)Enum.Parse(typeof(SceneLoadingManager.NextSceneToLoad), "BOMBER_BATTLE_SINGLEPLAYER_ROUND_" + ((int)map).ToString());
         sceneLoadingManager.Init(TutorialLoadingManager.TutorialTypes.NONE);
 
