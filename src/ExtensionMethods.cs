@@ -83,11 +83,11 @@ public static class ExtensionMethods {
     public static string ToHex(this Color color) {
         // Converting to Color32 clamps each channel to 0–255, so the result is always 8 uppercase
         // hex digits, the format ToColor reads.
-        Color32 normal = color;
-        var r = normal.r.ToString("X2");
-        var g = normal.g.ToString("X2");
-        var b = normal.b.ToString("X2");
-        var a = normal.a.ToString("X2");
+        Color32 color32 = color;
+        var r = color32.r.ToString("X2");
+        var g = color32.g.ToString("X2");
+        var b = color32.b.ToString("X2");
+        var a = color32.a.ToString("X2");
 
         return r + g + b + a;
     }
@@ -112,7 +112,7 @@ public static class ExtensionMethods {
 
 	public static int GetPercentage(this int number, float percentage) {
 		// The cast truncates toward zero: 7 at 50% gives 3.
-		return (int)(number * ((float)percentage / 100));
+		return (int)(number * (percentage / 100));
 	}
 
 	public static int ToInt(this bool value) {
@@ -203,9 +203,7 @@ public static class ExtensionMethods {
     }
 
     public static DedicatedServerConfigJson ToGetDedicatedServerConfigJson(this string JSON) {
-        DedicatedServerConfigJson obj = new DedicatedServerConfigJson();
-        obj = JsonUtility.FromJson<DedicatedServerConfigJson> (JSON);
-		return obj;
+        return JsonUtility.FromJson<DedicatedServerConfigJson> (JSON);
     }
 
 	/// <summary>
@@ -214,20 +212,16 @@ public static class ExtensionMethods {
 	/// </summary>
 	public static List<PlayersInformationsInGame> ToGetAvatarBase64List (this string JSON) {
 		JSONObject obj = new JSONObject(JSON);
-		List<PlayersInformationsInGame> x = new List<PlayersInformationsInGame>();
+		List<PlayersInformationsInGame> avatars = new List<PlayersInformationsInGame>();
 		foreach (JSONObject i in obj.list) {
-			PlayersInformationsInGame avatar = new PlayersInformationsInGame ();
-			avatar = JsonUtility.FromJson<PlayersInformationsInGame> (i.ToString());
-			x.Add (avatar);
+			avatars.Add (JsonUtility.FromJson<PlayersInformationsInGame> (i.ToString()));
 		}
-		return x;
+		return avatars;
 	}
 
 	public static GameInitialInformationsDatabase ToGetGameInitialGameInformations (this string JSON) {
 		JSONObject obj = new JSONObject(JSON);
-		GameInitialInformationsDatabase gameInitialInformations = new GameInitialInformationsDatabase();
-		gameInitialInformations = JsonUtility.FromJson<GameInitialInformationsDatabase> (JSON);
-		return gameInitialInformations;
+		return JsonUtility.FromJson<GameInitialInformationsDatabase> (JSON);
 	}
 
 	public static List<TopPlayersDatabase> TopPlayersDatabaseJSONList (this string JSON) {
@@ -243,24 +237,20 @@ public static class ExtensionMethods {
 
 	public static List<UserRankingDatabase> ToGetRankingList (this string JSON) {
 		JSONObject obj = new JSONObject(JSON);
-		List<UserRankingDatabase> x = new List<UserRankingDatabase>();
+		List<UserRankingDatabase> rankingList = new List<UserRankingDatabase>();
 		foreach (JSONObject i in obj.list) {
-			UserRankingDatabase avatar = new UserRankingDatabase ();
-			avatar = JsonUtility.FromJson<UserRankingDatabase> (i.ToString());
-			x.Add (avatar);
+			rankingList.Add (JsonUtility.FromJson<UserRankingDatabase> (i.ToString()));
 		}
-		return x;
+		return rankingList;
 	}
 
 	public static List<UserItensDatabase> ToGetUserListItens (this string JSON) {
 		JSONObject obj = new JSONObject(JSON);
-		List<UserItensDatabase> x = new List<UserItensDatabase>();
+		List<UserItensDatabase> userItens = new List<UserItensDatabase>();
 		foreach (JSONObject i in obj.list) {
-			UserItensDatabase avatar = new UserItensDatabase ();
-			avatar = JsonUtility.FromJson<UserItensDatabase> (i.ToString());
-			x.Add (avatar);
+			userItens.Add (JsonUtility.FromJson<UserItensDatabase> (i.ToString()));
 		}
-		return x;
+		return userItens;
 	}
 
 	public static Sprite ToSprite(this Texture2D texture) {
@@ -300,42 +290,42 @@ public static class ExtensionMethods {
 			return new Color(v, v, v, a);
 		} else {
 			float per = h / 60f;
-			int num = (int)per;
-			float num2 = per - (float)num;
-			float num3 = v * (1f - s);
-			float num4 = v * (1f - s * num2);
-			float num5 = v * (1f - s * (1f - num2));
+			int sector = (int)per;
+			float fraction = per - sector;
+			float p = v * (1f - s);
+			float q = v * (1f - s * fraction);
+			float t = v * (1f - s * (1f - fraction));
 			Color result = new Color(0f, 0f, 0f, a);
-			switch (num) {
+			switch (sector) {
 			case 0:
 				result.r = v;
-				result.g = num5;
-				result.b = num3;
+				result.g = t;
+				result.b = p;
 				break;
 			case 1:
-				result.r = num4;
+				result.r = q;
 				result.g = v;
-				result.b = num3;
+				result.b = p;
 				break;
 			case 2:
-				result.r = num3;
+				result.r = p;
 				result.g = v;
-				result.b = num5;
+				result.b = t;
 				break;
 			case 3:
-				result.r = num3;
-				result.g = num4;
+				result.r = p;
+				result.g = q;
 				result.b = v;
 				break;
 			case 4:
-				result.r = num5;
-				result.g = num3;
+				result.r = t;
+				result.g = p;
 				result.b = v;
 				break;
 			default:
 				result.r = v;
-				result.g = num3;
-				result.b = num4;
+				result.g = p;
+				result.b = q;
 				break;
 			}
 			return result;
@@ -348,29 +338,29 @@ public static class ExtensionMethods {
 	/// values.
 	/// </summary>
 	public static void ColorToHSV(Color color, out float h, out float s, out float v) {
-		float num = Mathf.Min(Mathf.Min(color.r, color.g), color.b);
-		float num2 = Mathf.Max(Mathf.Max(color.r, color.g), color.b);
-		float num3 = num2 - num;
-		v = num2;
-		if (!Mathf.Approximately(num2, 0f)) {
-			s = num3 / num2;
+		float min = Mathf.Min(Mathf.Min(color.r, color.g), color.b);
+		float max = Mathf.Max(Mathf.Max(color.r, color.g), color.b);
+		float delta = max - min;
+		v = max;
+		if (!Mathf.Approximately(max, 0f)) {
+			s = delta / max;
 		} else {
 			s = 0f;
 			h = -1f;
 			return;
 		}
-		if (Mathf.Approximately(num, num2)) {
-			v = num2;
+		if (Mathf.Approximately(min, max)) {
+			v = max;
 			s = 0f;
 			h = -1f;
 			return;
 		}
-		if (color.r == num2) {
-			h = (color.g - color.b) / num3;
-		} else if (color.g == num2) {
-			h = 2f + (color.b - color.r) / num3;
+		if (color.r == max) {
+			h = (color.g - color.b) / delta;
+		} else if (color.g == max) {
+			h = 2f + (color.b - color.r) / delta;
 		} else {
-			h = 4f + (color.r - color.g) / num3;
+			h = 4f + (color.r - color.g) / delta;
 		}
 		h *= 60f;
 		if (h < 0f) {
