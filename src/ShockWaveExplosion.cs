@@ -34,18 +34,18 @@ public class ShockWaveExplosion : MonoBehaviour
 			// Scale and colour run at the same time. Only the end of the scale tween starts the
 			// fade-out, so the fade waits for the ring to reach full size whatever the colour
 			// duration is.
-			Tween t1=transform.DOScale(6.2f,durationScaleEffectIncrease).SetEase(Ease.Linear);
+			Tween scaleTween=transform.DOScale(6.2f,durationScaleEffectIncrease).SetEase(Ease.Linear);
 			// Alpha 12 out of 255 keeps the ring faint. Using .material gives this renderer its
 			// own material copy, so other rings are not tinted.
-			Tween t2=meshRenderer.material.DOColor(new Color32(255,255,255,12),durationColorEffectIncrease);
-			t1.OnComplete(OnCompleteScaleShockWaveEffect);
+			Tween fadeInTween=meshRenderer.material.DOColor(new Color32(255,255,255,12),durationColorEffectIncrease);
+			scaleTween.OnComplete(OnCompleteScaleShockWaveEffect);
 		}
 	}
 	
 	void OnCompleteScaleShockWaveEffect()
 	{
-		Tween t1=meshRenderer.material.DOColor(new Color32(255,255,255,0),durationColorEffectDecrease);
-		t1.OnComplete(OnCompleteAlphaEffect);
+		Tween fadeOutTween=meshRenderer.material.DOColor(new Color32(255,255,255,0),durationColorEffectDecrease);
+		fadeOutTween.OnComplete(OnCompleteAlphaEffect);
 	}
 	
 	void OnCompleteAlphaEffect()

@@ -43,9 +43,9 @@ public class SplashScreenManager : MonoBehaviour
 
             // The callback hangs on the 0.3s scale tween, not the 1s colour fade, so the shake
             // starts while the fade is still running.
-            var sequence = logosImages[imageToEffect].transform.DOScale(1.2f, 0.3f);
+            var popInTween = logosImages[imageToEffect].transform.DOScale(1.2f, 0.3f);
             logosImages[imageToEffect].DOColor(new Color32(255, 255, 255, 255), 1f);
-            sequence.OnComplete(OnScaleEffectComplete);
+            popInTween.OnComplete(OnScaleEffectComplete);
 
             audioSource.PlayOneShot(menuInClip);
         }
@@ -55,9 +55,9 @@ public class SplashScreenManager : MonoBehaviour
     {
         // Shake and settle back to scale 1 run together; only the 1s shake drives the next step,
         // and the 0.5s scale finishes first.
-        var sequence = logosImages[imageToEffect].transform.DOShakePosition(1f, 10, 10, 90, false, true);
+        var shakeTween = logosImages[imageToEffect].transform.DOShakePosition(1f, 10, 10, 90, false, true);
         logosImages[imageToEffect].transform.DOScale(1, 0.5f);
-        sequence.OnComplete(OnScaleShakeEffectComplete);
+        shakeTween.OnComplete(OnScaleShakeEffectComplete);
     }
 
     void OnScaleShakeEffectComplete()
@@ -73,8 +73,8 @@ public class SplashScreenManager : MonoBehaviour
             // Fade and shrink run together; the next logo waits on the 0.3s shrink, so the 0.4s
             // fade may still be finishing.
             logosImages[imageToEffect].DOColor(new Color32(255, 255, 255, 0), .4f);
-            var sequence = logosImages[imageToEffect].transform.DOScale(0.0f, 0.3f);
-            sequence.OnComplete(OnScaleShakeEffectFinishComplete);
+            var shrinkTween = logosImages[imageToEffect].transform.DOScale(0.0f, 0.3f);
+            shrinkTween.OnComplete(OnScaleShakeEffectFinishComplete);
 
             audioSource.PlayOneShot(menuOutClip);
         }

@@ -262,8 +262,8 @@ public class TopPlayersManager : MonoBehaviour
                 player.gameObject.transform.parent.parent.localEulerAngles = new Vector3(player.gameObject.transform.parent.parent.localEulerAngles.x, player.gameObject.transform.parent.parent.localEulerAngles.y + 180, player.gameObject.transform.parent.parent.localEulerAngles.z);
             }
 
-            var seq = BlurBackground.DOColor(new Color(1, 1, 1, 0), 0.5f);
-            seq.OnComplete(OnCompleteAlphaBackgroundDesfocado);
+            var fadeOutTween = BlurBackground.DOColor(new Color(1, 1, 1, 0), 0.5f);
+            fadeOutTween.OnComplete(OnCompleteAlphaBackgroundDesfocado);
 
             spritesBackground.gameObject.SetActive(true);
         }
@@ -281,8 +281,8 @@ public class TopPlayersManager : MonoBehaviour
     void FinalizeWitoutResponse()
     {
         Actions.showButtonMenus_Action?.Invoke();
-        var seq = BlurBackground.DOColor(new Color(1, 1, 1, 0), 0.5f);
-        seq.OnComplete(OnCompleteAlphaBackgroundDesfocado);
+        var fadeOutTween = BlurBackground.DOColor(new Color(1, 1, 1, 0), 0.5f);
+        fadeOutTween.OnComplete(OnCompleteAlphaBackgroundDesfocado);
 
         spritesBackground.gameObject.SetActive(true);
 

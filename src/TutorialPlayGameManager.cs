@@ -720,10 +720,10 @@ public class TutorialPlayGameManager : MonoBehaviour
     /// </summary>
     void OnPrincipalTextCompleteReduceScale()
     {
-        Tween tweenReduceScale = principalText.transform.DOScale(1f, 0.3f);
+        Tween tweenRegrowScale = principalText.transform.DOScale(1f, 0.3f);
         // CanContinue turns true again only after the text has grown back to full size, about 0.3
         // s after the shrink ends. This keeps a tap from landing mid-animation.
-        tweenReduceScale.OnComplete(CanTouchAgain);
+        tweenRegrowScale.OnComplete(CanTouchAgain);
 
         stepsSettingsFinished[atualStep] = true;
         atualStep++;   
@@ -761,8 +761,8 @@ public class TutorialPlayGameManager : MonoBehaviour
     {
         // The yoyo runs 5 loops of 0.4 s, about 2 s of rocking, followed by a 0.5 s fade.
         // CanContinue is held false until the hand has fully faded and been parked.
-        Tween handScale = hand.transform.DORotate(new Vector3(0f, 0f, 20f), 0.4f).SetLoops(5, LoopType.Yoyo).SetEase(Ease.Linear);
-        handScale.OnComplete(OnCompleteHandClickEffect);
+        Tween handRotate = hand.transform.DORotate(new Vector3(0f, 0f, 20f), 0.4f).SetLoops(5, LoopType.Yoyo).SetEase(Ease.Linear);
+        handRotate.OnComplete(OnCompleteHandClickEffect);
         CanContinue = false;
     }
 
