@@ -122,7 +122,7 @@ public class AvatarManager : MonoBehaviour
     {
         // The step is total points / pointsMultiplier * 5, with a minimum of 1 per frame. For
         // example, 2000 points with a multiplier of 100 gives 100 points per frame.
-        float speedOfIncreasePoints = Mathf.Abs((float)GameContext.points) / pointsMultiplier * 5f;       
+        float speedOfIncreasePoints = Mathf.Abs(GameContext.points) / pointsMultiplier * 5f;       
 
         if (currentPoints < GameContext.points)
         {
@@ -174,7 +174,7 @@ public class AvatarManager : MonoBehaviour
             currentAndMaxPointsText.text = (currentPoints + " / " + ((int)levelMaxPoints) + " XP").ToUpper();
 
             //percentageXPBar
-            percentageBar.fillAmount = (float)currentPoints / (float)levelMaxPoints;
+            percentageBar.fillAmount = (float)currentPoints / levelMaxPoints;
             percentageXPBarText.text = (percentageBar.fillAmount * 100).ToString("n0").ToUpper() + "%"; 
         }
         else

@@ -56,10 +56,10 @@ public class AvatarPopupManager : MonoBehaviour
 
         // FromBase64String throws on malformed input. The sprite is only replaced when LoadImage
         // decodes the bytes.
-        var test1 = Convert.FromBase64String(GameContext.avatarBase64Code);
+        var avatarBytes = Convert.FromBase64String(GameContext.avatarBase64Code);
         Texture2D tx = new Texture2D(1, 1);
 
-        if (tx.LoadImage(test1))
+        if (tx.LoadImage(avatarBytes))
         {
             avatarImage.sprite = tx.ToSprite();
         }

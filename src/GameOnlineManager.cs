@@ -521,8 +521,9 @@ public class GameOnlineManager : MonoBehaviour
                         DoTimeFinishTextEffect();
                     }
 
-                    // Only the server decides the end; a client reaching zero applies the end
-                    // status locally through the same path the server's RPC would use.
+                    // Only the server decides the end; a client reaching zero passes its current
+                    // status back through the RPC's handler, so its round ends when the server's
+                    // OnlineSendEndGame arrives.
                     if (value <= 0f)
                     {
                         if (Network.isServer)
@@ -584,10 +585,10 @@ public class GameOnlineManager : MonoBehaviour
                     // The last character of the scene name is read as a digit; a scene whose name
                     // does not end in a digit makes int.Parse throw.
                     var num = SceneManager.GetActiveScene().name[SceneManager.GetActiveScene().name.Length - 1];
-                    int castNum = int.Parse(num.ToString());
+                    int sceneNumber = int.Parse(num.ToString());
                     // Scene numbers 6 and 7 use the short-map round length; all others use the
                     // normal length.
-                    if(castNum == 6 || castNum == 7)
+                    if(sceneNumber == 6 || sceneNumber == 7)
                     {
                         TimeRound = GameContext.gameInitialInformationsDatabase.TimeRoundShortMaps;
                     }else
@@ -1190,9 +1191,9 @@ public class GameOnlineManager : MonoBehaviour
     }
     #endregion
 
-    void OnSomePlayerDead(PlayerGamePlayControl playerGamePlayControl_Action, Bomb bomb)
+    void OnSomePlayerDead(PlayerGamePlayControl deadPlayer, Bomb bomb)
     {
-        if (playerGamePlayControl_Action.networkView.isMine)
+        if (deadPlayer.networkView.isMine)
         {
             // Only a client whose own player died may leave without losing points.
             if(Network.isClient)
@@ -1204,7 +1205,7 @@ public class GameOnlineManager : MonoBehaviour
 
         // The short delay lets the death state settle before living players are counted.
         StartCoroutine(CheckPlayersAlive_Coroutine(0.1f));
-        ShowPlayerReportText((playerGamePlayControl_Action.GetComponent<PlayerParameters>().PlayerName + Languages.PlayerIsOffGameplayText_Return()).ToUpper());
+        ShowPlayerReportText((deadPlayer.GetComponent<PlayerParameters>().PlayerName + Languages.PlayerIsOffGameplayText_Return()).ToUpper());
     }
 
     public IEnumerator CheckPlayersAlive_Coroutine(float yieldTime)
@@ -1304,7 +1305,7 @@ public class GameOnlineManager : MonoBehaviour
 
         if (Network.isServer)
         {
-            networkView.RPC("OnlineStartingGame", RPCMode.Others, 1);
+            networkView.RPC("OnlineStartingGame", RPCMode.Others, (int)GameStatusTypes.STARTING_GAME);
         }
 
         // SpawnPlayer runs after the status change, so spawning happens with the round already in

@@ -20,7 +20,7 @@ public class NetworkSpawnPoint : MonoBehaviour
     private void Awake()
     {
         // Instancia para que tudo que tenha como objeto pai seja mantido ativo.
-        DontDestroyOnLoad(gameObject); // Serve para a referência lá na classe Level Creator.
+        DontDestroyOnLoad(gameObject); // Serve para a referência lá na classe NetworkManager.
     }
 
     // Inicializando o método Start.

@@ -15,7 +15,7 @@ public class PlayerGamePlayControl : MonoBehaviour
     [SerializeField] PlayerAudioManager playerAudioManager;
     [SerializeField] private GameOnlineManager m_GameOnlineManager;
     public GameOnlineManager GameOnlineManager { get { return m_GameOnlineManager; } set { m_GameOnlineManager = value; } }
-    PrincipalMenuManager gamePlayManagerClass;
+    PrincipalMenuManager principalMenuManager;
     CapsuleCollider capsuleCollider;
     public Rigidbody rigidbody;
 
@@ -127,7 +127,7 @@ public class PlayerGamePlayControl : MonoBehaviour
     {
         canCreateBomb = true;
         networkView = GetComponent<NetworkView>();
-        gamePlayManagerClass = FindObjectOfType<PrincipalMenuManager>();
+        principalMenuManager = FindObjectOfType<PrincipalMenuManager>();
         delayToKick = 1;
         playerMovementClass = GetComponent<PlayerMovement>();
         playerAnimatorClass = GetComponent<PlayerAnimator>();
@@ -859,10 +859,10 @@ public class PlayerGamePlayControl : MonoBehaviour
         if (other.gameObject.tag == "BombExplosionRange" && other.GetComponentInParent<Bomb>().bombCauseDamage && Network.isServer)
         {
             DoControlDead(other.GetComponentInParent<Bomb>(), true);
-            NetworkView networkView = other.GetComponentInParent<NetworkView>();
+            NetworkView bombNetworkView = other.GetComponentInParent<NetworkView>();
             // Sends the bomb's view ID so the receivers can find the same Bomb and give kill
             // credit.
-            this.networkView.RPC("OnlineSendDeadByBomb", RPCMode.Others, networkView.viewID);
+            this.networkView.RPC("OnlineSendDeadByBomb", RPCMode.Others, bombNetworkView.viewID);
         }
         // A hurry-up block kills only while it is still falling (not isOnGround).
         if (other.GetComponentInParent<BlockHurryup>() && !other.GetComponentInParent<BlockHurryup>().isOnGround && Network.isServer)

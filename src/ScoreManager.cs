@@ -176,7 +176,7 @@ public class ScoreManager : MonoBehaviour
         // one is worth 50.
         if(myLevel < levelFromExplodedPlayer)
         {
-            points = 100;
+            points = pointsExplodeOpponent;
         }
         else
         {
