@@ -108,27 +108,24 @@ namespace DG.Tweening
         /// <summary>Sends the target's tweens (not the endless ones) to their end; returns how many.</summary>
         public static int DOComplete(this Component target, bool withCallbacks = false)
         {
-            int count = 0;
-            foreach (Tween t in TweenRunner.Snapshot())
-            {
-                if (!t.killed && t.owner == null && t.loops >= 0 && ReferenceEquals(t.target, target))
-                {
-                    t.Complete(false);
-                    count++;
-                }
-            }
-            return count;
+            return EachTweenOf(target, true, t => t.Complete(false));
         }
 
         /// <summary>Stops the target's tweens; returns how many.</summary>
         public static int DOKill(this Component target, bool complete = false)
         {
+            return EachTweenOf(target, false, t => t.Kill(complete));
+        }
+
+        /// <summary>Runs act on each live tween of the target that no sequence holds (endless ones skipped when asked); returns how many.</summary>
+        private static int EachTweenOf(Component target, bool skipEndless, Action<Tween> act)
+        {
             int count = 0;
             foreach (Tween t in TweenRunner.Snapshot())
             {
-                if (!t.killed && t.owner == null && ReferenceEquals(t.target, target))
+                if (!t.killed && t.owner == null && !(skipEndless && t.loops < 0) && ReferenceEquals(t.target, target))
                 {
-                    t.Kill(complete);
+                    act(t);
                     count++;
                 }
             }
