@@ -209,15 +209,11 @@ public class PlayerGamePlayControl : MonoBehaviour
                         SetBombAndMinesRemaining(bomb, playerPowerupManagerClass.MaxBombsPowerup - this.actualBombs);
                         break;
                     case Bomb.BombTypes.BOMB_MINE:
+                    case Bomb.BombTypes.BOMB_FLASHBANG:
                         this.actualMines--;
                         // Mines and flashbangs count against maxAdditionalBombsPowerup, not
                         // MaxBombsPowerup.
                         SetBombAndMinesRemaining(bomb, playerPowerupManagerClass.maxAdditionalBombsPowerup - this.actualMines);
-                        break;
-                    case Bomb.BombTypes.BOMB_FLASHBANG:
-                        this.actualMines--;
-                        SetBombAndMinesRemaining(bomb, playerPowerupManagerClass.maxAdditionalBombsPowerup - this.actualMines);
-
                         break;
                 }
             }
