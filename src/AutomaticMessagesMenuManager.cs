@@ -27,8 +27,11 @@ public class AutomaticMessagesMenuManager : MonoBehaviour
 
     void OnChangeLanguage()
     {
-        // Clears the current list and index so messages in the new language start from the first
-        // entry.
+        // Stops the running cycle and clears the current list and index so messages in the new
+        // language start from the first entry.
+        StopAllCoroutines();
+        textMeshPro.DOKill();
+        rectTransform.DOKill();
         texts = null;
         currentMessage = 0;
         StartCoroutine(Database.GetMenuMessagesOnDatabase_Coroutine());

@@ -33,6 +33,8 @@ public class NetworkConnectToRoom : MonoBehaviour
 
     [SerializeField] public bool tryingToConnect;
 
+    private Coroutine timeOutCoroutine;
+
     private void Start()
     {
         networkManager = FindObjectOfType(typeof(NetworkManager)) as NetworkManager;
@@ -128,9 +130,8 @@ public class NetworkConnectToRoom : MonoBehaviour
 
         networkManager.ConnectToTheServer(roomNumberToConnect, map, passwordProtected, passwordInput.text);
         // Each attempt starts its own 8 second timeout. After it expires, if the client is still
-        // not connected, the NAT failure screen is shown, even if another error screen is already
-        // up.
-        StartCoroutine(OnTimeOut_Coroutine());
+        // not connected and no failure was reported, the NAT failure screen is shown.
+        timeOutCoroutine = StartCoroutine(OnTimeOut_Coroutine());
         
         buttonConfirm.gameObject.SetActive(false);
         buttonReturn.gameObject.SetActive(false);
@@ -162,7 +163,7 @@ public class NetworkConnectToRoom : MonoBehaviour
             buttonReturn.gameObject.SetActive(false);
 
             networkManager.ConnectToTheServer(roomNumberToConnect, map, passwordProtected, passwordInput.text);
-            StartCoroutine(OnTimeOut_Coroutine());
+            timeOutCoroutine = StartCoroutine(OnTimeOut_Coroutine());
 
             principalText.gameObject.SetActive(true);
             principalText.text = Languages.ConnectingNetworkConnectoToRoomGameplayText_Return();
@@ -210,6 +211,9 @@ public class NetworkConnectToRoom : MonoBehaviour
 	{
 		if (tryingToConnect)
         {
+            // The attempt has ended, so its timeout must not show the NAT failure over what follows.
+            StopCoroutine(timeOutCoroutine);
+
             switch(error)
             {
                 case NetworkConnectionError.ConnectionFailed:

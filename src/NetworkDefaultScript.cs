@@ -32,7 +32,7 @@ public class NetworkDefaultScript : MonoBehaviour
 
     private void Start()
     {
-        MasterServer.ipAddress = "http://masterserver.example"; // SERVER IP    
+        MasterServer.ipAddress = "masterserver.example"; // SERVER IP    
     }
 
     private void StartServer()

@@ -136,7 +136,7 @@ public class NetworkManager : MonoBehaviour {
                     useNat = true;
                     break;
                 case MasterServerRegionTypes.OFFICIAL_NORVERO:
-                    serverAddress = "http://masterserver.example";
+                    serverAddress = "masterserver.example";
                     useNat = true;
                     break;
                 case MasterServerRegionTypes.OFFICIAL_NORVERO_USA:
@@ -333,10 +333,9 @@ public class NetworkManager : MonoBehaviour {
         {
             for (int i = 0; i < networkPlayersClientListTemp.Count; i++)
             {
-                // Assumes a client's network ID is a number one above its index in
-                // Network.connections. For example, ID "3" closes connections[2]. The ID string
-                // must parse as an int.
-                Network.CloseConnection((Network.connections[int.Parse(networkPlayersClientListTemp[i].playerNetworkID) - 1]), false);
+                // A client's network ID is its NetworkPlayer's text, so the connection is found by
+                // it; after a disconnect the IDs no longer follow the connections' indices.
+                Network.CloseConnection(Network.connections.First(x => x.ToString() == networkPlayersClientListTemp[i].playerNetworkID), false);
             }
         }
     }
@@ -873,7 +872,15 @@ public class NetworkManager : MonoBehaviour {
         masterServerError = NetworkConnectionError.NoError;
         // This test server accepts zero connections. It exists only to check that registration
         // with the master server succeeds.
-        Network.InitializeServer(0, masterServerPort, useNat);
+        // A test server that does not start (its port in use, say) fails the test at once.
+        if (Network.InitializeServer(0, masterServerPort, useNat) != NetworkConnectionError.NoError)
+        {
+            isTestConnection = false;
+
+            if (MasterServerResponse_Action != null)
+                MasterServerResponse_Action(false);
+            yield break;
+        }
 
         while (!Network.isServer)
         {

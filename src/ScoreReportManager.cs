@@ -327,11 +327,13 @@ public class ScoreReportManager : MonoBehaviour
 		ScoreText.text = Score.ToString() + "pts";
 		audioSource.PlayOneShot(collectSound);
 
-		// Only the coroutine started after the last category sees NONE and returns to the menu.
-		if (CurrentScoreType == CurrentScoreTypes.NONE)
+		// Only the coroutine started after the last category lives to see NONE and returns to the
+		// menu: the next category's count stops the earlier ones.
+		while (CurrentScoreType != CurrentScoreTypes.NONE)
         {
-			StartCoroutine(ReturnToMenu_Coroutine());
+			yield return null;
         }
+		StartCoroutine(ReturnToMenu_Coroutine());
 
 
 	}

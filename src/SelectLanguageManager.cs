@@ -145,6 +145,9 @@ public class SelectLanguageManager : MonoBehaviour
 
     private void OnClickCancelLanguage()
     {
+        // A tap on confirm during the slide-out would confirm the cancelled choice.
+        RemoveListeners();
+
         // Resetting to NONE means a cancelled choice is never kept.
         GameSettings.LanguageSettingType = GameSettings.LanguageSettingTypes.NONE;
         confirmLanguageBackground.GetComponent<RectTransform>().DOAnchorPosX(1000f, 0.3f).OnComplete(OnCancelEffectFinish);

@@ -4,6 +4,7 @@
 // this process becomes its client (a player number above 0, OnConnectedToServer) unless the password is not the
 // room's (OnFailedToConnect(InvalidPassword), then ConnectionFailed ends the attempt) or the room is full
 // (TooManyConnectedPlayers); any other guid finds no peer (ConnectionFailed). No server sends its client anything.
+// InitializeServer on a port a test marked as held by another program (portsInUse) fails and starts no server.
 // The connection tester answers without testing. A test may seat clients on this server (ConnectPeer: OnPlayerConnected); CloseConnection lets one go
 // (OnPlayerDisconnected, then it leaves connections); they are only entries of connections, nothing runs for them. Messages to the scripts go through Host.EngineHost.Broadcast; delayed ones are delivered on UpdateHook.
 using System;
@@ -18,7 +19,8 @@ namespace UnityEngine
         ConnectionFailed,
         TooManyConnectedPlayers,
         InvalidPassword,
-        NATPunchthroughFailed
+        NATPunchthroughFailed,
+        CreateSocketOrThreadFailure
     }
 
     public enum NetworkDisconnection
@@ -149,6 +151,9 @@ namespace UnityEngine
 
         public static int natFacilitatorPort { get; set; }
 
+        // Test hook: the ports another program holds (none unless a test said so).
+        internal static readonly HashSet<int> portsInUse = new HashSet<int>();
+
         // The clients a test seated on this server (none unless a test did).
         internal static readonly List<NetworkPlayer> peers = new List<NetworkPlayer>();
 
@@ -174,6 +179,10 @@ namespace UnityEngine
 
         public static NetworkConnectionError InitializeServer(int connections, int listenPort, bool useNat)
         {
+            if (portsInUse.Contains(listenPort))
+            {
+                return NetworkConnectionError.CreateSocketOrThreadFailure;
+            }
             isServer = true;
             isClient = false;
             maxConnections = connections;
@@ -370,6 +379,7 @@ namespace UnityEngine
             bufferedRpcs.Clear();
             instantiated.Clear();
             peers.Clear();
+            portsInUse.Clear();
             pending.Clear();
             nextViewId = 0;
             serverPort = 0;

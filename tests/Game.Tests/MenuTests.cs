@@ -73,8 +73,11 @@ public class MenuTests : GameTest
         Assert.Empty(Get<Animator>(manager, "playerAnimator").Triggers);
 
         Tap("buttonCancelLanguage");
+        // Confirm no longer answers while the dialog slides away.
+        Tap("buttonConfirmLanguage");
         EngineHost.Step(20);
         Assert.False(dialog.activeSelf);
+        Assert.Empty(Get<Animator>(manager, "playerAnimator").Triggers);
         Tap("buttonLanguageSPA");
         Assert.True(dialog.activeSelf);
         Assert.Equal("CONFIRME ESTE IDIOMA?", title.text);

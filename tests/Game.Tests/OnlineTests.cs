@@ -275,6 +275,9 @@ public class OnlineTests : GameTest
         Assert.True(reconnect.gameObject.activeSelf);
         Assert.Equal(Languages.ButtonReconnectNetworkConnectoToRoomGameplayText_Return(), Get<TextMeshProUGUI>(connect, "buttonConfirmText").text);
         Assert.True(cancel.gameObject.activeSelf);
+        // The attempt's timeout ends with its failure: no NAT failure screen comes over this one later.
+        EngineHost.Step(520);
+        Assert.Equal(Languages.ConnectionFailedNetworkConnectoToRoomGameplayText_Return(), text.text);
 
         // Reconnect tries the room again and fails the same way; cancel goes back to the room list.
         reconnect.onClick.Invoke();
@@ -385,8 +388,11 @@ public class OnlineTests : GameTest
         Assert.Equal(0, chat.NotificationsCount);
     }
 
-    [Fact]
-    public void ScoreReport_CountsUpEachCategory_ThenGoesBackToTheMainMenu()
+    [Theory]
+    [InlineData(true, "752pts")]
+    // A player who left: the fair-play category takes points off, and the report still ends.
+    [InlineData(false, "52pts")]
+    public void ScoreReport_CountsUpEachCategory_ThenGoesBackToTheMainMenu(bool fairPlay, string expectedTotal)
     {
         PlaceNetworkManager();
         ScoreManager score = Place<ScoreManager>();
@@ -399,7 +405,14 @@ public class OnlineTests : GameTest
         {
             score.OnSetPointsExplodeOponent(1, 3);
         }
-        score.SetPointsFairPlayer();
+        if (fairPlay)
+        {
+            score.SetPointsFairPlayer();
+        }
+        else
+        {
+            score.SetPointsNotFairPlayer();
+        }
         EngineHost.Step();
         SceneManager.LoadScene("SCORE_REPORT");
         EngineHost.Step();
@@ -427,7 +440,7 @@ public class OnlineTests : GameTest
             }
             return SceneManager.GetActiveScene().name == "LOADING";
         }, 3000));
-        Assert.Equal("752pts", total.text);
+        Assert.Equal(expectedTotal, total.text);
         Assert.Equal(new[] { "", Languages.JoinInTheRoundScoreReportText_Return(), Languages.BombsCreatedScoreReportText_Return(), Languages.PoweupsTakeScoreReportText_Return(),
             Languages.ExplodedOpponentsScoreReportText_Return(), Languages.FairPlayNotDisconnectedScoreReportText_Return() }, titles);
         Assert.False(score);
@@ -457,15 +470,18 @@ public class OnlineTests : GameTest
         round.gameObject.SetActive(true);
         EngineHost.Step();
         Assert.Equal(180f, round.TimeRound);
-        NetworkPlayer[] clients = { Network.ConnectPeer(), Network.ConnectPeer(), Network.ConnectPeer() };
-        Assert.Equal(new[] { "1", "2", "3" }, manager.networkPlayersClientList.Select(c => c.playerNetworkID));
+        NetworkPlayer[] clients = { Network.ConnectPeer(), Network.ConnectPeer(), Network.ConnectPeer(), Network.ConnectPeer() };
+        // The first client leaves, so the others' IDs no longer follow their connections' places.
+        Network.CloseConnection(clients[0], true);
+        EngineHost.Step();
+        Assert.Equal(new[] { "2", "3", "4" }, manager.networkPlayersClientList.Select(c => c.playerNetworkID));
 
         // Two of three clients tick ready (40% or more): the unready one has ten seconds, then is kicked.
         NetworkView view = round.GetComponent<NetworkView>();
-        view.RPC("OnlineClientsReady", RPCMode.Server, true, "1", "ANA");
+        view.RPC("OnlineClientsReady", RPCMode.Server, true, "2", "ANA");
         Assert.Equal(1, manager.dedicatedServerPlayersReady);
         Assert.False(Get<bool>(round, "countTimeTokick"));
-        view.RPC("OnlineClientsReady", RPCMode.Server, true, "2", "BIA");
+        view.RPC("OnlineClientsReady", RPCMode.Server, true, "3", "BIA");
         Assert.Equal(2, manager.dedicatedServerPlayersReady);
         Assert.True(Get<bool>(round, "countTimeTokick"));
         Assert.Equal(0, Network.maxConnections);
@@ -474,9 +490,9 @@ public class OnlineTests : GameTest
         Assert.Equal(GameOnlineManager.GameStatusTypes.WAITING_GAME_START, round.GameStatusType);
 
         Assert.True(EngineHost.RunUntil(() => round.GameStatusType == GameOnlineManager.GameStatusTypes.STARTING_GAME, 100));
-        Assert.Equal(new[] { "1", "2" }, Network.connections.Select(c => c.ToString()));
+        Assert.Equal(new[] { "2", "3" }, Network.connections.Select(c => c.ToString()));
         Assert.Equal(new[] { "ANA", "BIA" }, manager.networkPlayersClientList.Select(c => c.playerName));
-        Assert.Equal(new[] { "1", "2" }, Object.FindObjectsOfType<NetworkSpawnPoint>().Select(p => p.networkID).OrderBy(id => id));
+        Assert.Equal(new[] { "2", "3" }, Object.FindObjectsOfType<NetworkSpawnPoint>().Select(p => p.networkID).OrderBy(id => id));
         Assert.Empty(Object.FindObjectsOfType<PlayerGamePlayControl>());
     }
 
@@ -617,18 +633,29 @@ public class OnlineTests : GameTest
         Assert.Equal(SceneLoadingManager.NextSceneToLoad.SCORE_REPORT, Object.FindObjectOfType<SceneLoadingManager>().nextSceneToLoad);
     }
 
-    [Fact]
-    public void MasterServerCheck_WhenTheMasterServerFails_ShowsTheProblemInRed_KeepsCreateAndFindOff_AndLetsThePlayerRetry()
+    [Theory]
+    [InlineData(false)]
+    // The test server's port is held by another program, so the test server does not start.
+    [InlineData(true)]
+    public void MasterServerCheck_WhenTheMasterServerFails_ShowsTheProblemInRed_KeepsCreateAndFindOff_AndLetsThePlayerRetry(bool portInUse)
     {
-        PlaceNetworkManager();
+        NetworkManager manager = PlaceNetworkManager();
+        if (portInUse)
+        {
+            Network.portsInUse.Add(Get<int>(manager, "masterServerPort"));
+        }
         NetworkMasterServerCheck check = PlaceMasterServerCheck();
         Button region = Get<Button>(check, "changeMasterServerButton");
         TextMeshProUGUI status = Get<TextMeshProUGUI>(check, "masterServerStatusText");
         check.gameObject.SetActive(true);
-        EngineHost.Step(60);
+        EngineHost.Step(40);
         Assert.False(region.interactable);
 
-        EngineHost.Broadcast("OnFailedToConnectToMasterServer", NetworkConnectionError.ConnectionFailed);
+        if (!portInUse)
+        {
+            EngineHost.Step(20);
+            EngineHost.Broadcast("OnFailedToConnectToMasterServer", NetworkConnectionError.ConnectionFailed);
+        }
         Assert.True(EngineHost.RunUntil(() => region.interactable, 600));
         Assert.Equal(Languages.CouldNotPossibleToComunicateWithCurrentMasterServerText_Return(), status.text);
         Assert.Equal(Color.red, status.color);
@@ -636,6 +663,7 @@ public class OnlineTests : GameTest
         Assert.False(Get<Button>(check, "findRoomButton").interactable);
 
         // Touching the region tests it again.
+        Network.portsInUse.Clear();
         region.onClick.Invoke();
         Assert.Equal(Languages.CheckingMasterServerText_Return(), status.text);
         Assert.True(EngineHost.RunUntil(() => Get<Button>(check, "addRoomButton").interactable, 600));

@@ -519,6 +519,15 @@ public class ProfileAndServicesTests : GameTest
         Assert.Equal("Fill the gift bar to win a gift.", text.text);
         EngineHost.Step(450);
         Assert.Equal("Welcome to the arena!", text.text);
+
+        // The language changes while a message is shown: the messages start again in it, in one cycle.
+        EngineHost.Step(200);
+        GameSettings.LanguageSettingType = GameSettings.LanguageSettingTypes.PORTUGUESE;
+        Assert.True(Until(() => text.text == "Bem-vindo à arena!"));
+        EngineHost.Step(399);
+        Assert.Equal("Bem-vindo à arena!", text.text);
+        EngineHost.Step(52);
+        Assert.Equal("Desbloqueie novos itens subindo de nível.", text.text);
     }
 
     [Fact]
